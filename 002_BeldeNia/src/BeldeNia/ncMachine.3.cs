@@ -1,0 +1,888 @@
+using System;
+using System.Drawing;
+using System.Linq;
+using System.Runtime.CompilerServices;
+using System.Xml.Serialization;
+using static System.Math;
+
+namespace BeldeNia
+{
+    public partial class ncMachine
+    {
+        private void ConfigureMachine(ncMachine.WizardParams d)
+        {
+            if (d.IncludeKinSample)
+            {
+                Definition.HomePosXYZ = new ncCoord(0.0, 0.0, 150.0);
+                Definition.DefaultStock = d.WorkDim.Clone();
+            }
+            else
+            {
+                Definition.HomePosXYZ = new ncCoord(0.0, 0.0, 0.0);
+            }
+            Kin.Rot = new ncCoord[2];
+            Kin.Ori = new ncCoord[2];
+            Kin.Rot[0] = new ncCoord(0.0, 0.0, 1.0);
+            Kin.Rot[1] = new ncCoord(0.0, 1.0, 0.0);
+            Kin.Ori[0] = new ncCoord(0.0, 0.0, 0.0);
+            Kin.Ori[1] = new ncCoord(0.0, 0.0, 0.0);
+            Kin.TableX = d.TableX;
+            Kin.TableY = d.TableY;
+            Kin.TableZ = d.TableZ;
+            ncKinElement headBaseElement = new ncKinElement(App.Resources.StringTable.GetString219(), Color.LightBlue, ncKinElement.ElementType.O, false, false, null);
+            ncKinElement headElement = new ncKinElement(App.Resources.StringTable.GetString220(), Color.LightBlue, ncKinElement.ElementType.O, false, false, null);
+            ncKinElement tiltTableElement = new ncKinElement(App.Resources.StringTable.GetString221(), Color.LightGray, ncKinElement.ElementType.O, false, false, null);
+            ncKinElement tiltBaseElement = new ncKinElement(App.Resources.StringTable.GetString222(), Color.White, ncKinElement.ElementType.O, false, false, null);
+            ncKinElement tableElement = new ncKinElement(App.Resources.StringTable.GetString223(), Color.LightGray, ncKinElement.ElementType.O, false, false, null);
+            ncKinElement rotaryBaseElement = new ncKinElement(App.Resources.StringTable.GetString224(), Color.White, ncKinElement.ElementType.O, false, false, null);
+            ncKinElement rotaryTableElement = new ncKinElement(App.Resources.StringTable.GetString225(), Color.LightGray, ncKinElement.ElementType.O, false, false, null);
+            ncKinElement bevelBaseElement = new ncKinElement(App.Resources.StringTable.GetString226(), Color.White, ncKinElement.ElementType.O, false, false, null);
+            ncKinElement bevelHeadElement = new ncKinElement(App.Resources.StringTable.GetString227(), Color.LightGray, ncKinElement.ElementType.O, false, false, null);
+            ncKinElement torchElement = new ncKinElement(App.Resources.StringTable.GetString228(), Color.LightBlue, ncKinElement.ElementType.O, true, false, null);
+            if (d.TableX && d.TableY && d.TableZ)
+            {
+                headElement.Type = ncKinElement.ElementType.O;
+                tableElement.Type = ncKinElement.ElementType.XYZ;
+                rotaryTableElement.Type = ncKinElement.ElementType.XYZ;
+            }
+            else if (d.TableX && d.TableY && !d.TableZ)
+            {
+                headElement.Type = ncKinElement.ElementType.Z;
+                torchElement.Type = ncKinElement.ElementType.Z;
+                tableElement.Type = ncKinElement.ElementType.XY;
+                rotaryTableElement.Type = ncKinElement.ElementType.XY;
+            }
+            else if (d.TableX && !d.TableY && d.TableZ)
+            {
+                headElement.Type = ncKinElement.ElementType.Y;
+                torchElement.Type = ncKinElement.ElementType.Y;
+                tableElement.Type = ncKinElement.ElementType.XZ;
+                rotaryTableElement.Type = ncKinElement.ElementType.XZ;
+            }
+            else if (!d.TableX && d.TableY && d.TableZ)
+            {
+                headElement.Type = ncKinElement.ElementType.X;
+                torchElement.Type = ncKinElement.ElementType.X;
+                tableElement.Type = ncKinElement.ElementType.YZ;
+                rotaryTableElement.Type = ncKinElement.ElementType.YZ;
+            }
+            else if (d.TableX && !d.TableY && !d.TableZ)
+            {
+                headElement.Type = ncKinElement.ElementType.YZ;
+                torchElement.Type = ncKinElement.ElementType.YZ;
+                tableElement.Type = ncKinElement.ElementType.X;
+                rotaryTableElement.Type = ncKinElement.ElementType.X;
+            }
+            else if (!d.TableX && !d.TableY && d.TableZ)
+            {
+                headElement.Type = ncKinElement.ElementType.XY;
+                torchElement.Type = ncKinElement.ElementType.XY;
+                tableElement.Type = ncKinElement.ElementType.Z;
+                rotaryTableElement.Type = ncKinElement.ElementType.Z;
+            }
+            else if (!d.TableX && d.TableY && !d.TableZ)
+            {
+                headElement.Type = ncKinElement.ElementType.XZ;
+                torchElement.Type = ncKinElement.ElementType.XZ;
+                tableElement.Type = ncKinElement.ElementType.Y;
+                rotaryTableElement.Type = ncKinElement.ElementType.Y;
+            }
+            else if (!d.TableX && !d.TableY && !d.TableZ)
+            {
+                headElement.Type = ncKinElement.ElementType.XYZ;
+                torchElement.Type = ncKinElement.ElementType.XYZ;
+                tableElement.Type = ncKinElement.ElementType.O;
+                rotaryTableElement.Type = ncKinElement.ElementType.O;
+            }
+            switch (d.MachType)
+            {
+                case ncMachine.WizardMachType.XYZ:
+                    Definition.Mode = ncMove.MachiningMode.Standard;
+                    if (d.IncludeKinSample)
+                    {
+                        Definition.DefaultStock.Type = ncStock.StockType.Block;
+                        tableElement.Part.Position.Scale.X = System.Math.Abs(Definition.DefaultStock.Max.X - Definition.DefaultStock.Min.X) / 300.0;
+                        tableElement.Part.Position.Scale.Y = System.Math.Abs(Definition.DefaultStock.Max.Y - Definition.DefaultStock.Min.Y) / 300.0;
+                        tableElement.Part.Position.Scale.Z = System.Math.Max(tableElement.Part.Position.Scale.X, tableElement.Part.Position.Scale.Y);
+                        tableElement.Part.Position.Translation.X = (Definition.DefaultStock.Min.X + Definition.DefaultStock.Max.X) / 2.0;
+                        tableElement.Part.Position.Translation.Y = (Definition.DefaultStock.Min.Y + Definition.DefaultStock.Max.Y) / 2.0;
+                        tableElement.Part.Position.Translation.Z = Definition.DefaultStock.Min.Z;
+                        Kin.Elements.Add(tableElement);
+                        Definition.HomePosXYZ.Z = Definition.DefaultStock.Max.Z;
+                    }
+                    break;
+                case ncMachine.WizardMachType.XYZA_TABLE:
+                    Definition.Mode = ncMove.MachiningMode.FourAxisTable;
+                    if (d.InvRot1)
+                    {
+                        Kin.Rot[0] = new ncCoord(-1.0, 0.0, 0.0);
+                    }
+                    else
+                    {
+                        Kin.Rot[0] = new ncCoord(1.0, 0.0, 0.0);
+                    }
+                    Kin.Rot[1] = new ncCoord(0.0, 0.0, 1.0);
+                    if (d.IncludeKinSample)
+                    {
+                        Definition.DefaultStock.Type = ncStock.StockType.CylinderX;
+                        rotaryTableElement.Part.Position.Translation.X = Definition.DefaultStock.Min.X;
+                        rotaryTableElement.Part.Position.Scale.X = Definition.DefaultStock.Max.Z / 150.0;
+                        rotaryTableElement.Part.Position.Scale.Y = rotaryTableElement.Part.Position.Scale.X;
+                        rotaryTableElement.Part.Position.Scale.Z = rotaryTableElement.Part.Position.Scale.X;
+                        rotaryTableElement.Part.Position.Rotation.Y = 90.0;
+                        rotaryTableElement.Type = ncKinElement.ElementType.ROT_1;
+                        Kin.Elements.Add(rotaryTableElement);
+                        Definition.HomePosXYZ.X = Definition.DefaultStock.Max.X;
+                        Definition.HomePosXYZ.Z = Definition.DefaultStock.Max.Z;
+                    }
+                    break;
+                case ncMachine.WizardMachType.XYZB_TABLE:
+                    Definition.Mode = ncMove.MachiningMode.FourAxisTable;
+                    if (d.InvRot1)
+                    {
+                        Kin.Rot[0] = new ncCoord(0.0, -1.0, 0.0);
+                    }
+                    else
+                    {
+                        Kin.Rot[0] = new ncCoord(0.0, 1.0, 0.0);
+                    }
+                    Kin.Rot[1] = new ncCoord(0.0, 0.0, 1.0);
+                    if (d.IncludeKinSample)
+                    {
+                        Definition.DefaultStock.Type = ncStock.StockType.CylinderY;
+                        rotaryTableElement.Part.Position.Translation.Y = Definition.DefaultStock.Min.Y;
+                        rotaryTableElement.Part.Position.Scale.X = Definition.DefaultStock.Max.Z / 150.0;
+                        rotaryTableElement.Part.Position.Scale.Y = rotaryTableElement.Part.Position.Scale.X;
+                        rotaryTableElement.Part.Position.Scale.Z = rotaryTableElement.Part.Position.Scale.X;
+                        rotaryTableElement.Part.Position.Rotation.X = 90.0;
+                        rotaryTableElement.Type = ncKinElement.ElementType.ROT_1;
+                        Kin.Elements.Add(rotaryTableElement);
+                        Definition.HomePosXYZ.Y = Definition.DefaultStock.Max.Y;
+                        Definition.HomePosXYZ.Z = Definition.DefaultStock.Max.Z;
+                    }
+                    break;
+                case ncMachine.WizardMachType.XYZC_TABLE:
+                    Definition.Mode = ncMove.MachiningMode.FourAxisTable;
+                    if (d.InvRot1)
+                    {
+                        Kin.Rot[0] = new ncCoord(0.0, 0.0, -1.0);
+                    }
+                    else
+                    {
+                        Kin.Rot[0] = new ncCoord(0.0, 0.0, 1.0);
+                    }
+                    Kin.Rot[1] = new ncCoord(1.0, 0.0, 0.0);
+                    if (d.IncludeKinSample)
+                    {
+                        Definition.DefaultStock.Type = ncStock.StockType.CylinderZ;
+                        rotaryTableElement.Part.Position.Translation.Z = Definition.DefaultStock.Min.Z;
+                        rotaryTableElement.Part.Position.Scale.X = Definition.DefaultStock.Max.X / 150.0;
+                        rotaryTableElement.Part.Position.Scale.Y = rotaryTableElement.Part.Position.Scale.X;
+                        rotaryTableElement.Part.Position.Scale.Z = rotaryTableElement.Part.Position.Scale.X;
+                        rotaryTableElement.Type = ncKinElement.ElementType.ROT_1;
+                        Kin.Elements.Add(rotaryTableElement);
+                        Definition.HomePosXYZ.Z = Definition.DefaultStock.Max.Z;
+                    }
+                    break;
+                case ncMachine.WizardMachType.XYZA_HEAD:
+                    Definition.Mode = ncMove.MachiningMode.FourAxisHead;
+                    if (d.InvRot1)
+                    {
+                        Kin.Rot[0] = new ncCoord(-1.0, 0.0, 0.0);
+                    }
+                    else
+                    {
+                        Kin.Rot[0] = new ncCoord(1.0, 0.0, 0.0);
+                    }
+                    Kin.Rot[1] = new ncCoord(0.0, 1.0, 0.0);
+                    if (d.IncludeKinSample)
+                    {
+                        Definition.DefaultStock.Type = ncStock.StockType.Block;
+                        tableElement.Part.Position.Scale.X = System.Math.Abs(Definition.DefaultStock.Max.X - Definition.DefaultStock.Min.X) / 300.0;
+                        tableElement.Part.Position.Scale.Y = System.Math.Abs(Definition.DefaultStock.Max.Y - Definition.DefaultStock.Min.Y) / 300.0;
+                        tableElement.Part.Position.Scale.Z = System.Math.Max(tableElement.Part.Position.Scale.X, tableElement.Part.Position.Scale.Y);
+                        tableElement.Part.Position.Translation.X = (Definition.DefaultStock.Min.X + Definition.DefaultStock.Max.X) / 2.0;
+                        tableElement.Part.Position.Translation.Y = (Definition.DefaultStock.Min.Y + Definition.DefaultStock.Max.Y) / 2.0;
+                        tableElement.Part.Position.Translation.Z = Definition.DefaultStock.Min.Z;
+                        Kin.Elements.Add(tableElement);
+                        Definition.HomePosXYZ.Z = Definition.DefaultStock.Max.Z;
+                    }
+                    break;
+                case ncMachine.WizardMachType.XYZB_HEAD:
+                    Definition.Mode = ncMove.MachiningMode.FourAxisHead;
+                    if (d.InvRot1)
+                    {
+                        Kin.Rot[0] = new ncCoord(0.0, -1.0, 0.0);
+                    }
+                    else
+                    {
+                        Kin.Rot[0] = new ncCoord(0.0, 1.0, 0.0);
+                    }
+                    Kin.Rot[1] = new ncCoord(1.0, 0.0, 0.0);
+                    if (d.IncludeKinSample)
+                    {
+                        Definition.DefaultStock.Type = ncStock.StockType.Block;
+                        tableElement.Part.Position.Scale.X = System.Math.Abs(Definition.DefaultStock.Max.X - Definition.DefaultStock.Min.X) / 300.0;
+                        tableElement.Part.Position.Scale.Y = System.Math.Abs(Definition.DefaultStock.Max.Y - Definition.DefaultStock.Min.Y) / 300.0;
+                        tableElement.Part.Position.Scale.Z = System.Math.Max(tableElement.Part.Position.Scale.X, tableElement.Part.Position.Scale.Y);
+                        tableElement.Part.Position.Translation.X = (Definition.DefaultStock.Min.X + Definition.DefaultStock.Max.X) / 2.0;
+                        tableElement.Part.Position.Translation.Y = (Definition.DefaultStock.Min.Y + Definition.DefaultStock.Max.Y) / 2.0;
+                        tableElement.Part.Position.Translation.Z = Definition.DefaultStock.Min.Z;
+                        Kin.Elements.Add(tableElement);
+                        Definition.HomePosXYZ.Z = Definition.DefaultStock.Max.Z;
+                    }
+                    break;
+                case ncMachine.WizardMachType.XYZC_HEAD:
+                    Definition.Mode = ncMove.MachiningMode.FourAxisHead;
+                    if (d.InvRot1)
+                    {
+                        Kin.Rot[0] = new ncCoord(0.0, 0.0, -1.0);
+                    }
+                    else
+                    {
+                        Kin.Rot[0] = new ncCoord(0.0, 0.0, 1.0);
+                    }
+                    Kin.Rot[1] = new ncCoord(1.0, 0.0, 0.0);
+                    if (d.IncludeKinSample)
+                    {
+                        Definition.DefaultStock.Type = ncStock.StockType.Block;
+                        tableElement.Part.Position.Scale.X = System.Math.Abs(Definition.DefaultStock.Max.X - Definition.DefaultStock.Min.X) / 300.0;
+                        tableElement.Part.Position.Scale.Y = System.Math.Abs(Definition.DefaultStock.Max.Y - Definition.DefaultStock.Min.Y) / 300.0;
+                        tableElement.Part.Position.Scale.Z = System.Math.Max(tableElement.Part.Position.Scale.X, tableElement.Part.Position.Scale.Y);
+                        tableElement.Part.Position.Translation.X = (Definition.DefaultStock.Min.X + Definition.DefaultStock.Max.X) / 2.0;
+                        tableElement.Part.Position.Translation.Y = (Definition.DefaultStock.Min.Y + Definition.DefaultStock.Max.Y) / 2.0;
+                        tableElement.Part.Position.Translation.Z = Definition.DefaultStock.Min.Z;
+                        Kin.Elements.Add(tableElement);
+                        Definition.HomePosXYZ.Z = Definition.DefaultStock.Max.Z;
+                    }
+                    break;
+                case ncMachine.WizardMachType.XYZAB_TABLE_TABLE:
+                    Definition.Mode = ncMove.MachiningMode.FiveAxisTableTable;
+                    if (d.InvRot1)
+                    {
+                        Kin.Rot[0] = new ncCoord(-1.0, 0.0, 0.0);
+                    }
+                    else
+                    {
+                        Kin.Rot[0] = new ncCoord(1.0, 0.0, 0.0);
+                    }
+                    if (d.InvRot1)
+                    {
+                        Kin.Rot[1] = new ncCoord(0.0, -1.0, 0.0);
+                    }
+                    else
+                    {
+                        Kin.Rot[1] = new ncCoord(0.0, 1.0, 0.0);
+                    }
+                    if (d.IncludeKinSample)
+                    {
+                        Definition.DefaultStock.Type = ncStock.StockType.Block;
+                        tableElement.Part.Position.Translation = new ncCoord(0.0, 0.0, 0.0);
+                        double val = System.Math.Max(Abs(Definition.DefaultStock.Min.X), Abs(Definition.DefaultStock.Min.Y));
+                        val = System.Math.Max(val, Abs(Definition.DefaultStock.Max.X));
+                        val = System.Math.Max(val, Abs(Definition.DefaultStock.Max.Y));
+                        tableElement.Part.Position.Scale.X = 2.0 * val / 300.0;
+                        tableElement.Part.Position.Scale.Y = tableElement.Part.Position.Scale.X;
+                        tableElement.Part.Position.Scale.Z = System.Math.Max(tableElement.Part.Position.Scale.X, tableElement.Part.Position.Scale.Y);
+                        tiltTableElement.Part.Position.Scale = tableElement.Part.Position.Scale.Clone();
+                        tiltBaseElement.Part.Position.Scale = tableElement.Part.Position.Scale;
+                        tableElement.Type = ncKinElement.ElementType.ROT_1;
+                        tiltTableElement.Part.Position.Rotation.Z = 90.0;
+                        tiltTableElement.Type = ncKinElement.ElementType.ROT_1;
+                        tiltBaseElement.Part.Position.Rotation.Y = 180.0;
+                        tiltBaseElement.Part.Position.Rotation.Z = 90.0;
+                        tiltBaseElement.Type = ncKinElement.ElementType.ROT_2;
+                        Kin.Elements.Add(tiltBaseElement);
+                        Kin.Elements.Add(tiltTableElement);
+                        Kin.Elements.Add(tableElement);
+                        Definition.HomePosXYZ.Z = Definition.DefaultStock.Max.Z;
+                    }
+                    break;
+                case ncMachine.WizardMachType.XYZBA_TABLE_TABLE:
+                    Definition.Mode = ncMove.MachiningMode.FiveAxisTableTable;
+                    if (d.InvRot1)
+                    {
+                        Kin.Rot[0] = new ncCoord(0.0, -1.0, 0.0);
+                    }
+                    else
+                    {
+                        Kin.Rot[0] = new ncCoord(0.0, 1.0, 0.0);
+                    }
+                    if (d.InvRot1)
+                    {
+                        Kin.Rot[1] = new ncCoord(-1.0, 0.0, 0.0);
+                    }
+                    else
+                    {
+                        Kin.Rot[1] = new ncCoord(1.0, 0.0, 0.0);
+                    }
+                    if (d.IncludeKinSample)
+                    {
+                        Definition.DefaultStock.Type = ncStock.StockType.Block;
+                        double val2 = System.Math.Max(Abs(Definition.DefaultStock.Min.X), Abs(Definition.DefaultStock.Min.Y));
+                        val2 = System.Math.Max(val2, Abs(Definition.DefaultStock.Max.X));
+                        val2 = System.Math.Max(val2, Abs(Definition.DefaultStock.Max.Y));
+                        tableElement.Part.Position.Scale.X = 2.0 * val2 / 300.0;
+                        tableElement.Part.Position.Scale.Y = tableElement.Part.Position.Scale.X;
+                        tableElement.Part.Position.Scale.Z = System.Math.Max(tableElement.Part.Position.Scale.X, tableElement.Part.Position.Scale.Y);
+                        tiltTableElement.Part.Position.Scale = tableElement.Part.Position.Scale.Clone();
+                        tiltBaseElement.Part.Position.Scale = tableElement.Part.Position.Scale;
+                        tableElement.Type = ncKinElement.ElementType.ROT_1;
+                        tiltTableElement.Type = ncKinElement.ElementType.ROT_1;
+                        tiltBaseElement.Type = ncKinElement.ElementType.ROT_2;
+                        Kin.Elements.Add(tiltBaseElement);
+                        Kin.Elements.Add(tiltTableElement);
+                        Kin.Elements.Add(tableElement);
+                        Definition.HomePosXYZ.Z = Definition.DefaultStock.Max.Z;
+                    }
+                    break;
+                case ncMachine.WizardMachType.XYZAC_TABLE_TABLE:
+                    Definition.Mode = ncMove.MachiningMode.FiveAxisTableTable;
+                    if (d.InvRot1)
+                    {
+                        Kin.Rot[0] = new ncCoord(0.0, 0.0, -1.0);
+                    }
+                    else
+                    {
+                        Kin.Rot[0] = new ncCoord(0.0, 0.0, 1.0);
+                    }
+                    if (d.InvRot1)
+                    {
+                        Kin.Rot[1] = new ncCoord(-1.0, 0.0, 0.0);
+                    }
+                    else
+                    {
+                        Kin.Rot[1] = new ncCoord(1.0, 0.0, 0.0);
+                    }
+                    if (d.IncludeKinSample)
+                    {
+                        Definition.DefaultStock.Type = ncStock.StockType.CylinderZ;
+                        rotaryTableElement.Part.Position.Scale.X = Definition.DefaultStock.Max.X / 150.0;
+                        rotaryTableElement.Part.Position.Scale.Y = rotaryTableElement.Part.Position.Scale.X;
+                        rotaryTableElement.Part.Position.Scale.Z = rotaryTableElement.Part.Position.Scale.X;
+                        rotaryBaseElement.Part.Position.Scale = rotaryTableElement.Part.Position.Scale.Clone();
+                        rotaryTableElement.Type = ncKinElement.ElementType.ROT_1;
+                        rotaryBaseElement.Part.Position.Rotation.Z = 90.0;
+                        rotaryBaseElement.Type = ncKinElement.ElementType.ROT_2;
+                        Kin.Elements.Add(rotaryBaseElement);
+                        Kin.Elements.Add(rotaryTableElement);
+                        Definition.HomePosXYZ.Z = Definition.DefaultStock.Max.Z;
+                    }
+                    break;
+                case ncMachine.WizardMachType.XYZBC_TABLE_TABLE:
+                    Definition.Mode = ncMove.MachiningMode.FiveAxisTableTable;
+                    if (d.InvRot1)
+                    {
+                        Kin.Rot[0] = new ncCoord(0.0, 0.0, -1.0);
+                    }
+                    else
+                    {
+                        Kin.Rot[0] = new ncCoord(0.0, 0.0, 1.0);
+                    }
+                    if (d.InvRot1)
+                    {
+                        Kin.Rot[1] = new ncCoord(0.0, -1.0, 0.0);
+                    }
+                    else
+                    {
+                        Kin.Rot[1] = new ncCoord(0.0, 1.0, 0.0);
+                    }
+                    if (d.IncludeKinSample)
+                    {
+                        Definition.DefaultStock.Type = ncStock.StockType.CylinderZ;
+                        rotaryTableElement.Part.Position.Scale.X = Definition.DefaultStock.Max.X / 150.0;
+                        rotaryTableElement.Part.Position.Scale.Y = rotaryTableElement.Part.Position.Scale.X;
+                        rotaryTableElement.Part.Position.Scale.Z = rotaryTableElement.Part.Position.Scale.X;
+                        rotaryBaseElement.Part.Position.Scale = rotaryTableElement.Part.Position.Scale.Clone();
+                        rotaryTableElement.Type = ncKinElement.ElementType.ROT_1;
+                        rotaryBaseElement.Type = ncKinElement.ElementType.ROT_2;
+                        Kin.Elements.Add(rotaryBaseElement);
+                        Kin.Elements.Add(rotaryTableElement);
+                        Definition.HomePosXYZ.Z = Definition.DefaultStock.Max.Z;
+                    }
+                    break;
+                case ncMachine.WizardMachType.XYZAB_TABLE_HEAD:
+                    Definition.Mode = ncMove.MachiningMode.FiveAxisTableHead;
+                    if (d.InvRot1)
+                    {
+                        Kin.Rot[0] = new ncCoord(-1.0, 0.0, 0.0);
+                    }
+                    else
+                    {
+                        Kin.Rot[0] = new ncCoord(1.0, 0.0, 0.0);
+                    }
+                    if (d.InvRot1)
+                    {
+                        Kin.Rot[1] = new ncCoord(0.0, -1.0, 0.0);
+                    }
+                    else
+                    {
+                        Kin.Rot[1] = new ncCoord(0.0, 1.0, 0.0);
+                    }
+                    if (d.IncludeKinSample)
+                    {
+                        Definition.DefaultStock.Type = ncStock.StockType.CylinderX;
+                        rotaryTableElement.Part.Position.Translation.X = Definition.DefaultStock.Min.X;
+                        rotaryTableElement.Part.Position.Scale.X = Definition.DefaultStock.Max.Z / 150.0;
+                        rotaryTableElement.Part.Position.Scale.Y = rotaryTableElement.Part.Position.Scale.X;
+                        rotaryTableElement.Part.Position.Scale.Z = rotaryTableElement.Part.Position.Scale.X;
+                        Kin.Ori[1].Z = 160.0;
+                        rotaryTableElement.Part.Position.Translation.X = -200.0;
+                        rotaryTableElement.Part.Position.Rotation.Y = 90.0;
+                        headBaseElement.Part.Position.Rotation.Z = 90.0;
+                        rotaryTableElement.Type = ncKinElement.ElementType.ROT_1;
+                        headBaseElement.Type = headElement.Type;
+                        headElement.Part.Position.Rotation.Z = 90.0;
+                        headElement.Type = ncKinElement.ElementType.ROT_2;
+                        Kin.Elements.Add(headBaseElement);
+                        Kin.Elements.Add(headElement);
+                        Kin.Elements.Add(rotaryTableElement);
+                        Definition.HomePosXYZ.X = Definition.DefaultStock.Max.X;
+                        Definition.HomePosXYZ.Z = Definition.DefaultStock.Max.Z;
+                    }
+                    break;
+                case ncMachine.WizardMachType.XYZBA_TABLE_HEAD:
+                    Definition.Mode = ncMove.MachiningMode.FiveAxisTableHead;
+                    if (d.InvRot1)
+                    {
+                        Kin.Rot[0] = new ncCoord(0.0, -1.0, 0.0);
+                    }
+                    else
+                    {
+                        Kin.Rot[0] = new ncCoord(0.0, 1.0, 0.0);
+                    }
+                    if (d.InvRot1)
+                    {
+                        Kin.Rot[1] = new ncCoord(-1.0, 0.0, 0.0);
+                    }
+                    else
+                    {
+                        Kin.Rot[1] = new ncCoord(1.0, 0.0, 0.0);
+                    }
+                    if (d.IncludeKinSample)
+                    {
+                        Definition.DefaultStock.Type = ncStock.StockType.CylinderY;
+                        rotaryTableElement.Part.Position.Translation.Y = Definition.DefaultStock.Min.Y;
+                        rotaryTableElement.Part.Position.Scale.X = Definition.DefaultStock.Max.Z / 150.0;
+                        rotaryTableElement.Part.Position.Scale.Y = rotaryTableElement.Part.Position.Scale.X;
+                        rotaryTableElement.Part.Position.Scale.Z = rotaryTableElement.Part.Position.Scale.X;
+                        Kin.Ori[1].Z = 160.0;
+                        rotaryTableElement.Part.Position.Translation.Y = -200.0;
+                        rotaryTableElement.Part.Position.Rotation.X = 90.0;
+                        rotaryTableElement.Type = ncKinElement.ElementType.ROT_1;
+                        headBaseElement.Type = headElement.Type;
+                        headElement.Type = ncKinElement.ElementType.ROT_2;
+                        Kin.Elements.Add(headBaseElement);
+                        Kin.Elements.Add(headElement);
+                        Kin.Elements.Add(rotaryTableElement);
+                        Definition.HomePosXYZ.Y = Definition.DefaultStock.Max.Y;
+                        Definition.HomePosXYZ.Z = Definition.DefaultStock.Max.Z;
+                    }
+                    break;
+                case ncMachine.WizardMachType.XYZAC_TABLE_HEAD:
+                    Definition.Mode = ncMove.MachiningMode.FiveAxisTableHead;
+                    if (d.InvRot1)
+                    {
+                        Kin.Rot[0] = new ncCoord(0.0, 0.0, -1.0);
+                    }
+                    else
+                    {
+                        Kin.Rot[0] = new ncCoord(0.0, 0.0, 1.0);
+                    }
+                    if (d.InvRot1)
+                    {
+                        Kin.Rot[1] = new ncCoord(-1.0, 0.0, 0.0);
+                    }
+                    else
+                    {
+                        Kin.Rot[1] = new ncCoord(1.0, 0.0, 0.0);
+                    }
+                    if (d.IncludeKinSample)
+                    {
+                        Definition.DefaultStock.Type = ncStock.StockType.CylinderZ;
+                        rotaryTableElement.Part.Position.Translation.Z = Definition.DefaultStock.Min.Z;
+                        rotaryTableElement.Part.Position.Scale.X = Definition.DefaultStock.Max.X / 150.0;
+                        rotaryTableElement.Part.Position.Scale.Y = rotaryTableElement.Part.Position.Scale.X;
+                        rotaryTableElement.Part.Position.Scale.Z = rotaryTableElement.Part.Position.Scale.X;
+                        Kin.Ori[1].Z = 160.0;
+                        rotaryTableElement.Type = ncKinElement.ElementType.ROT_1;
+                        headBaseElement.Type = headElement.Type;
+                        headElement.Type = ncKinElement.ElementType.ROT_2;
+                        Kin.Elements.Add(headBaseElement);
+                        Kin.Elements.Add(headElement);
+                        Kin.Elements.Add(rotaryTableElement);
+                        Definition.HomePosXYZ.Z = Definition.DefaultStock.Max.Z;
+                    }
+                    break;
+                case ncMachine.WizardMachType.XYZBC_TABLE_HEAD:
+                    Definition.Mode = ncMove.MachiningMode.FiveAxisTableHead;
+                    if (d.InvRot1)
+                    {
+                        Kin.Rot[0] = new ncCoord(0.0, 0.0, -1.0);
+                    }
+                    else
+                    {
+                        Kin.Rot[0] = new ncCoord(0.0, 0.0, 1.0);
+                    }
+                    if (d.InvRot1)
+                    {
+                        Kin.Rot[1] = new ncCoord(0.0, -1.0, 0.0);
+                    }
+                    else
+                    {
+                        Kin.Rot[1] = new ncCoord(0.0, 1.0, 0.0);
+                    }
+                    if (d.IncludeKinSample)
+                    {
+                        Definition.DefaultStock.Type = ncStock.StockType.CylinderZ;
+                        rotaryTableElement.Part.Position.Translation.Z = Definition.DefaultStock.Min.Z;
+                        rotaryTableElement.Part.Position.Scale.X = Definition.DefaultStock.Max.X / 150.0;
+                        rotaryTableElement.Part.Position.Scale.Y = rotaryTableElement.Part.Position.Scale.X;
+                        rotaryTableElement.Part.Position.Scale.Z = rotaryTableElement.Part.Position.Scale.X;
+                        Kin.Ori[1].Z = 160.0;
+                        headBaseElement.Part.Position.Rotation.Z = 90.0;
+                        rotaryTableElement.Type = ncKinElement.ElementType.ROT_1;
+                        headBaseElement.Type = headElement.Type;
+                        headElement.Part.Position.Rotation.Z = 90.0;
+                        headElement.Type = ncKinElement.ElementType.ROT_2;
+                        Kin.Elements.Add(headBaseElement);
+                        Kin.Elements.Add(headElement);
+                        Kin.Elements.Add(rotaryTableElement);
+                        Definition.HomePosXYZ.Z = Definition.DefaultStock.Max.Z;
+                    }
+                    break;
+                case ncMachine.WizardMachType.XYZAB_HEAD_HEAD:
+                    Definition.Mode = ncMove.MachiningMode.FiveAxisHeadHead;
+                    if (d.InvRot1)
+                    {
+                        Kin.Rot[0] = new ncCoord(-1.0, 0.0, 0.0);
+                    }
+                    else
+                    {
+                        Kin.Rot[0] = new ncCoord(1.0, 0.0, 0.0);
+                    }
+                    if (d.InvRot1)
+                    {
+                        Kin.Rot[1] = new ncCoord(0.0, -1.0, 0.0);
+                    }
+                    else
+                    {
+                        Kin.Rot[1] = new ncCoord(0.0, 1.0, 0.0);
+                    }
+                    if (d.IncludeKinSample)
+                    {
+                        Definition.DefaultStock.Type = ncStock.StockType.Block;
+                        tableElement.Part.Position.Scale.X = System.Math.Abs(Definition.DefaultStock.Max.X - Definition.DefaultStock.Min.X) / 300.0;
+                        tableElement.Part.Position.Scale.Y = System.Math.Abs(Definition.DefaultStock.Max.Y - Definition.DefaultStock.Min.Y) / 300.0;
+                        tableElement.Part.Position.Scale.Z = System.Math.Max(tableElement.Part.Position.Scale.X, tableElement.Part.Position.Scale.Y);
+                        tableElement.Part.Position.Translation.X = (Definition.DefaultStock.Min.X + Definition.DefaultStock.Max.X) / 2.0;
+                        tableElement.Part.Position.Translation.Y = (Definition.DefaultStock.Min.Y + Definition.DefaultStock.Max.Y) / 2.0;
+                        tableElement.Part.Position.Translation.Z = Definition.DefaultStock.Min.Z;
+                        Kin.Ori[0].Z = 160.0;
+                        Kin.Ori[1].Z = 160.0;
+                        headBaseElement.Part.Position.Translation.Y = 160.0;
+                        headBaseElement.Part.Position.Translation.Z = 160.0;
+                        headBaseElement.Part.Position.Rotation.X = -90.0;
+                        headBaseElement.Type = ncKinElement.ElementType.ROT_2;
+                        headElement.Type = ncKinElement.ElementType.ROT_1;
+                        Kin.Elements.Add(headBaseElement);
+                        Kin.Elements.Add(headElement);
+                        Kin.Elements.Add(tableElement);
+                        Definition.HomePosXYZ.Z = Definition.DefaultStock.Max.Z;
+                    }
+                    break;
+                case ncMachine.WizardMachType.XYZBA_HEAD_HEAD:
+                    Definition.Mode = ncMove.MachiningMode.FiveAxisHeadHead;
+                    if (d.InvRot1)
+                    {
+                        Kin.Rot[0] = new ncCoord(0.0, -1.0, 0.0);
+                    }
+                    else
+                    {
+                        Kin.Rot[0] = new ncCoord(0.0, 1.0, 0.0);
+                    }
+                    if (d.InvRot1)
+                    {
+                        Kin.Rot[1] = new ncCoord(-1.0, 0.0, 0.0);
+                    }
+                    else
+                    {
+                        Kin.Rot[1] = new ncCoord(1.0, 0.0, 0.0);
+                    }
+                    if (d.IncludeKinSample)
+                    {
+                        Definition.DefaultStock.Type = ncStock.StockType.Block;
+                        tableElement.Part.Position.Scale.X = System.Math.Abs(Definition.DefaultStock.Max.X - Definition.DefaultStock.Min.X) / 300.0;
+                        tableElement.Part.Position.Scale.Y = System.Math.Abs(Definition.DefaultStock.Max.Y - Definition.DefaultStock.Min.Y) / 300.0;
+                        tableElement.Part.Position.Scale.Z = System.Math.Max(tableElement.Part.Position.Scale.X, tableElement.Part.Position.Scale.Y);
+                        tableElement.Part.Position.Translation.X = (Definition.DefaultStock.Min.X + Definition.DefaultStock.Max.X) / 2.0;
+                        tableElement.Part.Position.Translation.Y = (Definition.DefaultStock.Min.Y + Definition.DefaultStock.Max.Y) / 2.0;
+                        tableElement.Part.Position.Translation.Z = Definition.DefaultStock.Min.Z;
+                        Kin.Ori[0].Z = 160.0;
+                        Kin.Ori[1].Z = 160.0;
+                        headBaseElement.Part.Position.Translation.X = 160.0;
+                        headBaseElement.Part.Position.Translation.Z = 160.0;
+                        headBaseElement.Part.Position.Rotation.X = 90.0;
+                        headBaseElement.Part.Position.Rotation.Z = -90.0;
+                        headBaseElement.Type = ncKinElement.ElementType.ROT_2;
+                        headElement.Type = ncKinElement.ElementType.ROT_1;
+                        headElement.Part.Position.Rotation.Z = 90.0;
+                        Kin.Elements.Add(headBaseElement);
+                        Kin.Elements.Add(headElement);
+                        Kin.Elements.Add(tableElement);
+                        Definition.HomePosXYZ.Z = Definition.DefaultStock.Max.Z;
+                    }
+                    break;
+                case ncMachine.WizardMachType.XYZAC_HEAD_HEAD:
+                    Definition.Mode = ncMove.MachiningMode.FiveAxisHeadHead;
+                    if (d.InvRot1)
+                    {
+                        Kin.Rot[0] = new ncCoord(-1.0, 0.0, 0.0);
+                    }
+                    else
+                    {
+                        Kin.Rot[0] = new ncCoord(1.0, 0.0, 0.0);
+                    }
+                    if (d.InvRot1)
+                    {
+                        Kin.Rot[1] = new ncCoord(0.0, 0.0, -1.0);
+                    }
+                    else
+                    {
+                        Kin.Rot[1] = new ncCoord(0.0, 0.0, 1.0);
+                    }
+                    if (d.IncludeKinSample)
+                    {
+                        Definition.DefaultStock.Type = ncStock.StockType.Block;
+                        tableElement.Part.Position.Scale.X = System.Math.Abs(Definition.DefaultStock.Max.X - Definition.DefaultStock.Min.X) / 300.0;
+                        tableElement.Part.Position.Scale.Y = System.Math.Abs(Definition.DefaultStock.Max.Y - Definition.DefaultStock.Min.Y) / 300.0;
+                        tableElement.Part.Position.Scale.Z = System.Math.Max(tableElement.Part.Position.Scale.X, tableElement.Part.Position.Scale.Y);
+                        tableElement.Part.Position.Translation.X = (Definition.DefaultStock.Min.X + Definition.DefaultStock.Max.X) / 2.0;
+                        tableElement.Part.Position.Translation.Y = (Definition.DefaultStock.Min.Y + Definition.DefaultStock.Max.Y) / 2.0;
+                        tableElement.Part.Position.Translation.Z = Definition.DefaultStock.Min.Z;
+                        Kin.Ori[0].Z = 160.0;
+                        Kin.Ori[1].Z = 160.0;
+                        headBaseElement.Type = ncKinElement.ElementType.ROT_2;
+                        headElement.Type = ncKinElement.ElementType.ROT_1;
+                        Kin.Elements.Add(headBaseElement);
+                        Kin.Elements.Add(headElement);
+                        Kin.Elements.Add(tableElement);
+                        Definition.HomePosXYZ.Z = Definition.DefaultStock.Max.Z;
+                    }
+                    break;
+                case ncMachine.WizardMachType.XYZBC_HEAD_HEAD:
+                    Definition.Mode = ncMove.MachiningMode.FiveAxisHeadHead;
+                    if (d.InvRot1)
+                    {
+                        Kin.Rot[0] = new ncCoord(0.0, -1.0, 0.0);
+                    }
+                    else
+                    {
+                        Kin.Rot[0] = new ncCoord(0.0, 1.0, 0.0);
+                    }
+                    if (d.InvRot1)
+                    {
+                        Kin.Rot[1] = new ncCoord(0.0, 0.0, -1.0);
+                    }
+                    else
+                    {
+                        Kin.Rot[1] = new ncCoord(0.0, 0.0, 1.0);
+                    }
+                    if (d.IncludeKinSample)
+                    {
+                        Definition.DefaultStock.Type = ncStock.StockType.Block;
+                        tableElement.Part.Position.Scale.X = System.Math.Abs(Definition.DefaultStock.Max.X - Definition.DefaultStock.Min.X) / 300.0;
+                        tableElement.Part.Position.Scale.Y = System.Math.Abs(Definition.DefaultStock.Max.Y - Definition.DefaultStock.Min.Y) / 300.0;
+                        tableElement.Part.Position.Scale.Z = System.Math.Max(tableElement.Part.Position.Scale.X, tableElement.Part.Position.Scale.Y);
+                        tableElement.Part.Position.Translation.X = (Definition.DefaultStock.Min.X + Definition.DefaultStock.Max.X) / 2.0;
+                        tableElement.Part.Position.Translation.Y = (Definition.DefaultStock.Min.Y + Definition.DefaultStock.Max.Y) / 2.0;
+                        tableElement.Part.Position.Translation.Z = Definition.DefaultStock.Min.Z;
+                        Kin.Ori[0].Z = 160.0;
+                        Kin.Ori[1].Z = 160.0;
+                        headBaseElement.Part.Position.Rotation.Z = 90.0;
+                        headBaseElement.Type = ncKinElement.ElementType.ROT_2;
+                        headElement.Part.Position.Rotation.Z = 90.0;
+                        headElement.Type = ncKinElement.ElementType.ROT_1;
+                        Kin.Elements.Add(headBaseElement);
+                        Kin.Elements.Add(headElement);
+                        Kin.Elements.Add(tableElement);
+                        Definition.HomePosXYZ.Z = Definition.DefaultStock.Max.Z;
+                    }
+                    break;
+                case ncMachine.WizardMachType.PLASMA_XYZ:
+                    Definition.Mode = ncMove.MachiningMode.Standard;
+                    if (d.IncludeKinSample)
+                    {
+                        Definition.DefaultStock.Type = ncStock.StockType.Block;
+                        Kin.Elements.Add(torchElement);
+                    }
+                    break;
+                case ncMachine.WizardMachType.PLASMA_XYZAB:
+                    if (d.IsoType == ncMachine.WizardIsoType.TCP)
+                    {
+                        Definition.Mode = ncMove.MachiningMode.Bevel;
+                    }
+                    else
+                    {
+                        Definition.Mode = ncMove.MachiningMode.FiveAxisHeadHead;
+                    }
+                    if (d.InvRot1)
+                    {
+                        Kin.Rot[0] = new ncCoord(-1.0, 0.0, 0.0);
+                    }
+                    else
+                    {
+                        Kin.Rot[0] = new ncCoord(1.0, 0.0, 0.0);
+                    }
+                    if (d.InvRot1)
+                    {
+                        Kin.Rot[1] = new ncCoord(0.0, -1.0, 0.0);
+                    }
+                    else
+                    {
+                        Kin.Rot[1] = new ncCoord(0.0, 1.0, 0.0);
+                    }
+                    if (d.IncludeKinSample)
+                    {
+                        torchElement.Type = ncKinElement.ElementType.ROT_1;
+                        bevelHeadElement.Type = ncKinElement.ElementType.ROT_1;
+                        bevelBaseElement.Type = ncKinElement.ElementType.ROT_2;
+                        bevelHeadElement.Part.Position.Scale.Y = -1.0;
+                        bevelBaseElement.Part.Position.Scale.Y = -1.0;
+                        bevelHeadElement.Part.Position.Rotation.Z = -90.0;
+                        bevelBaseElement.Part.Position.Rotation.Z = -90.0;
+                        bevelHeadElement.Part.Position.Translation.Z = 50.0;
+                        bevelBaseElement.Part.Position.Translation.Z = 50.0;
+                        Kin.Ori[0].Z = 300.0;
+                        Kin.Ori[1].Z = 300.0;
+                        Definition.DefaultStock.Type = ncStock.StockType.Block;
+                        Kin.Elements.Add(bevelBaseElement);
+                        Kin.Elements.Add(bevelHeadElement);
+                        Kin.Elements.Add(torchElement);
+                    }
+                    break;
+                case ncMachine.WizardMachType.PLASMA_XYZBA:
+                    if (d.IsoType == ncMachine.WizardIsoType.TCP)
+                    {
+                        Definition.Mode = ncMove.MachiningMode.Bevel;
+                    }
+                    else
+                    {
+                        Definition.Mode = ncMove.MachiningMode.FiveAxisHeadHead;
+                    }
+                    if (d.InvRot1)
+                    {
+                        Kin.Rot[0] = new ncCoord(0.0, -1.0, 0.0);
+                    }
+                    else
+                    {
+                        Kin.Rot[0] = new ncCoord(0.0, 1.0, 0.0);
+                    }
+                    if (d.InvRot1)
+                    {
+                        Kin.Rot[1] = new ncCoord(-1.0, 0.0, 0.0);
+                    }
+                    else
+                    {
+                        Kin.Rot[1] = new ncCoord(1.0, 0.0, 0.0);
+                    }
+                    if (d.IncludeKinSample)
+                    {
+                        torchElement.Type = ncKinElement.ElementType.ROT_1;
+                        bevelHeadElement.Type = ncKinElement.ElementType.ROT_1;
+                        bevelBaseElement.Type = ncKinElement.ElementType.ROT_2;
+                        bevelHeadElement.Part.Position.Translation.Z = 50.0;
+                        bevelBaseElement.Part.Position.Translation.Z = 50.0;
+                        Kin.Ori[0].Z = 300.0;
+                        Kin.Ori[1].Z = 300.0;
+                        Definition.DefaultStock.Type = ncStock.StockType.Block;
+                        Kin.Elements.Add(bevelBaseElement);
+                        Kin.Elements.Add(bevelHeadElement);
+                        Kin.Elements.Add(torchElement);
+                    }
+                    break;
+                case ncMachine.WizardMachType.PLASMA_XYZAC:
+                    if (d.IsoType == ncMachine.WizardIsoType.TCP)
+                    {
+                        Definition.Mode = ncMove.MachiningMode.Bevel;
+                    }
+                    else
+                    {
+                        Definition.Mode = ncMove.MachiningMode.FiveAxisHeadHead;
+                    }
+                    if (d.InvRot1)
+                    {
+                        Kin.Rot[0] = new ncCoord(-1.0, 0.0, 0.0);
+                    }
+                    else
+                    {
+                        Kin.Rot[0] = new ncCoord(1.0, 0.0, 0.0);
+                    }
+                    if (d.InvRot1)
+                    {
+                        Kin.Rot[1] = new ncCoord(0.0, 0.0, -1.0);
+                    }
+                    else
+                    {
+                        Kin.Rot[1] = new ncCoord(0.0, 0.0, 1.0);
+                    }
+                    if (d.IncludeKinSample)
+                    {
+                        bevelHeadElement.Part.Position.Rotation.Z = 90.0;
+                        bevelBaseElement.Part.Position.Rotation = new ncCoord(0.0, 90.0, 90.0);
+                        bevelBaseElement.Part.Position.Translation = new ncCoord(0.0, 250.0, 250.0);
+                        torchElement.Type = ncKinElement.ElementType.ROT_1;
+                        bevelHeadElement.Type = ncKinElement.ElementType.ROT_1;
+                        bevelBaseElement.Type = ncKinElement.ElementType.ROT_2;
+                        Kin.Ori[0].Z = 250.0;
+                        Kin.Ori[1].Z = 250.0;
+                        Definition.DefaultStock.Type = ncStock.StockType.Block;
+                        Kin.Elements.Add(bevelBaseElement);
+                        Kin.Elements.Add(bevelHeadElement);
+                        Kin.Elements.Add(torchElement);
+                    }
+                    break;
+                case ncMachine.WizardMachType.PLASMA_XYZBC:
+                    if (d.IsoType == ncMachine.WizardIsoType.TCP)
+                    {
+                        Definition.Mode = ncMove.MachiningMode.Bevel;
+                    }
+                    else
+                    {
+                        Definition.Mode = ncMove.MachiningMode.FiveAxisHeadHead;
+                    }
+                    if (d.InvRot1)
+                    {
+                        Kin.Rot[0] = new ncCoord(0.0, -1.0, 0.0);
+                    }
+                    else
+                    {
+                        Kin.Rot[0] = new ncCoord(0.0, 1.0, 0.0);
+                    }
+                    if (d.InvRot1)
+                    {
+                        Kin.Rot[1] = new ncCoord(0.0, 0.0, -1.0);
+                    }
+                    else
+                    {
+                        Kin.Rot[1] = new ncCoord(0.0, 0.0, 1.0);
+                    }
+                    if (d.IncludeKinSample)
+                    {
+                        bevelBaseElement.Part.Position.Rotation = new ncCoord(0.0, 90.0, 0.0);
+                        bevelBaseElement.Part.Position.Translation = new ncCoord(-250.0, 0.0, 250.0);
+                        torchElement.Type = ncKinElement.ElementType.ROT_1;
+                        bevelHeadElement.Type = ncKinElement.ElementType.ROT_1;
+                        bevelBaseElement.Type = ncKinElement.ElementType.ROT_2;
+                        Kin.Ori[0].Z = 250.0;
+                        Kin.Ori[1].Z = 250.0;
+                        Definition.DefaultStock.Type = ncStock.StockType.Block;
+                        Kin.Elements.Add(bevelBaseElement);
+                        Kin.Elements.Add(bevelHeadElement);
+                        Kin.Elements.Add(torchElement);
+                    }
+                    break;
+            }
+        }
+    }
+}

@@ -1,0 +1,1464 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Diagnostics;
+using System.Globalization;
+
+using BeldeNia;
+using App.Resources;
+using static Calculator.ProgramConverter;
+
+namespace Calculator
+{
+    internal class BevelAngles
+    {
+        #region Internal property
+        /// <summary>
+        /// The program structure.
+        /// </summary>
+        internal SubprogramExpander programModel = new SubprogramExpander();
+        #endregion
+
+        #region Private fields
+        private TreeNode<SubprogramDef> currentBlock;
+        private Instruction nextLink = new Instruction();
+        private Instruction currentLink = new Instruction();
+
+        private static System.Globalization.NumberStyles numberStyles = System.Globalization.NumberStyles.Number;
+        private static System.Globalization.CultureInfo culture = System.Globalization.CultureInfo.InvariantCulture;
+        #endregion
+
+        #region Internal events
+        /// <summary>
+        /// Generated while parsing progresses.
+        /// </summary>
+        private ProgressHandler progressHandler;
+        internal delegate void ProgressHandler(object sender, ProgressEventArgs e);
+
+        /// <summary>
+        /// Adds a handler for the parsing progress.
+        /// </summary>
+        internal void AddProgress(ProgressHandler handler)
+        {
+            progressHandler += handler;
+        }
+
+        /// <summary>
+        /// Removes a handler for the parsing progress.
+        /// </summary>
+        internal void RemoveProgress(ProgressHandler handler)
+        {
+            progressHandler -= handler;
+        }
+
+        /// <summary>
+        /// Provides the data for the parsing progress.
+        /// </summary>
+        internal class ProgressEventArgs : EventArgs
+        {
+            internal int Percent;
+
+            internal ProgressEventArgs(int data)
+            {
+                Percent = data;
+            }
+        }
+        #endregion
+
+        #region Constructors
+        /// <summary>
+        /// Parser's constructor.
+        /// </summary>
+        public BevelAngles()
+        {
+
+        }
+        #endregion
+
+        #region Internal methods
+        /// <summary>
+        /// Parse a NC section with the best working resolver.
+        /// </summary>
+        /// <param name="text">Text to parse.</param>
+        /// <param name="lexer">Lexer to use.</param>
+        internal void ParseText(string text, ncLexer lexer)
+        {
+            string[] lines; //Lines of block/section to parse
+            int uintProgress; //Progress bar value
+            int i;
+
+            //Initializing lexer and variables
+            this.Reset();
+            lines = text.Split(new string[] { Environment.NewLine }, StringSplitOptions.None);
+            uintProgress = 0;
+
+            //Update the progress every line of the block
+            for (i = 0; i <= lines.Count() - 1; i++)
+            {
+                //Updating progress - only if changed
+                if (uintProgress != ((i * 100) / lines.Count()))
+                {
+                    uintProgress = ((i * 100) / lines.Count());
+                    //Calling the progress update
+                    if (progressHandler != null)
+                        progressHandler(this, new ProgressEventArgs(uintProgress));
+                }
+
+                //Analyze single line and get produced Link elements
+                ParseLine(lines[i], i, lexer);
+            }
+
+            //If the main block does nothing, the first subprogram is called
+            this.EnsureEntryCall();
+
+            if (progressHandler != null)
+                progressHandler(this, new ProgressEventArgs(100));
+        }
+
+        /// <summary>
+        /// Initialize the program link working variables.
+        /// </summary>
+        internal void Reset()
+        {
+            programModel = new SubprogramExpander();
+            currentBlock = programModel.Scopes;
+            nextLink = new Instruction();
+            currentLink = new Instruction();
+        }
+
+        /// <summary>
+        /// Calls the first subprogram from the main block when the main block holds no moves, calls or controls.
+        /// </summary>
+        internal void EnsureEntryCall()
+        {
+            bool blnNothingToRun;
+
+            if (programModel.Scopes.Data().links.Count(x => x.nsLinkType == Instruction.InstructionKind.Move) == 0 &&
+                programModel.Scopes.Data().links.Count(x => x.nsLinkType == Instruction.InstructionKind.Call) == 0)
+                blnNothingToRun = programModel.Scopes.Data().links.Count(x => x.nsLinkType == Instruction.InstructionKind.Control) == 0;
+            else
+                blnNothingToRun = false;
+
+            if (blnNothingToRun)
+            {
+                if (programModel.Scopes.Children().Any())
+                {
+                    programModel.Scopes.Data().links.Clear();
+                    LabelInstruction call = new LabelInstruction(0, 0);
+                    call.labelText = programModel.Scopes.Children().First().Data().name;
+                    programModel.Scopes.Data().links.Add(call);
+                }
+            }
+        }
+
+        /// <summary>
+        /// Parse a single line of NC code.
+        /// </summary>
+        /// <param name="text">Line to parse.</param>
+        /// <param name="rowNumber">Row number.</param>
+        /// <param name="lexer">Lexer to use.</param>
+        internal void ParseLine(string text, int rowNumber, ncLexer lexer)
+        {
+            int i;    //Cursor to advance character by character
+            int uintImplicitBlock = 0;  //Default element number
+            string workLine = text + StringTable.GetString8(); //The line + a return (to quit the loop also for last elemetn)
+            bool blnMatSideRight = false; //Control closed at line end
+            bool blnToolRadiusCorrection = false;
+            double dblScaling = 1; //Each code's part we can and add scaling (F...)
+            int intShift = 0;
+            int intLength = 0;
+
+            //Setting parsing helpers
+            currentLink.rowNumber = rowNumber;
+
+            //For the fields delimiters (lexer'a actions)
+            List<string> arguments = new List<string>();
+            List<ncLexerLink.CmdType> commands = new List<ncLexerLink.CmdType>();
+
+            //Scan each character of line of code
+            for (i = 0; i <= text.Length - 1; i++)
+            {
+                //Ignore spaces
+                if (workLine[i] != ' ')
+                {
+                    //If there is still space...
+                    if (i < text.Length)
+                    {
+                        //Clearing
+                        intShift = 0;
+                        intLength = text.Length;
+                        arguments = new List<string>();
+                        commands = new List<ncLexerLink.CmdType>();
+
+                        //Send full line to lexer which recognize first command
+                        lexer.ncLexerGetLink(workLine, i, ref intLength, ref intShift, ref arguments, ref commands);
+
+                        //Analyze every command
+                        for (int j = 0; j <= commands.Count() - 1; j++)
+                        {
+                            //For text command (and not sinlge command like 'G' or 'X' or 'X1'...)
+                            if (j < arguments.Count)
+                            {
+                                //Perform link operation (set the link fields based on command string)
+                                Parse(arguments[j], rowNumber, ref uintImplicitBlock, commands[j], ref currentLink, ref nextLink, ref currentBlock, ref blnToolRadiusCorrection, ref dblScaling);
+                            }
+
+                            //Control closed at the end of the line
+                            if (commands[j] == ncLexerLink.CmdType.ControlEndAtLineEnd)
+                            {
+                                if (currentLink.nsLinkType == Instruction.InstructionKind.Control)
+                                    blnMatSideRight = true;
+                            }
+                        }
+
+                        blnToolRadiusCorrection = false;
+
+                        //If a link element was parsed the cursor is advabced glowing of the parsed text
+                        if (intShift > 0)
+                        {
+                            i = i + intShift + intLength - 1;
+
+                            //If reached end of text abort
+                            if (i >= text.Length)
+                            {
+                                rowNumber = rowNumber + workLine.Take(i).Count(c => c == '\n');
+                                break;
+                            }
+
+                        }
+                    }
+                }
+            }
+
+            //Update the link structure
+            this.Parse(ref currentLink, ref nextLink, ref currentBlock);
+
+            if (blnMatSideRight)
+            {
+                if (!currentBlock.IsRoot())
+                {
+                    currentBlock = currentBlock.Parent();
+                    currentBlock.Data().links.Add(new Instruction(rowNumber, uintImplicitBlock, Instruction.InstructionKind.Control));
+                }
+            }
+
+            currentLink.rowNumber = rowNumber;
+        }
+
+        /// <summary>
+        /// Semantic analysis of NC program - Resolver.
+        /// </summary>
+        /// <param name="text">Row text analyzed and divided in commands and arguments.</param>
+        /// <param name="row">Row number.</param>
+        /// <param name="block">Block value to set.</param>
+        /// <param name="cmd">Current command.</param>
+        /// <param name="linkNext">Link element being built.</param>
+        /// <param name="link">Previously built link element.</param>
+        /// <param name="linkMaster">Block that receives the completed elements.</param>
+        /// <param name="nextIsExpression">If next value is an expression.</param>
+        /// <param name="iScaling">Scaling value.</param>
+        private void Parse(string text, int row, ref int block, ncLexerLink.CmdType cmd, ref Instruction linkNext, ref Instruction link, ref TreeNode<SubprogramDef> linkMaster, ref bool nextIsExpression, ref double iScaling)
+        {
+            string fResult = text; //Value of parameter for single command
+            bool isNumber = false;
+            double dblResult = 0;
+            int intResult = 0;
+
+            switch (cmd)
+            {
+                case ncLexerLink.CmdType.NextIsExpression:
+                    nextIsExpression = true;
+                    break;
+
+                case ncLexerLink.CmdType.NextIsScaled:
+                    string txt = fResult.Replace(StringTable.GetString473(), StringTable.GetString0());
+                    System.Globalization.NumberStyles styles = NumberStyles.Number;
+                    CultureInfo co = CultureInfo.InvariantCulture;
+
+                    isNumber = Double.TryParse(txt, styles, co, out dblResult);
+
+                    if (isNumber)
+                        iScaling = dblResult;
+                    break;
+
+                //G - GENERIC G CODE
+                case ncLexerLink.CmdType.BlockNumber:
+                    string txt2 = fResult.Replace(StringTable.GetString473(), StringTable.GetString0());
+                    System.Globalization.NumberStyles styles2 = NumberStyles.Number;
+                    CultureInfo co2 = CultureInfo.InvariantCulture;
+
+                    isNumber = int.TryParse(txt2, styles2, co2, out intResult);
+
+                    if (isNumber)
+                    {
+                        linkNext.block = intResult;
+                        block = intResult;
+                    }
+                    break;
+
+                //G - G CODES
+                case ncLexerLink.CmdType.Rapid:
+                    Parse(ref linkNext, ref link, ref linkMaster);
+                    linkNext = new MotionInstruction(row, block, ncMove.MoveType.Rapid, false);
+                    linkNext.appendToMaster = false;
+                    break;
+
+                case ncLexerLink.CmdType.Linear:
+                    Parse(ref linkNext, ref link, ref linkMaster);
+                    linkNext = new MotionInstruction(row, block, ncMove.MoveType.Linear, false);
+                    linkNext.appendToMaster = false;
+                    break;
+
+                case ncLexerLink.CmdType.CircularCW:
+                    Parse(ref linkNext, ref link, ref linkMaster);
+                    linkNext = new MotionInstruction(row, block, ncMove.MoveType.CircularCW, false);
+                    linkNext.appendToMaster = false;
+                    break;
+
+                case ncLexerLink.CmdType.CircularCCW:
+                    Parse(ref linkNext, ref link, ref linkMaster);
+                    linkNext = new MotionInstruction(row, block, ncMove.MoveType.CircularCCW, false);
+                    linkNext.appendToMaster = false;
+                    break;
+
+                case ncLexerLink.CmdType.MachPos:
+                    Parse(ref linkNext, ref link, ref linkMaster);
+
+                    linkNext = new MotionInstruction(row, block, ncMove.MoveType.Rapid, false);
+                    if (linkNext is MotionInstruction)
+                    {
+                        ((MotionInstruction)linkNext).convertParameters = true;
+                    }
+                    linkNext.appendToMaster = false;
+                    break;
+
+                case ncLexerLink.CmdType.MacroMove:
+                    Parse(ref linkNext, ref link, ref linkMaster);
+
+                    linkNext = new MotionInstruction(row, block, ncMove.MoveType.Undefined, false);
+                    linkNext.appendToMaster = false;
+                    break;
+
+                case ncLexerLink.CmdType.SetHome:
+                    //Set home is a special command, cannot accept rapid, linear or circular...
+                    linkMaster.Data().links.Add(new HomeInstruction(row, block, HomeInstruction.HomeKind.Current));
+                    break;
+
+                case ncLexerLink.CmdType.Home:
+                    linkMaster.Data().links.Add(new HomeInstruction(row, block, HomeInstruction.HomeKind.Target));
+                    break;
+
+                case ncLexerLink.CmdType.HomeByPoint:
+                    Parse(ref linkNext, ref link, ref linkMaster);
+
+                    linkNext = new HomeInstruction(row, block, HomeInstruction.HomeKind.ByPoint);
+                    linkNext.appendToMaster = false;
+                    break;
+
+                case ncLexerLink.CmdType.CircularAPT:
+                    Parse(ref linkNext, ref link, ref linkMaster);
+
+                    linkNext = new MotionInstruction(row, block, ncMove.MoveType.CircularAPT, false);
+                    linkNext.appendToMaster = false;
+                    break;
+
+                case ncLexerLink.CmdType.RapidOrLinear:
+                    try
+                    {
+                        MotionInstruction previousMove = (MotionInstruction)link;
+                        if (previousMove != null)
+                        {
+                            //In case of an Apt circular we don't want to split
+                            if (previousMove.moveType == ncMove.MoveType.CircularAPT)
+                            {
+                                linkNext = previousMove.Duplicate();
+                                break;
+                            }
+
+                            Parse(ref linkNext, ref link, ref linkMaster);
+
+                            if (previousMove.moveType == ncMove.MoveType.Rapid)
+                            {
+                                linkNext = new MotionInstruction(row, block, ncMove.MoveType.Rapid, false);
+                                linkNext.appendToMaster = false;
+                            }
+                            else
+                            {
+                                linkNext = new MotionInstruction(row, block, ncMove.MoveType.Linear, false);
+                                linkNext.appendToMaster = false;
+                            }
+                        }
+                        else
+                        {
+                            Parse(ref linkNext, ref link, ref linkMaster);
+
+                            linkNext = new MotionInstruction(row, block, ncMove.MoveType.Linear, false);
+                            linkNext.appendToMaster = false;
+                        }
+                    }
+                    catch
+                    {
+                        Parse(ref linkNext, ref link, ref linkMaster);
+
+                        linkNext = new MotionInstruction(row, block, ncMove.MoveType.Rapid, false);
+                        linkNext.appendToMaster = false;
+                    }
+                    break;
+
+                case ncLexerLink.CmdType.SwitchToRapid:
+                    if (linkNext is MotionInstruction)
+                    {
+                        ((MotionInstruction)linkNext).moveType = ncMove.MoveType.Rapid;
+                    }
+                    break;
+
+                case ncLexerLink.CmdType.SwitchToLinear:
+                    if (linkNext is MotionInstruction)
+                    {
+                        ((MotionInstruction)linkNext).moveType = ncMove.MoveType.Linear;
+                    }
+                    break;
+
+                case ncLexerLink.CmdType.SwitchToCircularCW:
+                    if (linkNext is MotionInstruction)
+                    {
+                        ((MotionInstruction)linkNext).moveType = ncMove.MoveType.CircularCW;
+                    }
+                    break;
+
+                case ncLexerLink.CmdType.SwitchToCircularCCW:
+                    if (linkNext is MotionInstruction)
+                    {
+                        ((MotionInstruction)linkNext).moveType = ncMove.MoveType.CircularCCW;
+                    }
+                    break;
+
+                case ncLexerLink.CmdType.Dwell:
+                    Parse(ref linkNext, ref link, ref linkMaster);
+
+                    linkNext = new Instruction();
+                    linkNext.appendToMaster = false;
+                    break;
+
+                case ncLexerLink.CmdType.SetFeedRateModeInverted:
+                    linkMaster.Data().links.Add(new SpindleInstruction(row, block, new ValueExpression(), new ValueExpression(), new ValueExpression(), SpindleInstruction.SpindleMode.Inverted));
+                    break;
+
+                case ncLexerLink.CmdType.SetFeedRateModeNormal:
+                    linkMaster.Data().links.Add(new SpindleInstruction(row, block, new ValueExpression(), new ValueExpression(), new ValueExpression(), SpindleInstruction.SpindleMode.Normal));
+                    break;
+
+                //G - SUB G CODES
+                case ncLexerLink.CmdType.SetFeedRate:
+                    if (nextIsExpression)
+                    {
+                        if (fResult != string.Empty)
+                            linkMaster.Data().links.Add(new SpindleInstruction(row, block, new ValueExpression(fResult), new ValueExpression(), new ValueExpression(), SpindleInstruction.SpindleMode.Unchanged));
+                    }
+                    else
+                    {
+                        isNumber = Double.TryParse(fResult.Replace(StringTable.GetString473(), StringTable.GetString0()), System.Globalization.NumberStyles.Number, System.Globalization.CultureInfo.InvariantCulture, out dblResult);
+                        if (isNumber)
+                            linkMaster.Data().links.Add(new SpindleInstruction(row, block, new ValueExpression(dblResult), new ValueExpression(), new ValueExpression(), SpindleInstruction.SpindleMode.Unchanged));
+                    }
+                    break;
+
+                case ncLexerLink.CmdType.SetSpindleSpeed:
+                    if (nextIsExpression)
+                    {
+                        if (fResult != string.Empty)
+                            linkMaster.Data().links.Add(new SpindleInstruction(row, block, new ValueExpression(), new ValueExpression(fResult), new ValueExpression(), SpindleInstruction.SpindleMode.Unchanged));
+                    }
+                    else
+                    {
+                        isNumber = Double.TryParse(fResult.Replace(StringTable.GetString473(), StringTable.GetString0()), System.Globalization.NumberStyles.Number, System.Globalization.CultureInfo.InvariantCulture, out dblResult);
+                        if (isNumber)
+                            linkMaster.Data().links.Add(new SpindleInstruction(row, block, new ValueExpression(), new ValueExpression(dblResult), new ValueExpression(), SpindleInstruction.SpindleMode.Unchanged));
+                    }
+                    break;
+
+                case ncLexerLink.CmdType.SetReference:
+                    Parse(ref linkNext, ref link, ref linkMaster);
+
+                    linkNext = new ZeroShiftInstruction(row, block, false);
+                    linkNext.appendToMaster = false;
+                    break;
+
+                case ncLexerLink.CmdType.ResetReference:
+                    Parse(ref linkNext, ref link, ref linkMaster);
+
+                    linkNext = new ZeroShiftInstruction(row, block, true);
+                    linkNext.appendToMaster = true;
+                    Parse(ref linkNext, ref link, ref linkMaster);
+                    break;
+
+                case ncLexerLink.CmdType.WorkOffset:
+                    Parse(ref linkNext, ref link, ref linkMaster);
+
+                    linkNext = new TableOffsetInstruction(row, block);
+                    linkNext.appendToMaster = false;
+                    break;
+
+                case ncLexerLink.CmdType.WorkOffsetFromTable:
+                    isNumber = int.TryParse(fResult.Replace(StringTable.GetString473(), StringTable.GetString0()), System.Globalization.NumberStyles.Number, System.Globalization.CultureInfo.InvariantCulture, out intResult);
+
+                    if (isNumber)
+                    {
+                        Parse(ref linkNext, ref link, ref linkMaster);
+
+                        linkNext = new OffsetSelectInstruction(row, block, intResult);
+                        linkNext.appendToMaster = true;
+                        Parse(ref linkNext, ref link, ref linkMaster);
+                    }
+                    break;
+
+                case ncLexerLink.CmdType.Scale:
+                    Parse(ref linkNext, ref link, ref linkMaster);
+
+                    linkNext = new ScaleInstruction(row, block);
+                    linkNext.appendToMaster = false;
+                    break;
+
+                case ncLexerLink.CmdType.ResetScale:
+                    Parse(ref linkNext, ref link, ref linkMaster);
+
+                    linkNext = new ScaleInstruction(row, block);
+                    linkNext.appendToMaster = true;
+                    Parse(ref linkNext, ref link, ref linkMaster);
+                    break;
+
+                case ncLexerLink.CmdType.Rotate:
+                    Parse(ref linkNext, ref link, ref linkMaster);
+
+                    linkNext = new DwellInstruction(row, block);
+                    linkNext.appendToMaster = false;
+                    break;
+
+                case ncLexerLink.CmdType.ResetRotate:
+                    Parse(ref linkNext, ref link, ref linkMaster);
+
+                    linkNext = new DwellInstruction(row, block);
+                    linkNext.appendToMaster = true;
+                    Parse(ref linkNext, ref link, ref linkMaster);
+                    break;
+
+                case ncLexerLink.CmdType.MatSideNone:
+                    linkMaster.Data().links.Add(new Instruction(row, block, Instruction.InstructionKind.MatSideNone));
+                    break;
+
+                case ncLexerLink.CmdType.MatSideLeft:
+                    linkMaster.Data().links.Add(new Instruction(row, block, Instruction.InstructionKind.MatSideLeft));
+                    break;
+
+                case ncLexerLink.CmdType.MatSideRight:
+                    linkMaster.Data().links.Add(new Instruction(row, block, Instruction.InstructionKind.MatSideRight));
+                    break;
+
+                case ncLexerLink.CmdType.SubCall:
+                    Parse(ref linkNext, ref link, ref linkMaster);
+
+                    linkNext = new LabelInstruction(row, block);
+                    linkNext.appendToMaster = false;
+                    break;
+
+                case ncLexerLink.CmdType.ControlIf:
+                    Parse(ref linkNext, ref link, ref linkMaster);
+
+                    linkNext = new ConditionalCallInstruction(row, block, ConditionalCallInstruction.CallMode.If);
+                    linkNext.appendToMaster = false;
+                    break;
+
+                case ncLexerLink.CmdType.ControlElseIf:
+                    Parse(ref linkNext, ref link, ref linkMaster);
+
+                    linkNext = new ConditionalCallInstruction(row, block, ConditionalCallInstruction.CallMode.ElseIf);
+                    linkNext.appendToMaster = false;
+                    break;
+
+                case ncLexerLink.CmdType.ControlElse:
+                    Parse(ref linkNext, ref link, ref linkMaster);
+
+                    linkNext = new ConditionalCallInstruction(row, block, ConditionalCallInstruction.CallMode.Else);
+                    linkNext.appendToMaster = true;
+                    break;
+
+                case ncLexerLink.CmdType.ControlEndIf:
+                    Parse(ref linkNext, ref link, ref linkMaster);
+
+                    linkNext = new ConditionalCallInstruction(row, block, ConditionalCallInstruction.CallMode.EndIf);
+                    linkNext.appendToMaster = true;
+                    break;
+
+                case ncLexerLink.CmdType.ControlWhile:
+                    Parse(ref linkNext, ref link, ref linkMaster);
+
+                    linkNext = new ConditionalCallInstruction(row, block, ConditionalCallInstruction.CallMode.While);
+                    linkNext.appendToMaster = false;
+                    break;
+
+                case ncLexerLink.CmdType.ControlEndWhile:
+                    Parse(ref linkNext, ref link, ref linkMaster);
+
+                    linkNext = new ConditionalCallInstruction(row, block, ConditionalCallInstruction.CallMode.EndWhile);
+                    linkNext.appendToMaster = true;
+                    break;
+
+                case ncLexerLink.CmdType.CallBevelSequence:
+                    Parse(ref linkNext, ref link, ref linkMaster);
+
+                    linkNext = new AngleSweepInstruction(row, block, Guid.NewGuid().ToString());
+                    linkNext.appendToMaster = false;
+                    break;
+
+                case ncLexerLink.CmdType.SubStart:
+                    Parse(ref linkNext, ref link, ref linkMaster);
+
+                    linkNext = new CommandTextInstruction(row, block);
+                    linkNext.appendToMaster = false;
+                    break;
+
+                case ncLexerLink.CmdType.SubEnd:
+                    Parse(ref linkNext, ref link, ref linkMaster);
+
+                    linkNext = new Instruction(row, block, Instruction.InstructionKind.SubEnd);
+                    linkNext.appendToMaster = true;
+                    Parse(ref linkNext, ref link, ref linkMaster);
+                    break;
+
+                case ncLexerLink.CmdType.Goto:
+                    Parse(ref linkNext, ref link, ref linkMaster);
+
+                    isNumber = int.TryParse(fResult.Replace(StringTable.GetString473(), StringTable.GetString0()), System.Globalization.NumberStyles.Number, System.Globalization.CultureInfo.InvariantCulture, out intResult);
+                    if (isNumber)
+                    {
+                        linkNext = new LoopCountInstruction(row, block, intResult);
+                        linkNext.appendToMaster = true;
+                    }
+                    break;
+
+                case ncLexerLink.CmdType.ToolCallByNumber:
+                    isNumber = int.TryParse(fResult.Replace(StringTable.GetString473(), StringTable.GetString0()), System.Globalization.NumberStyles.Number, System.Globalization.CultureInfo.InvariantCulture, out intResult);
+
+                    if (isNumber)
+                    {
+                        linkMaster.Data().links.Add(new ProgramNumberInstruction(row, block, intResult));
+                    }
+                    break;
+
+                case ncLexerLink.CmdType.SetStockDim:
+                    Parse(ref linkNext, ref link, ref linkMaster);
+
+                    linkNext = new WorkAreaInstruction(row, block);
+                    linkNext.appendToMaster = false;
+                    break;
+
+                case ncLexerLink.CmdType.SetBevel:
+                    Parse(ref linkNext, ref link, ref linkMaster);
+
+                    linkNext = new AngleInstruction(row, block);
+                    linkNext.appendToMaster = false;
+                    break;
+
+                //M - SYSTEM M CODES
+                case ncLexerLink.CmdType.SetXYZAbsolute:
+                    Parse(ref linkNext, ref link, ref linkMaster);
+
+                    linkNext = new Instruction(row, block, Instruction.InstructionKind.SetXYZAbsolute);
+                    linkNext.appendToMaster = true;
+                    Parse(ref linkNext, ref link, ref linkMaster);
+                    break;
+
+                case ncLexerLink.CmdType.SetIJKAbsolute:
+                    Parse(ref linkNext, ref link, ref linkMaster);
+
+                    linkNext = new Instruction(row, block, Instruction.InstructionKind.SetIJKAbsolute);
+                    linkNext.appendToMaster = true;
+                    Parse(ref linkNext, ref link, ref linkMaster);
+                    break;
+
+                case ncLexerLink.CmdType.SetRotAbsolute:
+                    Parse(ref linkNext, ref link, ref linkMaster);
+
+                    linkNext = new Instruction(row, block, Instruction.InstructionKind.SetRotAbsolute);
+                    linkNext.appendToMaster = true;
+                    Parse(ref linkNext, ref link, ref linkMaster);
+                    break;
+
+                //M - USER M CODES
+                case ncLexerLink.CmdType.SetXYZRelative:
+                    Parse(ref linkNext, ref link, ref linkMaster);
+
+                    linkNext = new Instruction(row, block, Instruction.InstructionKind.SetXYZRelative);
+                    linkNext.appendToMaster = true;
+                    Parse(ref linkNext, ref link, ref linkMaster);
+                    break;
+
+                case ncLexerLink.CmdType.SetIJKRelative:
+                    Parse(ref linkNext, ref link, ref linkMaster);
+
+                    linkNext = new Instruction(row, block, Instruction.InstructionKind.SetIJKRelative);
+                    linkNext.appendToMaster = true;
+                    Parse(ref linkNext, ref link, ref linkMaster);
+                    break;
+
+                case ncLexerLink.CmdType.SetRotRelative:
+                    Parse(ref linkNext, ref link, ref linkMaster);
+
+                    linkNext = new Instruction(row, block, Instruction.InstructionKind.SetRotRelative);
+                    linkNext.appendToMaster = true;
+                    Parse(ref linkNext, ref link, ref linkMaster);
+                    break;
+
+                case ncLexerLink.CmdType.SetWorkingPlaneXY:
+                    Parse(ref linkNext, ref link, ref linkMaster);
+
+                    linkNext = new Instruction(row, block, Instruction.InstructionKind.SetWorkingPlaneXY);
+                    linkNext.appendToMaster = true;
+                    Parse(ref linkNext, ref link, ref linkMaster);
+                    break;
+
+                case ncLexerLink.CmdType.SetWorkingPlaneXZ:
+                    Parse(ref linkNext, ref link, ref linkMaster);
+
+                    linkNext = new Instruction(row, block, Instruction.InstructionKind.SetWorkingPlaneXZ);
+                    linkNext.appendToMaster = true;
+                    Parse(ref linkNext, ref link, ref linkMaster);
+                    break;
+
+                case ncLexerLink.CmdType.SetWorkingPlaneYZ:
+                    Parse(ref linkNext, ref link, ref linkMaster);
+
+                    linkNext = new Instruction(row, block, Instruction.InstructionKind.SetWorkingPlaneYZ);
+                    linkNext.appendToMaster = true;
+                    Parse(ref linkNext, ref link, ref linkMaster);
+                    break;
+
+                case ncLexerLink.CmdType.SetVar:
+                    Parse(ref linkNext, ref link, ref linkMaster);
+
+                    linkNext = new AssignmentInstruction(row, block);
+                    linkNext.appendToMaster = false;
+                    break;
+
+                case ncLexerLink.CmdType.DrillCycle:
+                    Parse(ref linkNext, ref link, ref linkMaster);
+
+                    linkNext = new MotionInstruction(row, block, ncMove.MoveType.Rapid, false);
+                    if (linkNext is MotionInstruction)
+                    {
+                        ((MotionInstruction)linkNext).drillingCycle = true;
+                    }
+                    linkNext.appendToMaster = false;
+                    break;
+
+                case ncLexerLink.CmdType.DrillCycleReset:
+                    Parse(ref linkNext, ref link, ref linkMaster);
+
+                    linkNext = new Instruction(row, block, Instruction.InstructionKind.DrillCycleReset);
+                    linkNext.appendToMaster = true;
+                    Parse(ref linkNext, ref link, ref linkMaster);
+                    break;
+
+                case ncLexerLink.CmdType.DrillCycleRetractionIni:
+                    Parse(ref linkNext, ref link, ref linkMaster);
+
+                    linkNext = new Instruction(row, block, Instruction.InstructionKind.DrillCycleRetractionIni);
+                    linkNext.appendToMaster = true;
+                    Parse(ref linkNext, ref link, ref linkMaster);
+                    break;
+
+                case ncLexerLink.CmdType.DrillCycleRetractionR:
+                    Parse(ref linkNext, ref link, ref linkMaster);
+
+                    linkNext = new Instruction(row, block, Instruction.InstructionKind.DrillCycleRetractionR);
+                    linkNext.appendToMaster = true;
+                    Parse(ref linkNext, ref link, ref linkMaster);
+                    break;
+            }
+
+            switch (linkNext.nsLinkType)
+            {
+                case Instruction.InstructionKind.Move:
+                    MotionInstruction lmove = linkNext as MotionInstruction;
+                    if (lmove != null)
+                    {
+                        switch (cmd)
+                        {
+                            //P - X Y Z I J K ARC ANGLE AXIS POSITION
+                            case ncLexerLink.CmdType.MacroMoveType:
+                                lmove.feedTime = new ValueExpression(0d);
+                                isPositive(fResult, nextIsExpression, ref lmove.feedTime.expression, ref lmove.feedTime.value, ref iScaling, ref lmove.appendToMaster);
+                                break;
+                            case ncLexerLink.CmdType.AxisX:
+                                isAxis(fResult, nextIsExpression, ref lmove.currentPosition.xExpression, ref lmove.currentPosition.X, ref iScaling, ref lmove.appendToMaster);
+                                break;
+                            case ncLexerLink.CmdType.AxisY:
+                                isAxis(fResult, nextIsExpression, ref lmove.currentPosition.yExpression, ref lmove.currentPosition.Y, ref iScaling, ref lmove.appendToMaster);
+                                break;
+                            case ncLexerLink.CmdType.AxisZ:
+                                isAxis(fResult, nextIsExpression, ref lmove.currentPosition.zExpression, ref lmove.currentPosition.Z, ref iScaling, ref lmove.appendToMaster);
+                                break;
+                            case ncLexerLink.CmdType.AxisXRel:
+                                isAxis(fResult, nextIsExpression, ref lmove.currentPosition.xExpression, ref lmove.currentPosition.X, ref iScaling, ref lmove.appendToMaster);
+                                if (lmove.appendToMaster)
+                                    lmove.currentPosition.isReferenceRelativeX = true;
+                                break;
+                            case ncLexerLink.CmdType.AxisYRel:
+                                isAxis(fResult, nextIsExpression, ref lmove.currentPosition.yExpression, ref lmove.currentPosition.Y, ref iScaling, ref lmove.appendToMaster);
+                                if (lmove.appendToMaster)
+                                    lmove.currentPosition.isReferenceRelativeY = true;
+                                break;
+                            case ncLexerLink.CmdType.AxisZRel:
+                                isAxis(fResult, nextIsExpression, ref lmove.currentPosition.zExpression, ref lmove.currentPosition.Z, ref iScaling, ref lmove.appendToMaster);
+                                if (lmove.appendToMaster)
+                                    lmove.currentPosition.isReferenceRelativeZ = true;
+                                break;
+                            case ncLexerLink.CmdType.Rot1:
+                                isAxis(fResult, nextIsExpression, ref lmove.currentAngles.xExpression, ref lmove.currentAngles.X, ref iScaling, ref lmove.appendToMaster);
+                                break;
+                            case ncLexerLink.CmdType.Rot2:
+                                isAxis(fResult, nextIsExpression, ref lmove.currentAngles.yExpression, ref lmove.currentAngles.Y, ref iScaling, ref lmove.appendToMaster);
+                                break;
+                            case ncLexerLink.CmdType.Rot3:
+                                isAxis(fResult, nextIsExpression, ref lmove.currentAngles.zExpression, ref lmove.currentAngles.Z, ref iScaling, ref lmove.appendToMaster);
+                                break;
+                            case ncLexerLink.CmdType.ArcCenterX:
+                                isAxis(fResult, nextIsExpression, ref lmove.arcCenter.xExpression, ref lmove.arcCenter.X, ref iScaling, ref lmove.appendToMaster);
+                                if (lmove.moveType == ncMove.MoveType.CircularAPT)
+                                    lmove.appendToMaster = false;
+                                break;
+                            case ncLexerLink.CmdType.ArcCenterY:
+                                isAxis(fResult, nextIsExpression, ref lmove.arcCenter.yExpression, ref lmove.arcCenter.Y, ref iScaling, ref lmove.appendToMaster);
+                                if (lmove.moveType == ncMove.MoveType.CircularAPT)
+                                    lmove.appendToMaster = false;
+                                break;
+                            case ncLexerLink.CmdType.ArcCenterZ:
+                                isAxis(fResult, nextIsExpression, ref lmove.arcCenter.zExpression, ref lmove.arcCenter.Z, ref iScaling, ref lmove.appendToMaster);
+                                if (lmove.moveType == ncMove.MoveType.CircularAPT)
+                                    lmove.appendToMaster = false;
+                                break;
+                            case ncLexerLink.CmdType.ArcVecX:
+                                if (lmove.arcVec == null)
+                                    lmove.arcVec = new Point3();
+                                isAxisValue(fResult, ref lmove.arcVec.X, ref iScaling, ref lmove.appendToMaster);
+                                lmove.appendToMaster = false;
+                                break;
+                            case ncLexerLink.CmdType.ArcVecY:
+                                if (lmove.arcVec == null)
+                                    lmove.arcVec = new Point3();
+                                isAxisValue(fResult, ref lmove.arcVec.Y, ref iScaling, ref lmove.appendToMaster);
+                                lmove.appendToMaster = false;
+                                break;
+                            case ncLexerLink.CmdType.ArcVecZ:
+                                if (lmove.arcVec == null)
+                                    lmove.arcVec = new Point3();
+                                isAxisValue(fResult, ref lmove.arcVec.Z, ref iScaling, ref lmove.appendToMaster);
+                                lmove.appendToMaster = false;
+                                break;
+
+                            case ncLexerLink.CmdType.ArcRadius:
+                                isAxis(fResult, nextIsExpression, ref lmove.radius.expression, ref lmove.radius.value, ref iScaling, ref lmove.appendToMaster);
+                                break;
+                            case ncLexerLink.CmdType.SetBevelAngleA:
+                                if (lmove.targetRotationEquipment == null)
+                                {
+                                    lmove.rotationEquipment = new ProgramConverter.BevelAngles();
+                                    lmove.targetRotationEquipment = new ProgramConverter.BevelAngles();
+                                }
+                                isAxisValue(fResult, ref lmove.targetRotationEquipment.angleA, ref iScaling, ref lmove.appendToMaster);
+                                break;
+                            case ncLexerLink.CmdType.SetBevelAngleB:
+                                if (lmove.targetRotationEquipment == null)
+                                {
+                                    lmove.rotationEquipment = new ProgramConverter.BevelAngles();
+                                    lmove.targetRotationEquipment = new ProgramConverter.BevelAngles();
+                                }
+                                isAxisValue(fResult, ref lmove.targetRotationEquipment.angleB, ref iScaling, ref lmove.appendToMaster);
+                                break;
+                            case ncLexerLink.CmdType.StartTangentTracking:
+                                if (lmove.targetRotationEquipment == null)
+                                {
+                                    lmove.rotationEquipment = new ProgramConverter.BevelAngles();
+                                    lmove.targetRotationEquipment = new ProgramConverter.BevelAngles();
+                                }
+                                lmove.targetRotationEquipment.mode = ProgramConverter.BevelAngles.AngleMode.Begin;
+                                break;
+                            case ncLexerLink.CmdType.EndTangentTracking:
+                                if (lmove.targetRotationEquipment == null)
+                                {
+                                    lmove.rotationEquipment = new ProgramConverter.BevelAngles();
+                                    lmove.targetRotationEquipment = new ProgramConverter.BevelAngles();
+                                }
+                                lmove.targetRotationEquipment.mode = ProgramConverter.BevelAngles.AngleMode.End;
+                                break;
+                            case ncLexerLink.CmdType.TangentToNext:
+                                if (lmove.targetRotationEquipment == null)
+                                {
+                                    lmove.rotationEquipment = new ProgramConverter.BevelAngles();
+                                    lmove.targetRotationEquipment = new ProgramConverter.BevelAngles();
+                                }
+                                lmove.targetRotationEquipment.mode = ProgramConverter.BevelAngles.AngleMode.ToNext;
+                                break;
+                            case ncLexerLink.CmdType.TangentToPrevious:
+                                if (lmove.targetRotationEquipment == null)
+                                {
+                                    lmove.rotationEquipment = new ProgramConverter.BevelAngles();
+                                    lmove.targetRotationEquipment = new ProgramConverter.BevelAngles();
+                                }
+                                lmove.targetRotationEquipment.mode = ProgramConverter.BevelAngles.AngleMode.ToPrevious;
+                                break;
+                            case ncLexerLink.CmdType.DrillCycleRetractionValue:
+                                if (lmove.drillingCycle)
+                                {
+                                    if (lmove.drillingParameters == null)
+                                        lmove.drillingParameters = new LeadSettings();
+                                    isAxis(fResult, nextIsExpression, ref lmove.drillingParameters.retractionPoint.expression,
+                                                 ref lmove.drillingParameters.retractionPoint.value, ref iScaling, ref lmove.appendToMaster);
+                                }
+                                break;
+                            case ncLexerLink.CmdType.DrillCycleRepetitions:
+                                if (lmove.drillingCycle)
+                                {
+                                    if (lmove.drillingParameters == null)
+                                        lmove.drillingParameters = new LeadSettings();
+                                    isPositive(fResult, nextIsExpression, ref lmove.drillingParameters.repetitions.expression,
+                                                 ref lmove.drillingParameters.repetitions.value, ref iScaling, ref lmove.appendToMaster);
+                                }
+                                break;
+                        }
+                    }
+                    break;
+
+                //H - X Y Z A C POSITION
+                case Instruction.InstructionKind.Home:
+                    HomeInstruction lhom = linkNext as HomeInstruction;
+                    if (lhom != null)
+                    {
+                        switch (cmd)
+                        {
+                            case ncLexerLink.CmdType.AxisX:
+                                isAxisValue(fResult, ref lhom.position.X, ref iScaling, ref lhom.appendToMaster);
+                                break;
+                            case ncLexerLink.CmdType.AxisY:
+                                isAxisValue(fResult, ref lhom.position.Y, ref iScaling, ref lhom.appendToMaster);
+                                break;
+                            case ncLexerLink.CmdType.AxisZ:
+                                isAxisValue(fResult, ref lhom.position.Z, ref iScaling, ref lhom.appendToMaster);
+                                break;
+                            case ncLexerLink.CmdType.Rot1:
+                                isAxisValue(fResult, ref lhom.rot.X, ref iScaling, ref lhom.appendToMaster);
+                                break;
+                            case ncLexerLink.CmdType.Rot2:
+                                isAxisValue(fResult, ref lhom.rot.Y, ref iScaling, ref lhom.appendToMaster);
+                                break;
+                            case ncLexerLink.CmdType.Rot3:
+                                isAxisValue(fResult, ref lhom.rot.Z, ref iScaling, ref lhom.appendToMaster);
+                                break;
+                        }
+                    }
+                    break;
+
+                //R - X Y Z A C REFERENCE
+                case Instruction.InstructionKind.Reference:
+                    ZeroShiftInstruction lrif = linkNext as ZeroShiftInstruction;
+                    if (lrif != null)
+                    {
+                        switch (cmd)
+                        {
+                            case ncLexerLink.CmdType.AxisX:
+                                isAxis(fResult, nextIsExpression, ref lrif.shiftOffset.xExpression, ref lrif.shiftOffset.X, ref iScaling, ref lrif.appendToMaster);
+                                break;
+                            case ncLexerLink.CmdType.AxisY:
+                                isAxis(fResult, nextIsExpression, ref lrif.shiftOffset.yExpression, ref lrif.shiftOffset.Y, ref iScaling, ref lrif.appendToMaster);
+                                break;
+                            case ncLexerLink.CmdType.AxisZ:
+                                isAxis(fResult, nextIsExpression, ref lrif.shiftOffset.zExpression, ref lrif.shiftOffset.Z, ref iScaling, ref lrif.appendToMaster);
+                                break;
+                            case ncLexerLink.CmdType.Rot1:
+                                isAxisValue(fResult, ref lrif.rot.X, ref iScaling, ref lrif.appendToMaster);
+                                break;
+                            case ncLexerLink.CmdType.Rot2:
+                                isAxisValue(fResult, ref lrif.rot.Y, ref iScaling, ref lrif.appendToMaster);
+                                break;
+                            case ncLexerLink.CmdType.Rot3:
+                                isAxisValue(fResult, ref lrif.rot.Z, ref iScaling, ref lrif.appendToMaster);
+                                break;
+                        }
+                    }
+                    break;
+
+                //O - OFFSET
+                case Instruction.InstructionKind.WorkOffset:
+                    TableOffsetInstruction lwof = linkNext as TableOffsetInstruction;
+                    if (lwof != null)
+                    {
+                        switch (cmd)
+                        {
+                            case ncLexerLink.CmdType.AxisX:
+                                isAxis(fResult, nextIsExpression, ref lwof.tableShift.xExpression, ref lwof.tableShift.X, ref iScaling, ref lwof.appendToMaster);
+                                break;
+                            case ncLexerLink.CmdType.AxisY:
+                                isAxis(fResult, nextIsExpression, ref lwof.tableShift.yExpression, ref lwof.tableShift.Y, ref iScaling, ref lwof.appendToMaster);
+                                break;
+                            case ncLexerLink.CmdType.AxisZ:
+                                isAxis(fResult, nextIsExpression, ref lwof.tableShift.zExpression, ref lwof.tableShift.Z, ref iScaling, ref lwof.appendToMaster);
+                                break;
+                            case ncLexerLink.CmdType.Rot1:
+                                isAxisValue(fResult, ref lwof.tableAngle.X, ref iScaling, ref lwof.appendToMaster);
+                                break;
+                            case ncLexerLink.CmdType.Rot2:
+                                isAxisValue(fResult, ref lwof.tableAngle.Y, ref iScaling, ref lwof.appendToMaster);
+                                break;
+                            case ncLexerLink.CmdType.Rot3:
+                                isAxisValue(fResult, ref lwof.tableAngle.Z, ref iScaling, ref lwof.appendToMaster);
+                                break;
+                        }
+                    }
+                    break;
+
+                //S - X Y Z POSITION I J K VECTOR
+                case Instruction.InstructionKind.Scale:
+                    ScaleInstruction lrif2 = linkNext as ScaleInstruction;
+                    if (lrif2 != null)
+                    {
+                        switch (cmd)
+                        {
+                            case ncLexerLink.CmdType.AxisX:
+                                isAxis(fResult, nextIsExpression, ref lrif2.scaleCenter.xExpression, ref lrif2.scaleCenter.X, ref iScaling, ref lrif2.appendToMaster);
+                                break;
+                            case ncLexerLink.CmdType.AxisY:
+                                isAxis(fResult, nextIsExpression, ref lrif2.scaleCenter.yExpression, ref lrif2.scaleCenter.Y, ref iScaling, ref lrif2.appendToMaster);
+                                break;
+                            case ncLexerLink.CmdType.AxisZ:
+                                isAxis(fResult, nextIsExpression, ref lrif2.scaleCenter.zExpression, ref lrif2.scaleCenter.Z, ref iScaling, ref lrif2.appendToMaster);
+                                break;
+                            case ncLexerLink.CmdType.ScaleX:
+                                isAxis(fResult, nextIsExpression, ref lrif2.scaleFactor.xExpression, ref lrif2.scaleFactor.X, ref iScaling, ref lrif2.appendToMaster);
+                                break;
+                            case ncLexerLink.CmdType.ScaleY:
+                                isAxis(fResult, nextIsExpression, ref lrif2.scaleFactor.yExpression, ref lrif2.scaleFactor.Y, ref iScaling, ref lrif2.appendToMaster);
+                                break;
+                            case ncLexerLink.CmdType.ScaleZ:
+                                isAxis(fResult, nextIsExpression, ref lrif2.scaleFactor.zExpression, ref lrif2.scaleFactor.Z, ref iScaling, ref lrif2.appendToMaster);
+                                break;
+                            case ncLexerLink.CmdType.ScaleUniform:
+                                isAxis(fResult, nextIsExpression, ref lrif2.scaleFactor.xExpression, ref lrif2.scaleFactor.X, ref iScaling, ref lrif2.appendToMaster);
+                                isAxis(fResult, nextIsExpression, ref lrif2.scaleFactor.yExpression, ref lrif2.scaleFactor.Y, ref iScaling, ref lrif2.appendToMaster);
+                                isAxis(fResult, nextIsExpression, ref lrif2.scaleFactor.zExpression, ref lrif2.scaleFactor.Z, ref iScaling, ref lrif2.appendToMaster);
+                                break;
+                        }
+                    }
+                    break;
+
+                //T - X Y Z ROT POSITION VECTOR
+                case Instruction.InstructionKind.Rotation:
+                    DwellInstruction lrot = linkNext as DwellInstruction;
+                    if (lrot != null)
+                    {
+                        switch (cmd)
+                        {
+                            case ncLexerLink.CmdType.AxisX:
+                                isAxis(fResult, nextIsExpression, ref lrot.dwellPosition.xExpression, ref lrot.dwellPosition.X, ref iScaling, ref lrot.appendToMaster);
+                                break;
+                            case ncLexerLink.CmdType.AxisY:
+                                isAxis(fResult, nextIsExpression, ref lrot.dwellPosition.yExpression, ref lrot.dwellPosition.Y, ref iScaling, ref lrot.appendToMaster);
+                                break;
+                            case ncLexerLink.CmdType.AxisZ:
+                                isAxis(fResult, nextIsExpression, ref lrot.dwellPosition.zExpression, ref lrot.dwellPosition.Z, ref iScaling, ref lrot.appendToMaster);
+                                break;
+                            case ncLexerLink.CmdType.RotateAngle:
+                                isAxis(fResult, nextIsExpression, ref lrot.dwellTime.expression, ref lrot.dwellTime.value, ref iScaling, ref lrot.appendToMaster);
+                                break;
+                        }
+                    }
+                    break;
+                case Instruction.InstructionKind.StockDim:
+                    WorkAreaInstruction lrot2 = linkNext as WorkAreaInstruction;
+                    if (lrot2 != null)
+                    {
+                        switch (cmd)
+                        {
+                            case ncLexerLink.CmdType.SetXMinMat:
+                                isAxisValue(fResult, ref lrot2.workAreaMin.X, ref iScaling, ref lrot2.appendToMaster);
+                                break;
+                            case ncLexerLink.CmdType.SetYMinMat:
+                                isAxisValue(fResult, ref lrot2.workAreaMin.Y, ref iScaling, ref lrot2.appendToMaster);
+                                break;
+                            case ncLexerLink.CmdType.SetZMinMat:
+                                isAxisValue(fResult, ref lrot2.workAreaMin.Z, ref iScaling, ref lrot2.appendToMaster);
+                                break;
+                            case ncLexerLink.CmdType.SetXMaxMat:
+                                isAxisValue(fResult, ref lrot2.workAreaMax.X, ref iScaling, ref lrot2.appendToMaster);
+                                break;
+                            case ncLexerLink.CmdType.SetYMaxMat:
+                                isAxisValue(fResult, ref lrot2.workAreaMax.Y, ref iScaling, ref lrot2.appendToMaster);
+                                break;
+                            case ncLexerLink.CmdType.SetZMaxMat:
+                                isAxisValue(fResult, ref lrot2.workAreaMax.Z, ref iScaling, ref lrot2.appendToMaster);
+                                break;
+                        }
+                    }
+                    break;
+                case Instruction.InstructionKind.Call:
+                    LabelInstruction lcall = linkNext as LabelInstruction;
+                    if (lcall != null)
+                    {
+                        switch (cmd)
+                        {
+                            case ncLexerLink.CmdType.SubName:
+                                lcall.labelText = fResult;
+                                lcall.appendToMaster = true;
+                                break;
+                            case ncLexerLink.CmdType.SubRepetitions:
+                                isPositive(fResult, nextIsExpression, ref lcall.count.expression, ref lcall.count.value, ref iScaling, ref lcall.appendToMaster);
+                                break;
+                        }
+                    }
+                    break;
+                case Instruction.InstructionKind.BevelSequence:
+                    AngleSweepInstruction lCalBevelSeq = linkNext as AngleSweepInstruction;
+                    if (lCalBevelSeq != null)
+                    {
+                        switch (cmd)
+                        {
+                            case ncLexerLink.CmdType.BevelSequenceTargetAngleA:
+                                isAxisValue(fResult, ref lCalBevelSeq.sweepAngle, ref iScaling, ref lCalBevelSeq.appendToMaster);
+                                break;
+                        }
+                    }
+                    break;
+                case Instruction.InstructionKind.Sub:
+                    CommandTextInstruction lsub = linkNext as CommandTextInstruction;
+                    if (lsub != null)
+                    {
+                        switch (cmd)
+                        {
+                            case ncLexerLink.CmdType.SubName:
+                                lsub.commandText = fResult;
+                                lsub.appendToMaster = true;
+                                break;
+                        }
+                    }
+                    break;
+
+                //P - PROCESSING
+                case Instruction.InstructionKind.SetVar:
+                    AssignmentInstruction lGlobalVar = linkNext as AssignmentInstruction;
+                    if (lGlobalVar != null)
+                    {
+                        switch (cmd)
+                        {
+                            case ncLexerLink.CmdType.SetVarName:
+                                if (fResult != string.Empty)
+                                    lGlobalVar.variableName = fResult;
+                                break;
+                            case ncLexerLink.CmdType.SetVarValue:
+                                if (fResult != string.Empty && lGlobalVar.variableName != string.Empty)
+                                {
+                                    isNumber = Double.TryParse(fResult.Replace(StringTable.GetString473(), StringTable.GetString0()), System.Globalization.NumberStyles.Number, System.Globalization.CultureInfo.InvariantCulture, out dblResult);
+                                    if (isNumber)
+                                    {
+                                        lGlobalVar.variableValue = dblResult;
+                                    }
+
+                                    lGlobalVar.appendToMaster = true;
+                                }
+                                break;
+                            case ncLexerLink.CmdType.SetVarExpression:
+                                if (fResult != string.Empty && lGlobalVar.variableName != string.Empty)
+                                {
+                                    lGlobalVar.expression = fResult;
+                                    lGlobalVar.appendToMaster = true;
+                                }
+                                break;
+                        }
+                    }
+                    break;
+
+                //X OTHER CODE
+                case Instruction.InstructionKind.Bevel:
+                    AngleInstruction lbev = linkNext as AngleInstruction;
+                    if (lbev != null)
+                    {
+                        switch (cmd)
+                        {
+                            case ncLexerLink.CmdType.SetBevelAngleB:
+                                isAxisValue(fResult, ref lbev.endAngle, ref iScaling, ref lbev.appendToMaster);
+                                break;
+                            case ncLexerLink.CmdType.SetBevelAngleA:
+                                isAxisValue(fResult, ref lbev.startAngle, ref iScaling, ref lbev.appendToMaster);
+                                break;
+                            case ncLexerLink.CmdType.StartTangentTracking:
+                                lbev.angleMode = ProgramConverter.BevelAngles.AngleMode.Begin;
+                                break;
+                            case ncLexerLink.CmdType.EndTangentTracking:
+                                lbev.angleMode = ProgramConverter.BevelAngles.AngleMode.End;
+                                break;
+                            case ncLexerLink.CmdType.TangentToNext:
+                                lbev.angleMode = ProgramConverter.BevelAngles.AngleMode.ToNext;
+                                break;
+                            case ncLexerLink.CmdType.TangentToPrevious:
+                                lbev.angleMode = ProgramConverter.BevelAngles.AngleMode.ToPrevious;
+                                break;
+                        }
+                    }
+                    break;
+
+                case Instruction.InstructionKind.Control:
+                    ConditionalCallInstruction lctl = linkNext as ConditionalCallInstruction;
+                    if (lctl != null)
+                    {
+                        switch (cmd)
+                        {
+                            case ncLexerLink.CmdType.ControlCondition:
+                                lctl.conditions.Add(fResult);
+                                lctl.appendToMaster = true;
+                                break;
+                            case ncLexerLink.CmdType.ControlCall:
+                                lctl.conditionLabels.Add(fResult);
+                                lctl.appendToMaster = true;
+                                break;
+                        }
+                    }
+                    break;
+            }
+
+            //Function to calulcate the value for the x, y, z axis or a/c rotation.
+            //An expression is kept as text together with the scaling, a number is scaled.
+            void isAxis(string value, bool isExpression, ref string strReference, ref double dblAxis, ref double scaling, ref bool blnAddToMaster)
+            {
+                if (isExpression)
+                {
+                    if (fResult != string.Empty)
+                    {
+                        strReference = scaling.ToString() + StringTable.GetString474() + value + StringTable.GetString6();
+                        scaling = 1;
+                        blnAddToMaster = true;
+                    }
+                }
+                else
+                {
+                    isNumber = Double.TryParse(value.Replace(StringTable.GetString473(), StringTable.GetString0()), numberStyles, culture, out dblResult);
+                    if (isNumber)
+                    {
+                        dblResult = dblResult * scaling;
+                        scaling = 1;
+                        dblAxis = dblResult;
+                        blnAddToMaster = true;
+                    }
+                }
+            }
+
+            //Function to calulcate the numeric value for the x, y, z axis or a/c rotation.
+            void isAxisValue(string value, ref double dblAxis, ref double scaling, ref bool blnAddToMaster)
+            {
+                isNumber = Double.TryParse(value.Replace(StringTable.GetString473(), StringTable.GetString0()), numberStyles, culture, out dblResult);
+                if (isNumber)
+                {
+                    dblResult = dblResult * scaling;
+                    scaling = 1;
+                    dblAxis = dblResult;
+                    blnAddToMaster = true;
+                }
+            }
+
+            //Function to calulcate the value for the integer value.
+            void isPositive(string value, bool isExpression, ref string strReference, ref double dblAxis, ref double scaling, ref bool blnAddToMaster)
+            {
+                if (isExpression)
+                {
+                    if (fResult != string.Empty)
+                    {
+                        strReference = value;
+                        scaling = 1;
+                        blnAddToMaster = true;
+                    }
+                }
+                else
+                {
+                    isNumber = Int32.TryParse(value.Replace(StringTable.GetString473(), StringTable.GetString0()), numberStyles, culture, out intResult);
+                    if (isNumber)
+                    {
+                        dblAxis = intResult;
+                        blnAddToMaster = true;
+                    }
+                }
+            }
+        }
+
+        /// <summary>
+        /// Stores the completed link element in its block and prepares the next one.
+        /// </summary>
+        /// <param name="link">The single Link previously parsed.</param>
+        /// <param name="linkNext">The link element that follows.</param>
+        /// <param name="linkMaster">The block that receives the element.</param>
+        private void Parse(ref Instruction link, ref Instruction linkNext, ref TreeNode<SubprogramDef> linkMaster)
+        {
+            // If we are parsing a block, the appendToMaster property indicates if we are finished
+            if (link.appendToMaster)
+            {
+                if (link.nsLinkType == Instruction.InstructionKind.Sub)
+                {
+                    linkMaster = linkMaster.AddChild(new SubprogramDef());
+                    linkMaster.Data().name = ((CommandTextInstruction)link).commandText;
+
+                    linkMaster.Data().links.Add(link);
+                    linkNext = new MotionInstruction(link.rowNumber, link.block);
+                }
+                else if (link.nsLinkType == Instruction.InstructionKind.BevelSequence)
+                {
+                    linkMaster.Data().links.Add(link);
+                    linkMaster = linkMaster.AddChild(new SubprogramDef());
+                    linkMaster.Data().name = ((AngleSweepInstruction)link).label;
+
+                    linkNext = new MotionInstruction(link.rowNumber, link.block);
+                }
+                else if (link.nsLinkType == Instruction.InstructionKind.SubEnd)
+                {
+                    linkMaster.Data().links.Add(link);
+
+                    if (!linkMaster.IsRoot())
+                    {
+                        linkMaster = linkMaster.Parent();
+                    }
+
+                    linkNext = new MotionInstruction(link.rowNumber, link.block);
+                }
+                else if (link.nsLinkType == Instruction.InstructionKind.Control)
+                {
+                    ConditionalCallInstruction linkControl = link as ConditionalCallInstruction;
+                    if (linkControl != null)
+                    {
+                        #region Switch Gestisce il codice del'If
+                        switch (linkControl.mode)
+                        {
+                            case ConditionalCallInstruction.CallMode.If:
+                                linkControl.conditionLabels.Add(Guid.NewGuid().ToString());
+                                linkMaster.Data().links.Add(link);
+                                linkMaster = linkMaster.AddChild(new SubprogramDef());
+                                linkMaster.Data().name = linkControl.conditionLabels.Last();
+
+                                linkNext = new MotionInstruction(link.rowNumber, link.block);
+                                break;
+                            case ConditionalCallInstruction.CallMode.ElseIf:
+                                if (!linkMaster.IsRoot())
+                                {
+                                    linkMaster = linkMaster.Parent();
+                                    if (linkMaster.Data().links.Any())
+                                    {
+                                        ConditionalCallInstruction lastOne = linkMaster.Data().links.Last() as ConditionalCallInstruction;
+                                        if (lastOne != null)
+                                        {
+                                            linkMaster.Data().links.Add(link);
+                                            lastOne.conditions.Add(linkControl.conditions.Last());
+                                            lastOne.conditionLabels.Add(Guid.NewGuid().ToString());
+                                            linkMaster = linkMaster.AddChild(new SubprogramDef());
+                                            linkMaster.Data().name = lastOne.conditionLabels.Last();
+                                            linkNext = new MotionInstruction(link.rowNumber, link.block);
+                                        }
+                                    }
+                                }
+                                break;
+                            case ConditionalCallInstruction.CallMode.Else:
+                                if (!linkMaster.IsRoot())
+                                {
+                                    linkMaster = linkMaster.Parent();
+                                    if (linkMaster.Data().links.Any())
+                                    {
+                                        ConditionalCallInstruction lastOne = linkMaster.Data().links.Last() as ConditionalCallInstruction;
+                                        if (lastOne != null)
+                                        {
+                                            linkMaster.Data().links.Add(link);
+                                            lastOne.conditions.Add(StringTable.GetString296());
+                                            lastOne.conditionLabels.Add(Guid.NewGuid().ToString());
+                                            linkMaster = linkMaster.AddChild(new SubprogramDef());
+                                            linkMaster.Data().name = lastOne.conditionLabels.Last();
+                                            linkNext = new MotionInstruction(link.rowNumber, link.block);
+                                        }
+                                    }
+                                }
+                                break;
+                            case ConditionalCallInstruction.CallMode.EndIf:
+                                //Putting back to parent block
+                                if (!linkMaster.IsRoot())
+                                {
+                                    linkMaster = linkMaster.Parent();
+                                }
+
+                                linkMaster.Data().links.Add(link);
+                                linkNext = new MotionInstruction(link.rowNumber, link.block);
+                                break;
+                            case ConditionalCallInstruction.CallMode.While:
+                                linkControl.conditionLabels.Add(Guid.NewGuid().ToString());
+                                linkMaster.Data().links.Add(link);
+                                linkMaster = linkMaster.AddChild(new SubprogramDef());
+                                linkMaster.Data().name = linkControl.conditionLabels.Last();
+
+                                linkNext = new MotionInstruction(link.rowNumber, link.block);
+                                break;
+                            case ConditionalCallInstruction.CallMode.EndWhile:
+                                if (!linkMaster.IsRoot())
+                                {
+                                    linkMaster = linkMaster.Parent();
+                                }
+
+                                linkMaster.Data().links.Add(link);
+                                linkNext = new MotionInstruction(link.rowNumber, link.block);
+                                break;
+                        }
+                        #endregion
+                    }
+                }
+                else   //Generic other type of link
+                {
+                    if (link.block > 0 || link.nsLinkType != Instruction.InstructionKind.Undefined)
+                    {
+                        linkMaster.Data().links.Add(link);
+                    }
+                }
+            }
+            else
+            {
+                if (link.block > 0)
+                {
+                    linkMaster.Data().links.Add(new Instruction(link.rowNumber, link.block, Instruction.InstructionKind.Undefined));
+                }
+            }
+
+            if (link.nextElement)
+            {
+                linkNext = new Instruction();
+                if (link.nsLinkType == Instruction.InstructionKind.Move)
+                {
+                    MotionInstruction previousMove = (MotionInstruction)link;
+                    if (previousMove != null)
+                    {
+                        if (previousMove.feedTime != null)
+                        {
+                            linkNext = new MotionInstruction(link.rowNumber, link.block, ncMove.MoveType.Undefined, false);
+                        }
+                        else if (previousMove.moveType == ncMove.MoveType.CircularAPT)
+                        {
+                            linkNext = new MotionInstruction(link.rowNumber, link.block, ncMove.MoveType.CircularAPT, false);
+                            MotionInstruction apt = (MotionInstruction)linkNext;
+                            apt.arcCenter = previousMove.arcCenter.Duplicate();
+                            if (previousMove.arcVec != null)
+                                apt.arcVec = previousMove.arcVec.Duplicate();
+                            else
+                                apt.arcVec = new Point3(0d, 0d, 1d);
+                            linkNext = apt.Duplicate();
+                        }
+                        else
+                        {
+                            linkNext = new MotionInstruction(link.rowNumber, link.block, previousMove.moveType, previousMove.drillingCycle);
+                        }
+                    }
+                }
+            }
+
+            link = linkNext;
+        }
+
+        #endregion
+    }
+}
