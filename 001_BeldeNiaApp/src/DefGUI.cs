@@ -233,14 +233,14 @@ namespace BeldeNiaApp
 					// coordinates are not ABSOLUTE. ROT1 maps to ABC.X; ROT2 (ABC.Y) is added only
 					// when the mode is also not 4-axis, which leaves at most five values per
 					// table.
-					if (def.Mode != ncMove.MachiningMode.MILL_3X && 
-						def.Mode != ncMove.MachiningMode.LATHE_3X && 
+					if (def.Mode != ncMove.MachiningMode.Standard && 
+						def.Mode != ncMove.MachiningMode.ThreeAxis && 
 						def.CoordDef != ncMove.CoordDefinition.ABSOLUTE
 						)
 					{
 						offsetsEdit.Add(new CustomProperty(def.OffsetTables[i].Name, def.OffsetTables[i].Name + "_Rot1", "ROT1", def.OffsetTables[i].ABC.X));
-						if (def.Mode != ncMove.MachiningMode.MILL_4X && 
-							def.Mode != ncMove.MachiningMode.LATHE_4X
+						if (def.Mode != ncMove.MachiningMode.FourAxisTable && 
+							def.Mode != ncMove.MachiningMode.FourAxisHead
 							)
 						{
 							offsetsEdit.Add(new CustomProperty(def.OffsetTables[i].Name, def.OffsetTables[i].Name + "_Rot2", "ROT2", def.OffsetTables[i].ABC.Y));

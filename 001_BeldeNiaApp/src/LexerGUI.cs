@@ -387,9 +387,9 @@ namespace BeldeNiaApp {
             };
             //Addition and removal of entries and links
             addEntryButton.Click += (s, ea) => {
-                // The new entry is black with placeholder names and the nop command; its tree node
+                // The new entry is black with placeholder names and the None command; its tree node
                 // is built below.
-                BeldeNia.ncLexerEntry entryNew = new BeldeNia.ncLexerEntry(System.Drawing.Color.Black, "NEW_ENTRY", "PATTERN", "", BeldeNia.ncLexerLink.CmdType.nop, true, 0);
+                BeldeNia.ncLexerEntry entryNew = new BeldeNia.ncLexerEntry(System.Drawing.Color.Black, "NEW_ENTRY", "PATTERN", "", BeldeNia.ncLexerLink.CmdType.None, true, 0);
                 // It goes right after the selection; with nothing selected entryID is -1, so it
                 // lands at index 0.
                 lexer.LexerEntries.Insert(entryID + 1, entryNew);
@@ -399,8 +399,8 @@ namespace BeldeNiaApp {
                 System.Windows.Forms.TreeNode treeNodeEntry = new System.Windows.Forms.TreeNode(entryNew.CmdName);
                 treeNodeEntry.ImageIndex = lexerTree.treeView.ImageList.Images.Count - 1;
                 treeNodeEntry.SelectedImageIndex = lexerTree.treeView.ImageList.Images.Count - 1;
-                // The tree gets one child link node labelled nop, sharing the entry's new image.
-                System.Windows.Forms.TreeNode treeNodeLink = new System.Windows.Forms.TreeNode(BeldeNia.ncLexerLink.CmdType.nop.ToString());
+                // The tree gets one child link node labelled None, sharing the entry's new image.
+                System.Windows.Forms.TreeNode treeNodeLink = new System.Windows.Forms.TreeNode(BeldeNia.ncLexerLink.CmdType.None.ToString());
                 treeNodeLink.ImageIndex = lexerTree.treeView.ImageList.Images.Count - 1;
                 treeNodeLink.SelectedImageIndex = lexerTree.treeView.ImageList.Images.Count - 1;
                 treeNodeEntry.Nodes.Add(treeNodeLink);
@@ -452,11 +452,11 @@ namespace BeldeNiaApp {
             };
             addLinkButton.Click += (s, ea) => {
                 if (entryID != -1) {
-                    // A new nop link with empty text is appended at the end of the selected
+                    // A new None link with empty text is appended at the end of the selected
                     // entry's links. Only entryID is read, so this also works while a link is
                     // selected.
-                    lexer.LexerEntries[entryID].Links.Add(new BeldeNia.ncLexerLink("", BeldeNia.ncLexerLink.CmdType.nop, true, 0));
-                    System.Windows.Forms.TreeNode newLeaf = new System.Windows.Forms.TreeNode(BeldeNia.ncLexerLink.CmdType.nop.ToString());
+                    lexer.LexerEntries[entryID].Links.Add(new BeldeNia.ncLexerLink("", BeldeNia.ncLexerLink.CmdType.None, true, 0));
+                    System.Windows.Forms.TreeNode newLeaf = new System.Windows.Forms.TreeNode(BeldeNia.ncLexerLink.CmdType.None.ToString());
                     // The new leaf reuses the entry node's image index, so it shows the same
                     // colour square.
                     newLeaf.ImageIndex = lexerTree.treeView.Nodes[entryID].ImageIndex;

@@ -298,7 +298,7 @@ namespace Lookup
 
 		/// <summary>
 		/// Appends triangles to ww by sweeping each profile step around the axis. Element q+1
-		/// decides how p[q] joins p[q+1]: Line gives one band, while RadianCW and RadianCCW give an
+		/// decides how p[q] joins p[q+1]: LineTo gives one band, while ArcClockwiseTo and ArcCounterClockwiseTo give an
 		/// arc split by Circle, with tolerance as its step angle; other types add nothing. The type
 		/// of p[0] is never read.
 		/// </summary>
@@ -315,7 +315,7 @@ namespace Lookup
 
 			for (int q = 0; q < p.Count - 1; q++)
 			{
-				if (p[q + 1].Type == BeldeNia.ncProfile.ProfileType.Line)
+				if (p[q + 1].Type == BeldeNia.ncProfile.ProfileType.LineTo)
 				{
 					// Each step builds a quad: a and b on the ring of p[q] at steps w and w+1, c
 					// and d on the ring of p[q+1] at w+1 and w.
@@ -323,10 +323,10 @@ namespace Lookup
 					{
 						// P.X is the radius and P.Y the axial position, so the sweep axis is Z
 						// before the remap below.
-						a = new Vector3((float)(p[q].P.X * Math.Cos((w + 0) * 2 * Math.PI / z / 2)), (float)(p[q].P.X * Math.Sin((w + 0) * 2 * Math.PI / z / 2)), (float)p[q].P.Y);
-						b = new Vector3((float)(p[q].P.X * Math.Cos((w + 1) * 2 * Math.PI / z / 2)), (float)(p[q].P.X * Math.Sin((w + 1) * 2 * Math.PI / z / 2)), (float)p[q].P.Y);
-						c = new Vector3((float)(p[q + 1].P.X * Math.Cos((w + 1) * 2 * Math.PI / z / 2)), (float)(p[q + 1].P.X * Math.Sin((w + 1) * 2 * Math.PI / z / 2)), (float)p[q + 1].P.Y);
-						d = new Vector3((float)(p[q + 1].P.X * Math.Cos((w + 0) * 2 * Math.PI / z / 2)), (float)(p[q + 1].P.X * Math.Sin((w + 0) * 2 * Math.PI / z / 2)), (float)p[q + 1].P.Y);
+						a = new Vector3((float)(p[q].Start.X * Math.Cos((w + 0) * 2 * Math.PI / z / 2)), (float)(p[q].Start.X * Math.Sin((w + 0) * 2 * Math.PI / z / 2)), (float)p[q].Start.Y);
+						b = new Vector3((float)(p[q].Start.X * Math.Cos((w + 1) * 2 * Math.PI / z / 2)), (float)(p[q].Start.X * Math.Sin((w + 1) * 2 * Math.PI / z / 2)), (float)p[q].Start.Y);
+						c = new Vector3((float)(p[q + 1].Start.X * Math.Cos((w + 1) * 2 * Math.PI / z / 2)), (float)(p[q + 1].Start.X * Math.Sin((w + 1) * 2 * Math.PI / z / 2)), (float)p[q + 1].Start.Y);
+						d = new Vector3((float)(p[q + 1].Start.X * Math.Cos((w + 0) * 2 * Math.PI / z / 2)), (float)(p[q + 1].Start.X * Math.Sin((w + 0) * 2 * Math.PI / z / 2)), (float)p[q + 1].Start.Y);
 
 						// axisView 0 maps (x,y,z) to (z,x,y), making X the sweep axis; 1 maps it
 						// to (x,z,y), making it Y; any other value keeps Z.
@@ -348,7 +348,7 @@ namespace Lookup
 						// When p[q] lies on the axis, a and b coincide and triangle a,b,c has no
 						// area, so it is skipped; the next check does the same for p[q+1] and
 						// triangle a,c,d.
-						if (p[q].P.X > 0.000001)
+						if (p[q].Start.X > 0.000001)
 						{
 							var t = new Triangle();
 							t.V0 = a; t.V1 = b; t.V2 = c;
@@ -360,7 +360,7 @@ namespace Lookup
 							ww.Triangles.Add(t);
 						}
 
-						if (p[q + 1].P.X > 0.000001)
+						if (p[q + 1].Start.X > 0.000001)
 						{
 							var t = new Triangle();
 							t.V0 = a; t.V1 = c; t.V2 = d;
@@ -371,21 +371,21 @@ namespace Lookup
 						}
 					}
 				}
-				else if (p[q + 1].Type == BeldeNia.ncProfile.ProfileType.RadianCW || p[q + 1].Type == BeldeNia.ncProfile.ProfileType.RadianCCW)
+				else if (p[q + 1].Type == BeldeNia.ncProfile.ProfileType.ArcClockwiseTo || p[q + 1].Type == BeldeNia.ncProfile.ProfileType.ArcCounterClockwiseTo)
 				{
-					// g is true for RadianCCW and false for RadianCW, and it is passed to Circle
+					// g is true for ArcCounterClockwiseTo and false for ArcClockwiseTo, and it is passed to Circle
 					// as the direction.
 					bool g = true;
-					if (p[q + 1].Type == BeldeNia.ncProfile.ProfileType.RadianCW){g = false;}
+					if (p[q + 1].Type == BeldeNia.ncProfile.ProfileType.ArcClockwiseTo){g = false;}
 
 					// Circle works in the profile plane: the center C and both endpoints get z =
 					// 0, and each row of e holds the radius in column 0 and the axial position in
 					// column 1.
-					float[,] e = Circle(new Vector3((float)p[q + 1].C.X, (float)p[q + 1].C.Y, 0), new Vector3((float)p[q].P.X, (float)p[q].P.Y, 0), new Vector3((float)p[q + 1].P.X, (float)p[q + 1].P.Y, 0), g, tolerance);
+					float[,] e = Circle(new Vector3((float)p[q + 1].Center.X, (float)p[q + 1].Center.Y, 0), new Vector3((float)p[q].Start.X, (float)p[q].Start.Y, 0), new Vector3((float)p[q + 1].Start.X, (float)p[q + 1].Start.Y, 0), g, tolerance);
 
 					var h = e.GetLength(0);
 
-					// Each pair of neighbouring arc points i and i+1 is swept like a Line element.
+					// Each pair of neighbouring arc points i and i+1 is swept like a LineTo element.
 					for (int i = 0; i < h - 1; i++)
 					{
 						for (int j = 0; j < 2 * z; j++)
@@ -412,7 +412,7 @@ namespace Lookup
 
 							// Only the first arc point can be p[q] itself, so the on-axis skip
 							// applies only at i = 0; inner points always produce both triangles.
-							if (p[q].P.X > 0.000001 || i > 0)
+							if (p[q].Start.X > 0.000001 || i > 0)
 							{
 								var t = new Triangle();
 								t.V0 = a; t.V1 = b; t.V2 = c;
@@ -424,7 +424,7 @@ namespace Lookup
 
 							// Only the last pair, i = h-2, ends on p[q+1], so the on-axis skip for
 							// the second triangle applies only there.
-							if (p[q + 1].P.X > 0.000001 || i < h - 2)
+							if (p[q + 1].Start.X > 0.000001 || i < h - 2)
 							{
 								var t = new Triangle();
 								t.V0 = a; t.V1 = c; t.V2 = d;
@@ -458,8 +458,8 @@ namespace Lookup
 				for (int w = 0; w < 2 * z; w++)
 				{
 					// A point with radius 0 still adds 2*z segments of zero length.
-					a = new Vector3((float)(p[q + 1].P.X * Math.Cos((w + 0) * 2 * Math.PI / z / 2)), (float)(p[q + 1].P.X * Math.Sin((w + 0) * 2 * Math.PI / z / 2)), (float)p[q + 1].P.Y);
-					b = new Vector3((float)(p[q + 1].P.X * Math.Cos((w + 1) * 2 * Math.PI / z / 2)), (float)(p[q + 1].P.X * Math.Sin((w + 1) * 2 * Math.PI / z / 2)), (float)p[q + 1].P.Y);
+					a = new Vector3((float)(p[q + 1].Start.X * Math.Cos((w + 0) * 2 * Math.PI / z / 2)), (float)(p[q + 1].Start.X * Math.Sin((w + 0) * 2 * Math.PI / z / 2)), (float)p[q + 1].Start.Y);
+					b = new Vector3((float)(p[q + 1].Start.X * Math.Cos((w + 1) * 2 * Math.PI / z / 2)), (float)(p[q + 1].Start.X * Math.Sin((w + 1) * 2 * Math.PI / z / 2)), (float)p[q + 1].Start.Y);
 
 					if (axisView == 0)
 					{

@@ -367,7 +367,7 @@ namespace Lookup {
                 OpenTK.Vector3 n;
                 // If the first move is a rapid, the whole run gets no strip, even when later moves
                 // in the list are not rapids.
-                if (System.Linq.Enumerable.First<BeldeNia.ncMove>(f).Type == BeldeNia.ncMove.MoveType.kMTRapid) {
+                if (System.Linq.Enumerable.First<BeldeNia.ncMove>(f).Type == BeldeNia.ncMove.MoveType.Rapid) {
                     return;
                 }
                 // Vertex 0 is the start point and vertex 1 lies 20 below it; every later pair
@@ -665,11 +665,11 @@ namespace Lookup {
                 float h = 0.09817477f;
                 // Only Tint is set; Color keeps its default zero for stock models.
                 this.Tint = new OpenTK.Vector3(((float) f.R) / 255f, ((float) f.G) / 255f, ((float) f.B) / 255f);
-                // kSTNone leaves every list empty, so the model draws nothing and its bounds come
+                // None leaves every list empty, so the model draws nothing and its bounds come
                 // back as the zero vector.
-                if (g.Type == BeldeNia.ncStock.StockType.kSTNone) {
+                if (g.Type == BeldeNia.ncStock.StockType.None) {
                     return;
-                } else if (g.Type == BeldeNia.ncStock.StockType.kSTBox) {
+                } else if (g.Type == BeldeNia.ncStock.StockType.Block) {
                     // Corners 0–3 go round the bottom face at Min.Z, and 4–7 repeat the same XY
                     // order on the top face at Max.Z; the index pairs below rely on this order.
                     this.EdgeVertices.Add(new OpenTK.Vector3((float) g.Min.X, (float) g.Min.Y, (float) g.Min.Z));
@@ -715,27 +715,27 @@ namespace Lookup {
                 // cylinder stock shows as an outline like the box. A Type not matched below leaves
                 // this mesh empty.
                 global::Lookup.MeshTools.Mesh j = new global::Lookup.MeshTools.Mesh();
-                // The three cylinder profiles use the same pattern: a kPTLineA start followed by
-                // two kPTLineR entries. In every case the first entry's second value is Min.X. For
-                // kSTCylinderZ the other entries are (Max.Z, Min.X) and (Max.Z, Max.X), and axis
+                // The three cylinder profiles use the same pattern: a MoveTo start followed by
+                // two LineTo entries. In every case the first entry's second value is Min.X. For
+                // CylinderZ the other entries are (Max.Z, Min.X) and (Max.Z, Max.X), and axis
                 // argument 0 is passed.
-                if (g.Type == BeldeNia.ncStock.StockType.kSTCylinderZ) {
+                if (g.Type == BeldeNia.ncStock.StockType.CylinderZ) {
                     BeldeNia.ncProfile[] k = new BeldeNia.ncProfile[3];
-                    k[0] = new BeldeNia.ncProfile(BeldeNia.ncProfile.ProfileType.kPTLineA, new BeldeNia.ncCoord2d(0.0, (double) g.Min.X), new BeldeNia.ncCoord2d(0.0, 0.0));
-                    k[1] = new BeldeNia.ncProfile(BeldeNia.ncProfile.ProfileType.kPTLineR, new BeldeNia.ncCoord2d((double) g.Max.Z, (double) g.Min.X), new BeldeNia.ncCoord2d(0.0, 0.0));
-                    k[2] = new BeldeNia.ncProfile(BeldeNia.ncProfile.ProfileType.kPTLineR, new BeldeNia.ncCoord2d((double) g.Max.Z, (double) g.Max.X), new BeldeNia.ncCoord2d(0.0, 0.0));
+                    k[0] = new BeldeNia.ncProfile(BeldeNia.ncProfile.ProfileType.MoveTo, new BeldeNia.ncCoord2d(0.0, (double) g.Min.X), new BeldeNia.ncCoord2d(0.0, 0.0));
+                    k[1] = new BeldeNia.ncProfile(BeldeNia.ncProfile.ProfileType.LineTo, new BeldeNia.ncCoord2d((double) g.Max.Z, (double) g.Min.X), new BeldeNia.ncCoord2d(0.0, 0.0));
+                    k[2] = new BeldeNia.ncProfile(BeldeNia.ncProfile.ProfileType.LineTo, new BeldeNia.ncCoord2d((double) g.Max.Z, (double) g.Max.X), new BeldeNia.ncCoord2d(0.0, 0.0));
                     global::Lookup.MeshTools.RevolveProfileSegments(new System.Collections.Generic.List<BeldeNia.ncProfile>(k), ref j, 0, h);
-                } else if (g.Type == BeldeNia.ncStock.StockType.kSTCylinderY) {
+                } else if (g.Type == BeldeNia.ncStock.StockType.CylinderY) {
                     BeldeNia.ncProfile[] m = new BeldeNia.ncProfile[3];
-                    m[0] = new BeldeNia.ncProfile(BeldeNia.ncProfile.ProfileType.kPTLineA, new BeldeNia.ncCoord2d(0.0, (double) g.Min.X), new BeldeNia.ncCoord2d(0.0, 0.0));
-                    m[1] = new BeldeNia.ncProfile(BeldeNia.ncProfile.ProfileType.kPTLineR, new BeldeNia.ncCoord2d((double) g.Max.Z, (double) g.Min.Y), new BeldeNia.ncCoord2d(0.0, 0.0));
-                    m[2] = new BeldeNia.ncProfile(BeldeNia.ncProfile.ProfileType.kPTLineR, new BeldeNia.ncCoord2d((double) g.Max.Z, (double) g.Max.Y), new BeldeNia.ncCoord2d(0.0, 0.0));
+                    m[0] = new BeldeNia.ncProfile(BeldeNia.ncProfile.ProfileType.MoveTo, new BeldeNia.ncCoord2d(0.0, (double) g.Min.X), new BeldeNia.ncCoord2d(0.0, 0.0));
+                    m[1] = new BeldeNia.ncProfile(BeldeNia.ncProfile.ProfileType.LineTo, new BeldeNia.ncCoord2d((double) g.Max.Z, (double) g.Min.Y), new BeldeNia.ncCoord2d(0.0, 0.0));
+                    m[2] = new BeldeNia.ncProfile(BeldeNia.ncProfile.ProfileType.LineTo, new BeldeNia.ncCoord2d((double) g.Max.Z, (double) g.Max.Y), new BeldeNia.ncCoord2d(0.0, 0.0));
                     global::Lookup.MeshTools.RevolveProfileSegments(new System.Collections.Generic.List<BeldeNia.ncProfile>(m), ref j, 1, h);
-                } else if (g.Type == BeldeNia.ncStock.StockType.kSTCylinderX) {
+                } else if (g.Type == BeldeNia.ncStock.StockType.CylinderX) {
                     BeldeNia.ncProfile[] n = new BeldeNia.ncProfile[3];
-                    n[0] = new BeldeNia.ncProfile(BeldeNia.ncProfile.ProfileType.kPTLineA, new BeldeNia.ncCoord2d(0.0, (double) g.Min.X), new BeldeNia.ncCoord2d(0.0, 0.0));
-                    n[1] = new BeldeNia.ncProfile(BeldeNia.ncProfile.ProfileType.kPTLineR, new BeldeNia.ncCoord2d((double) g.Max.X, (double) g.Min.Z), new BeldeNia.ncCoord2d(0.0, 0.0));
-                    n[2] = new BeldeNia.ncProfile(BeldeNia.ncProfile.ProfileType.kPTLineR, new BeldeNia.ncCoord2d((double) g.Max.X, (double) g.Max.Z), new BeldeNia.ncCoord2d(0.0, 0.0));
+                    n[0] = new BeldeNia.ncProfile(BeldeNia.ncProfile.ProfileType.MoveTo, new BeldeNia.ncCoord2d(0.0, (double) g.Min.X), new BeldeNia.ncCoord2d(0.0, 0.0));
+                    n[1] = new BeldeNia.ncProfile(BeldeNia.ncProfile.ProfileType.LineTo, new BeldeNia.ncCoord2d((double) g.Max.X, (double) g.Min.Z), new BeldeNia.ncCoord2d(0.0, 0.0));
+                    n[2] = new BeldeNia.ncProfile(BeldeNia.ncProfile.ProfileType.LineTo, new BeldeNia.ncCoord2d((double) g.Max.X, (double) g.Max.Z), new BeldeNia.ncCoord2d(0.0, 0.0));
                     global::Lookup.MeshTools.RevolveProfileSegments(new System.Collections.Generic.List<BeldeNia.ncProfile>(n), ref j, 2, h);
                 }
                 // Each segment becomes its own pair of edge vertices, so neighboring segments
@@ -1181,11 +1181,11 @@ namespace Lookup {
                     float r = h * 0.8f;
                     float s = h * 3f;
                     BeldeNia.ncProfile[] t = new BeldeNia.ncProfile[5];
-                    t[0] = new BeldeNia.ncProfile(BeldeNia.ncProfile.ProfileType.kPTLineA, new BeldeNia.ncCoord2d(0.0, 0.0), new BeldeNia.ncCoord2d(0.0, 0.0));
-                    t[1] = new BeldeNia.ncProfile(BeldeNia.ncProfile.ProfileType.kPTLineR, new BeldeNia.ncCoord2d((double) p, 0.0), new BeldeNia.ncCoord2d(0.0, 0.0));
-                    t[2] = new BeldeNia.ncProfile(BeldeNia.ncProfile.ProfileType.kPTLineR, new BeldeNia.ncCoord2d((double) p, (double) q), new BeldeNia.ncCoord2d(0.0, 0.0));
-                    t[3] = new BeldeNia.ncProfile(BeldeNia.ncProfile.ProfileType.kPTLineR, new BeldeNia.ncCoord2d((double) r, (double) q), new BeldeNia.ncCoord2d(0.0, 0.0));
-                    t[4] = new BeldeNia.ncProfile(BeldeNia.ncProfile.ProfileType.kPTLineR, new BeldeNia.ncCoord2d(0.0, (double) (q + s)), new BeldeNia.ncCoord2d(0.0, 0.0));
+                    t[0] = new BeldeNia.ncProfile(BeldeNia.ncProfile.ProfileType.MoveTo, new BeldeNia.ncCoord2d(0.0, 0.0), new BeldeNia.ncCoord2d(0.0, 0.0));
+                    t[1] = new BeldeNia.ncProfile(BeldeNia.ncProfile.ProfileType.LineTo, new BeldeNia.ncCoord2d((double) p, 0.0), new BeldeNia.ncCoord2d(0.0, 0.0));
+                    t[2] = new BeldeNia.ncProfile(BeldeNia.ncProfile.ProfileType.LineTo, new BeldeNia.ncCoord2d((double) p, (double) q), new BeldeNia.ncCoord2d(0.0, 0.0));
+                    t[3] = new BeldeNia.ncProfile(BeldeNia.ncProfile.ProfileType.LineTo, new BeldeNia.ncCoord2d((double) r, (double) q), new BeldeNia.ncCoord2d(0.0, 0.0));
+                    t[4] = new BeldeNia.ncProfile(BeldeNia.ncProfile.ProfileType.LineTo, new BeldeNia.ncCoord2d(0.0, (double) (q + s)), new BeldeNia.ncCoord2d(0.0, 0.0));
                     // g is passed through as the axis argument, and the same step literal is used
                     // for both step arguments.
                     global::Lookup.MeshTools.RevolveProfileSurface(new System.Collections.Generic.List<BeldeNia.ncProfile>(t), ref j, g, i, i);
@@ -1543,9 +1543,9 @@ namespace Lookup {
                 float i = f * 3f;
                 float j = 0.09817477f;
                 System.Collections.Generic.List<BeldeNia.ncProfile> k = new System.Collections.Generic.List<BeldeNia.ncProfile>();
-                k.Add(new BeldeNia.ncProfile(BeldeNia.ncProfile.ProfileType.kPTLineA, new BeldeNia.ncCoord2d(0.0, ((double) (-i / 2f))), new BeldeNia.ncCoord2d(0.0, 0.0)));
-                k.Add(new BeldeNia.ncProfile(BeldeNia.ncProfile.ProfileType.kPTLineR, new BeldeNia.ncCoord2d((double) h, ((double) (-i / 2f))), new BeldeNia.ncCoord2d(0.0, 0.0)));
-                k.Add(new BeldeNia.ncProfile(BeldeNia.ncProfile.ProfileType.kPTLineR, new BeldeNia.ncCoord2d(0.0, (double) (i / 2f)), new BeldeNia.ncCoord2d(0.0, 0.0)));
+                k.Add(new BeldeNia.ncProfile(BeldeNia.ncProfile.ProfileType.MoveTo, new BeldeNia.ncCoord2d(0.0, ((double) (-i / 2f))), new BeldeNia.ncCoord2d(0.0, 0.0)));
+                k.Add(new BeldeNia.ncProfile(BeldeNia.ncProfile.ProfileType.LineTo, new BeldeNia.ncCoord2d((double) h, ((double) (-i / 2f))), new BeldeNia.ncCoord2d(0.0, 0.0)));
+                k.Add(new BeldeNia.ncProfile(BeldeNia.ncProfile.ProfileType.LineTo, new BeldeNia.ncCoord2d(0.0, (double) (i / 2f)), new BeldeNia.ncCoord2d(0.0, 0.0)));
                 // Axis argument 0 and the shared step literal are passed; only surface triangles
                 // are built, so the arrow has no edge lines.
                 global::Lookup.MeshTools.RevolveProfileSurface(k, ref g, 0, j, j);

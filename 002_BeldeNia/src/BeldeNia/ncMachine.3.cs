@@ -29,70 +29,70 @@ namespace BeldeNia
             Kin.TableX = d.TableX;
             Kin.TableY = d.TableY;
             Kin.TableZ = d.TableZ;
-            ncKinElement headBaseElement = new ncKinElement(App.Resources.StringTable.GetString219(), Color.LightBlue, ncKinElement.ElementType.O, false, false, null);
-            ncKinElement headElement = new ncKinElement(App.Resources.StringTable.GetString220(), Color.LightBlue, ncKinElement.ElementType.O, false, false, null);
-            ncKinElement tiltTableElement = new ncKinElement(App.Resources.StringTable.GetString221(), Color.LightGray, ncKinElement.ElementType.O, false, false, null);
-            ncKinElement tiltBaseElement = new ncKinElement(App.Resources.StringTable.GetString222(), Color.White, ncKinElement.ElementType.O, false, false, null);
-            ncKinElement tableElement = new ncKinElement(App.Resources.StringTable.GetString223(), Color.LightGray, ncKinElement.ElementType.O, false, false, null);
-            ncKinElement rotaryBaseElement = new ncKinElement(App.Resources.StringTable.GetString224(), Color.White, ncKinElement.ElementType.O, false, false, null);
-            ncKinElement rotaryTableElement = new ncKinElement(App.Resources.StringTable.GetString225(), Color.LightGray, ncKinElement.ElementType.O, false, false, null);
-            ncKinElement bevelBaseElement = new ncKinElement(App.Resources.StringTable.GetString226(), Color.White, ncKinElement.ElementType.O, false, false, null);
-            ncKinElement bevelHeadElement = new ncKinElement(App.Resources.StringTable.GetString227(), Color.LightGray, ncKinElement.ElementType.O, false, false, null);
-            ncKinElement torchElement = new ncKinElement(App.Resources.StringTable.GetString228(), Color.LightBlue, ncKinElement.ElementType.O, true, false, null);
+            ncKinElement headBaseElement = new ncKinElement(App.Resources.StringTable.GetString219(), Color.LightBlue, ncKinElement.ElementType.Origin, false, false, null);
+            ncKinElement headElement = new ncKinElement(App.Resources.StringTable.GetString220(), Color.LightBlue, ncKinElement.ElementType.Origin, false, false, null);
+            ncKinElement tiltTableElement = new ncKinElement(App.Resources.StringTable.GetString221(), Color.LightGray, ncKinElement.ElementType.Origin, false, false, null);
+            ncKinElement tiltBaseElement = new ncKinElement(App.Resources.StringTable.GetString222(), Color.White, ncKinElement.ElementType.Origin, false, false, null);
+            ncKinElement tableElement = new ncKinElement(App.Resources.StringTable.GetString223(), Color.LightGray, ncKinElement.ElementType.Origin, false, false, null);
+            ncKinElement rotaryBaseElement = new ncKinElement(App.Resources.StringTable.GetString224(), Color.White, ncKinElement.ElementType.Origin, false, false, null);
+            ncKinElement rotaryTableElement = new ncKinElement(App.Resources.StringTable.GetString225(), Color.LightGray, ncKinElement.ElementType.Origin, false, false, null);
+            ncKinElement bevelBaseElement = new ncKinElement(App.Resources.StringTable.GetString226(), Color.White, ncKinElement.ElementType.Origin, false, false, null);
+            ncKinElement bevelHeadElement = new ncKinElement(App.Resources.StringTable.GetString227(), Color.LightGray, ncKinElement.ElementType.Origin, false, false, null);
+            ncKinElement torchElement = new ncKinElement(App.Resources.StringTable.GetString228(), Color.LightBlue, ncKinElement.ElementType.Origin, true, false, null);
             if (d.TableX && d.TableY && d.TableZ)
             {
-                headElement.Type = ncKinElement.ElementType.O;
-                tableElement.Type = ncKinElement.ElementType.XYZ;
-                rotaryTableElement.Type = ncKinElement.ElementType.XYZ;
+                headElement.Type = ncKinElement.ElementType.Origin;
+                tableElement.Type = ncKinElement.ElementType.AllAxes;
+                rotaryTableElement.Type = ncKinElement.ElementType.AllAxes;
             }
             else if (d.TableX && d.TableY && !d.TableZ)
             {
-                headElement.Type = ncKinElement.ElementType.Z;
-                torchElement.Type = ncKinElement.ElementType.Z;
-                tableElement.Type = ncKinElement.ElementType.XY;
-                rotaryTableElement.Type = ncKinElement.ElementType.XY;
+                headElement.Type = ncKinElement.ElementType.AxisZ;
+                torchElement.Type = ncKinElement.ElementType.AxisZ;
+                tableElement.Type = ncKinElement.ElementType.PlaneXY;
+                rotaryTableElement.Type = ncKinElement.ElementType.PlaneXY;
             }
             else if (d.TableX && !d.TableY && d.TableZ)
             {
-                headElement.Type = ncKinElement.ElementType.Y;
-                torchElement.Type = ncKinElement.ElementType.Y;
-                tableElement.Type = ncKinElement.ElementType.XZ;
-                rotaryTableElement.Type = ncKinElement.ElementType.XZ;
+                headElement.Type = ncKinElement.ElementType.AxisY;
+                torchElement.Type = ncKinElement.ElementType.AxisY;
+                tableElement.Type = ncKinElement.ElementType.PlaneXZ;
+                rotaryTableElement.Type = ncKinElement.ElementType.PlaneXZ;
             }
             else if (!d.TableX && d.TableY && d.TableZ)
             {
-                headElement.Type = ncKinElement.ElementType.X;
-                torchElement.Type = ncKinElement.ElementType.X;
-                tableElement.Type = ncKinElement.ElementType.YZ;
-                rotaryTableElement.Type = ncKinElement.ElementType.YZ;
+                headElement.Type = ncKinElement.ElementType.AxisX;
+                torchElement.Type = ncKinElement.ElementType.AxisX;
+                tableElement.Type = ncKinElement.ElementType.PlaneYZ;
+                rotaryTableElement.Type = ncKinElement.ElementType.PlaneYZ;
             }
             else if (d.TableX && !d.TableY && !d.TableZ)
             {
-                headElement.Type = ncKinElement.ElementType.YZ;
-                torchElement.Type = ncKinElement.ElementType.YZ;
-                tableElement.Type = ncKinElement.ElementType.X;
-                rotaryTableElement.Type = ncKinElement.ElementType.X;
+                headElement.Type = ncKinElement.ElementType.PlaneYZ;
+                torchElement.Type = ncKinElement.ElementType.PlaneYZ;
+                tableElement.Type = ncKinElement.ElementType.AxisX;
+                rotaryTableElement.Type = ncKinElement.ElementType.AxisX;
             }
             else if (!d.TableX && !d.TableY && d.TableZ)
             {
-                headElement.Type = ncKinElement.ElementType.XY;
-                torchElement.Type = ncKinElement.ElementType.XY;
-                tableElement.Type = ncKinElement.ElementType.Z;
-                rotaryTableElement.Type = ncKinElement.ElementType.Z;
+                headElement.Type = ncKinElement.ElementType.PlaneXY;
+                torchElement.Type = ncKinElement.ElementType.PlaneXY;
+                tableElement.Type = ncKinElement.ElementType.AxisZ;
+                rotaryTableElement.Type = ncKinElement.ElementType.AxisZ;
             }
             else if (!d.TableX && d.TableY && !d.TableZ)
             {
-                headElement.Type = ncKinElement.ElementType.XZ;
-                torchElement.Type = ncKinElement.ElementType.XZ;
-                tableElement.Type = ncKinElement.ElementType.Y;
-                rotaryTableElement.Type = ncKinElement.ElementType.Y;
+                headElement.Type = ncKinElement.ElementType.PlaneXZ;
+                torchElement.Type = ncKinElement.ElementType.PlaneXZ;
+                tableElement.Type = ncKinElement.ElementType.AxisY;
+                rotaryTableElement.Type = ncKinElement.ElementType.AxisY;
             }
             else if (!d.TableX && !d.TableY && !d.TableZ)
             {
-                headElement.Type = ncKinElement.ElementType.XYZ;
-                torchElement.Type = ncKinElement.ElementType.XYZ;
-                tableElement.Type = ncKinElement.ElementType.O;
-                rotaryTableElement.Type = ncKinElement.ElementType.O;
+                headElement.Type = ncKinElement.ElementType.AllAxes;
+                torchElement.Type = ncKinElement.ElementType.AllAxes;
+                tableElement.Type = ncKinElement.ElementType.Origin;
+                rotaryTableElement.Type = ncKinElement.ElementType.Origin;
             }
             switch (d.MachType)
             {
@@ -130,7 +130,7 @@ namespace BeldeNia
                         rotaryTableElement.Part.Position.Scale.Y = rotaryTableElement.Part.Position.Scale.X;
                         rotaryTableElement.Part.Position.Scale.Z = rotaryTableElement.Part.Position.Scale.X;
                         rotaryTableElement.Part.Position.Rotation.Y = 90.0;
-                        rotaryTableElement.Type = ncKinElement.ElementType.ROT_1;
+                        rotaryTableElement.Type = ncKinElement.ElementType.Rotation1;
                         Kin.Elements.Add(rotaryTableElement);
                         Definition.HomePosXYZ.X = Definition.DefaultStock.Max.X;
                         Definition.HomePosXYZ.Z = Definition.DefaultStock.Max.Z;
@@ -155,7 +155,7 @@ namespace BeldeNia
                         rotaryTableElement.Part.Position.Scale.Y = rotaryTableElement.Part.Position.Scale.X;
                         rotaryTableElement.Part.Position.Scale.Z = rotaryTableElement.Part.Position.Scale.X;
                         rotaryTableElement.Part.Position.Rotation.X = 90.0;
-                        rotaryTableElement.Type = ncKinElement.ElementType.ROT_1;
+                        rotaryTableElement.Type = ncKinElement.ElementType.Rotation1;
                         Kin.Elements.Add(rotaryTableElement);
                         Definition.HomePosXYZ.Y = Definition.DefaultStock.Max.Y;
                         Definition.HomePosXYZ.Z = Definition.DefaultStock.Max.Z;
@@ -179,7 +179,7 @@ namespace BeldeNia
                         rotaryTableElement.Part.Position.Scale.X = Definition.DefaultStock.Max.X / 150.0;
                         rotaryTableElement.Part.Position.Scale.Y = rotaryTableElement.Part.Position.Scale.X;
                         rotaryTableElement.Part.Position.Scale.Z = rotaryTableElement.Part.Position.Scale.X;
-                        rotaryTableElement.Type = ncKinElement.ElementType.ROT_1;
+                        rotaryTableElement.Type = ncKinElement.ElementType.Rotation1;
                         Kin.Elements.Add(rotaryTableElement);
                         Definition.HomePosXYZ.Z = Definition.DefaultStock.Max.Z;
                     }
@@ -286,12 +286,12 @@ namespace BeldeNia
                         tableElement.Part.Position.Scale.Z = System.Math.Max(tableElement.Part.Position.Scale.X, tableElement.Part.Position.Scale.Y);
                         tiltTableElement.Part.Position.Scale = tableElement.Part.Position.Scale.Clone();
                         tiltBaseElement.Part.Position.Scale = tableElement.Part.Position.Scale;
-                        tableElement.Type = ncKinElement.ElementType.ROT_1;
+                        tableElement.Type = ncKinElement.ElementType.Rotation1;
                         tiltTableElement.Part.Position.Rotation.Z = 90.0;
-                        tiltTableElement.Type = ncKinElement.ElementType.ROT_1;
+                        tiltTableElement.Type = ncKinElement.ElementType.Rotation1;
                         tiltBaseElement.Part.Position.Rotation.Y = 180.0;
                         tiltBaseElement.Part.Position.Rotation.Z = 90.0;
-                        tiltBaseElement.Type = ncKinElement.ElementType.ROT_2;
+                        tiltBaseElement.Type = ncKinElement.ElementType.Rotation2;
                         Kin.Elements.Add(tiltBaseElement);
                         Kin.Elements.Add(tiltTableElement);
                         Kin.Elements.Add(tableElement);
@@ -327,9 +327,9 @@ namespace BeldeNia
                         tableElement.Part.Position.Scale.Z = System.Math.Max(tableElement.Part.Position.Scale.X, tableElement.Part.Position.Scale.Y);
                         tiltTableElement.Part.Position.Scale = tableElement.Part.Position.Scale.Clone();
                         tiltBaseElement.Part.Position.Scale = tableElement.Part.Position.Scale;
-                        tableElement.Type = ncKinElement.ElementType.ROT_1;
-                        tiltTableElement.Type = ncKinElement.ElementType.ROT_1;
-                        tiltBaseElement.Type = ncKinElement.ElementType.ROT_2;
+                        tableElement.Type = ncKinElement.ElementType.Rotation1;
+                        tiltTableElement.Type = ncKinElement.ElementType.Rotation1;
+                        tiltBaseElement.Type = ncKinElement.ElementType.Rotation2;
                         Kin.Elements.Add(tiltBaseElement);
                         Kin.Elements.Add(tiltTableElement);
                         Kin.Elements.Add(tableElement);
@@ -361,9 +361,9 @@ namespace BeldeNia
                         rotaryTableElement.Part.Position.Scale.Y = rotaryTableElement.Part.Position.Scale.X;
                         rotaryTableElement.Part.Position.Scale.Z = rotaryTableElement.Part.Position.Scale.X;
                         rotaryBaseElement.Part.Position.Scale = rotaryTableElement.Part.Position.Scale.Clone();
-                        rotaryTableElement.Type = ncKinElement.ElementType.ROT_1;
+                        rotaryTableElement.Type = ncKinElement.ElementType.Rotation1;
                         rotaryBaseElement.Part.Position.Rotation.Z = 90.0;
-                        rotaryBaseElement.Type = ncKinElement.ElementType.ROT_2;
+                        rotaryBaseElement.Type = ncKinElement.ElementType.Rotation2;
                         Kin.Elements.Add(rotaryBaseElement);
                         Kin.Elements.Add(rotaryTableElement);
                         Definition.HomePosXYZ.Z = Definition.DefaultStock.Max.Z;
@@ -394,8 +394,8 @@ namespace BeldeNia
                         rotaryTableElement.Part.Position.Scale.Y = rotaryTableElement.Part.Position.Scale.X;
                         rotaryTableElement.Part.Position.Scale.Z = rotaryTableElement.Part.Position.Scale.X;
                         rotaryBaseElement.Part.Position.Scale = rotaryTableElement.Part.Position.Scale.Clone();
-                        rotaryTableElement.Type = ncKinElement.ElementType.ROT_1;
-                        rotaryBaseElement.Type = ncKinElement.ElementType.ROT_2;
+                        rotaryTableElement.Type = ncKinElement.ElementType.Rotation1;
+                        rotaryBaseElement.Type = ncKinElement.ElementType.Rotation2;
                         Kin.Elements.Add(rotaryBaseElement);
                         Kin.Elements.Add(rotaryTableElement);
                         Definition.HomePosXYZ.Z = Definition.DefaultStock.Max.Z;
@@ -430,10 +430,10 @@ namespace BeldeNia
                         rotaryTableElement.Part.Position.Translation.X = -200.0;
                         rotaryTableElement.Part.Position.Rotation.Y = 90.0;
                         headBaseElement.Part.Position.Rotation.Z = 90.0;
-                        rotaryTableElement.Type = ncKinElement.ElementType.ROT_1;
+                        rotaryTableElement.Type = ncKinElement.ElementType.Rotation1;
                         headBaseElement.Type = headElement.Type;
                         headElement.Part.Position.Rotation.Z = 90.0;
-                        headElement.Type = ncKinElement.ElementType.ROT_2;
+                        headElement.Type = ncKinElement.ElementType.Rotation2;
                         Kin.Elements.Add(headBaseElement);
                         Kin.Elements.Add(headElement);
                         Kin.Elements.Add(rotaryTableElement);
@@ -469,9 +469,9 @@ namespace BeldeNia
                         Kin.Ori[1].Z = 160.0;
                         rotaryTableElement.Part.Position.Translation.Y = -200.0;
                         rotaryTableElement.Part.Position.Rotation.X = 90.0;
-                        rotaryTableElement.Type = ncKinElement.ElementType.ROT_1;
+                        rotaryTableElement.Type = ncKinElement.ElementType.Rotation1;
                         headBaseElement.Type = headElement.Type;
-                        headElement.Type = ncKinElement.ElementType.ROT_2;
+                        headElement.Type = ncKinElement.ElementType.Rotation2;
                         Kin.Elements.Add(headBaseElement);
                         Kin.Elements.Add(headElement);
                         Kin.Elements.Add(rotaryTableElement);
@@ -505,9 +505,9 @@ namespace BeldeNia
                         rotaryTableElement.Part.Position.Scale.Y = rotaryTableElement.Part.Position.Scale.X;
                         rotaryTableElement.Part.Position.Scale.Z = rotaryTableElement.Part.Position.Scale.X;
                         Kin.Ori[1].Z = 160.0;
-                        rotaryTableElement.Type = ncKinElement.ElementType.ROT_1;
+                        rotaryTableElement.Type = ncKinElement.ElementType.Rotation1;
                         headBaseElement.Type = headElement.Type;
-                        headElement.Type = ncKinElement.ElementType.ROT_2;
+                        headElement.Type = ncKinElement.ElementType.Rotation2;
                         Kin.Elements.Add(headBaseElement);
                         Kin.Elements.Add(headElement);
                         Kin.Elements.Add(rotaryTableElement);
@@ -541,10 +541,10 @@ namespace BeldeNia
                         rotaryTableElement.Part.Position.Scale.Z = rotaryTableElement.Part.Position.Scale.X;
                         Kin.Ori[1].Z = 160.0;
                         headBaseElement.Part.Position.Rotation.Z = 90.0;
-                        rotaryTableElement.Type = ncKinElement.ElementType.ROT_1;
+                        rotaryTableElement.Type = ncKinElement.ElementType.Rotation1;
                         headBaseElement.Type = headElement.Type;
                         headElement.Part.Position.Rotation.Z = 90.0;
-                        headElement.Type = ncKinElement.ElementType.ROT_2;
+                        headElement.Type = ncKinElement.ElementType.Rotation2;
                         Kin.Elements.Add(headBaseElement);
                         Kin.Elements.Add(headElement);
                         Kin.Elements.Add(rotaryTableElement);
@@ -583,8 +583,8 @@ namespace BeldeNia
                         headBaseElement.Part.Position.Translation.Y = 160.0;
                         headBaseElement.Part.Position.Translation.Z = 160.0;
                         headBaseElement.Part.Position.Rotation.X = -90.0;
-                        headBaseElement.Type = ncKinElement.ElementType.ROT_2;
-                        headElement.Type = ncKinElement.ElementType.ROT_1;
+                        headBaseElement.Type = ncKinElement.ElementType.Rotation2;
+                        headElement.Type = ncKinElement.ElementType.Rotation1;
                         Kin.Elements.Add(headBaseElement);
                         Kin.Elements.Add(headElement);
                         Kin.Elements.Add(tableElement);
@@ -624,8 +624,8 @@ namespace BeldeNia
                         headBaseElement.Part.Position.Translation.Z = 160.0;
                         headBaseElement.Part.Position.Rotation.X = 90.0;
                         headBaseElement.Part.Position.Rotation.Z = -90.0;
-                        headBaseElement.Type = ncKinElement.ElementType.ROT_2;
-                        headElement.Type = ncKinElement.ElementType.ROT_1;
+                        headBaseElement.Type = ncKinElement.ElementType.Rotation2;
+                        headElement.Type = ncKinElement.ElementType.Rotation1;
                         headElement.Part.Position.Rotation.Z = 90.0;
                         Kin.Elements.Add(headBaseElement);
                         Kin.Elements.Add(headElement);
@@ -662,8 +662,8 @@ namespace BeldeNia
                         tableElement.Part.Position.Translation.Z = Definition.DefaultStock.Min.Z;
                         Kin.Ori[0].Z = 160.0;
                         Kin.Ori[1].Z = 160.0;
-                        headBaseElement.Type = ncKinElement.ElementType.ROT_2;
-                        headElement.Type = ncKinElement.ElementType.ROT_1;
+                        headBaseElement.Type = ncKinElement.ElementType.Rotation2;
+                        headElement.Type = ncKinElement.ElementType.Rotation1;
                         Kin.Elements.Add(headBaseElement);
                         Kin.Elements.Add(headElement);
                         Kin.Elements.Add(tableElement);
@@ -700,9 +700,9 @@ namespace BeldeNia
                         Kin.Ori[0].Z = 160.0;
                         Kin.Ori[1].Z = 160.0;
                         headBaseElement.Part.Position.Rotation.Z = 90.0;
-                        headBaseElement.Type = ncKinElement.ElementType.ROT_2;
+                        headBaseElement.Type = ncKinElement.ElementType.Rotation2;
                         headElement.Part.Position.Rotation.Z = 90.0;
-                        headElement.Type = ncKinElement.ElementType.ROT_1;
+                        headElement.Type = ncKinElement.ElementType.Rotation1;
                         Kin.Elements.Add(headBaseElement);
                         Kin.Elements.Add(headElement);
                         Kin.Elements.Add(tableElement);
@@ -744,9 +744,9 @@ namespace BeldeNia
                     }
                     if (d.IncludeKinSample)
                     {
-                        torchElement.Type = ncKinElement.ElementType.ROT_1;
-                        bevelHeadElement.Type = ncKinElement.ElementType.ROT_1;
-                        bevelBaseElement.Type = ncKinElement.ElementType.ROT_2;
+                        torchElement.Type = ncKinElement.ElementType.Rotation1;
+                        bevelHeadElement.Type = ncKinElement.ElementType.Rotation1;
+                        bevelBaseElement.Type = ncKinElement.ElementType.Rotation2;
                         bevelHeadElement.Part.Position.Scale.Y = -1.0;
                         bevelBaseElement.Part.Position.Scale.Y = -1.0;
                         bevelHeadElement.Part.Position.Rotation.Z = -90.0;
@@ -788,9 +788,9 @@ namespace BeldeNia
                     }
                     if (d.IncludeKinSample)
                     {
-                        torchElement.Type = ncKinElement.ElementType.ROT_1;
-                        bevelHeadElement.Type = ncKinElement.ElementType.ROT_1;
-                        bevelBaseElement.Type = ncKinElement.ElementType.ROT_2;
+                        torchElement.Type = ncKinElement.ElementType.Rotation1;
+                        bevelHeadElement.Type = ncKinElement.ElementType.Rotation1;
+                        bevelBaseElement.Type = ncKinElement.ElementType.Rotation2;
                         bevelHeadElement.Part.Position.Translation.Z = 50.0;
                         bevelBaseElement.Part.Position.Translation.Z = 50.0;
                         Kin.Ori[0].Z = 300.0;
@@ -831,9 +831,9 @@ namespace BeldeNia
                         bevelHeadElement.Part.Position.Rotation.Z = 90.0;
                         bevelBaseElement.Part.Position.Rotation = new ncCoord(0.0, 90.0, 90.0);
                         bevelBaseElement.Part.Position.Translation = new ncCoord(0.0, 250.0, 250.0);
-                        torchElement.Type = ncKinElement.ElementType.ROT_1;
-                        bevelHeadElement.Type = ncKinElement.ElementType.ROT_1;
-                        bevelBaseElement.Type = ncKinElement.ElementType.ROT_2;
+                        torchElement.Type = ncKinElement.ElementType.Rotation1;
+                        bevelHeadElement.Type = ncKinElement.ElementType.Rotation1;
+                        bevelBaseElement.Type = ncKinElement.ElementType.Rotation2;
                         Kin.Ori[0].Z = 250.0;
                         Kin.Ori[1].Z = 250.0;
                         Definition.DefaultStock.Type = ncStock.StockType.Block;
@@ -871,9 +871,9 @@ namespace BeldeNia
                     {
                         bevelBaseElement.Part.Position.Rotation = new ncCoord(0.0, 90.0, 0.0);
                         bevelBaseElement.Part.Position.Translation = new ncCoord(-250.0, 0.0, 250.0);
-                        torchElement.Type = ncKinElement.ElementType.ROT_1;
-                        bevelHeadElement.Type = ncKinElement.ElementType.ROT_1;
-                        bevelBaseElement.Type = ncKinElement.ElementType.ROT_2;
+                        torchElement.Type = ncKinElement.ElementType.Rotation1;
+                        bevelHeadElement.Type = ncKinElement.ElementType.Rotation1;
+                        bevelBaseElement.Type = ncKinElement.ElementType.Rotation2;
                         Kin.Ori[0].Z = 250.0;
                         Kin.Ori[1].Z = 250.0;
                         Definition.DefaultStock.Type = ncStock.StockType.Block;

@@ -6,8 +6,6 @@ using App.Resources;
 namespace BeldeNia {
 
   public partial class ncMachine {
-    public ncMachineDef Definition;
-    public ncLexer Lexer;
 
     private static ncMachine BuildMotionLexer() {
       var machine = new ncMachine();

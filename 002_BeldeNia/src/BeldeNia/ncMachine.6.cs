@@ -6,8 +6,6 @@ namespace BeldeNia
 {
   public partial class ncMachine
   {
-    public ncMachineDef Definition;
-    public ncLexer Lexer;
     static ncMachine CreateBevelMachine(bool skipBevelSetup = false)
     {
       ncMachine machine = new ncMachine();

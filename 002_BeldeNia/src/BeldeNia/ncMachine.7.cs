@@ -8,11 +8,6 @@ namespace BeldeNia
 {
     public partial class ncMachine
     {
-        //----- Member Variables ------------------------------
-
-        public ncMachineDef Definition = new ncMachineDef();
-        public ncLexer Lexer = new ncLexer();
-
         //----- Wizard Methods --------------------------------
 
         public enum WizardMachType
