@@ -20,5 +20,9 @@ namespace BeldeNia
         // how an arc is given: centre relative to the start or absolute, three points,
         // centre and angle, or target and angle
         public enum ArcType { Relative, Absolute, ThreePoints, CenterAngle, TargetAngle }
+
+        // kind of move: undefined (modal or macro move), rapid, linear, arcs in the working plane
+        // and APT circles of CL data
+        public enum MoveType { Undefined, Rapid, Linear, CircularCW, CircularCCW, CircularAPT }
     }
 }
