@@ -31,6 +31,42 @@ namespace Lookup
 		{
 			internal List<Triangle> Triangles = new List<Triangle>();
 			internal List<Segment> Segments = new List<Segment>();
+
+			/// <summary>
+			/// Adds the outline as segments: every triangle edge except one that two triangles in
+			/// the same plane share, so two triangles that make a quad show its four sides and not
+			/// its diagonal.
+			/// </summary>
+			internal void MakeQuad()
+			{
+				var edges = new Dictionary<(Vector3, Vector3), List<Triangle>>();
+				foreach (Triangle t in Triangles)
+				{
+					foreach (var e in new[] { (t.V0, t.V1), (t.V1, t.V2), (t.V2, t.V0) })
+					{
+						// Both directions of an edge share one key: the smaller corner comes first.
+						bool first = e.Item1.X != e.Item2.X ? e.Item1.X < e.Item2.X : e.Item1.Y != e.Item2.Y ? e.Item1.Y < e.Item2.Y : e.Item1.Z < e.Item2.Z;
+						var key = first ? e : (e.Item2, e.Item1);
+						if (!edges.TryGetValue(key, out List<Triangle> l)) {edges[key] = l = new List<Triangle>();}
+						l.Add(t);
+					}
+				}
+				foreach (var e in edges)
+				{
+					if (e.Value.Count != 2 || Vector3.Dot(e.Value[0].Normal, e.Value[1].Normal) < 0.999f)
+					{Segments.Add(new Segment { Start = e.Key.Item1, End = e.Key.Item2 });}
+				}
+			}
+
+			/// <summary>
+			/// Readies a loaded mesh for drawing: the bounds of every triangle, and the outline for
+			/// a mesh that has none yet (binary files return from LoadModel without MakeQuad).
+			/// </summary>
+			internal void Prepare()
+			{
+				foreach (Triangle t in Triangles) {t.ComputeBounds();}
+				if (!Segments.Any() && Triangles.Count < 100000) {MakeQuad();}
+			}
 		}
 
 		/// <summary>
