@@ -596,10 +596,10 @@ namespace BeldeNiaApp
         }
       }
     }
-    private void SelectMove(ncMove move, ncKin kin = null, double pos = 1)
+    private void SelectMove(ncMove move, Kinematics kin = null, double pos = 1)
     {
       ncCoord xyz = new ncCoord(0, 0, 0), abc = new ncCoord(0, 0, 0);
-      ncFcts.GetPosFromProgress(move, pos, ref xyz, ref abc);
+      MoveUtilities.GetPosFromProgress(move, pos, ref xyz, ref abc);
       if (move.MoveGuid == string.Empty)
       {
         job3D.view.SelectMove(move, xyz, abc, pos, kin);

@@ -33,7 +33,7 @@ namespace Lookup {
             BeldeNia.ncHolder k;
             // A point tool has no solid geometry, so only the crossed axis lines are built, and
             // tint and color both come from the caller's color rather than the tool's own Color.
-            if (f.Type == BeldeNia.ncTool.ToolType.kTTPoint) {
+            if (f.Type == BeldeNia.ncTool.ToolType.PROBE) {
                 ToolpathBuilder.AxesModel l = new ToolpathBuilder.AxesModel();
                 l.IsVisible = true;
                 l.ToolNumber = f.Nb;
@@ -55,7 +55,7 @@ namespace Lookup {
                 // An STL cutter is loaded as is with a default part position and prepared; every
                 // other type is built from its cutter profile. The STL path replaces i entirely,
                 // so the mesh created just above is dropped.
-                if (f.Type == BeldeNia.ncTool.ToolType.kTTStl) {
+                if (f.Type == BeldeNia.ncTool.ToolType.LATHE) {
                     i = global::Lookup.MeshTools.LoadModel(f.StlFileName, new BeldeNia.ncPartPos());
                     i.Prepare();
                 } else {
@@ -100,7 +100,7 @@ namespace Lookup {
                 h.Add(m);
                 // STL cutters are taken as complete, so only profile-built tools get a separate
                 // shaft mesh from ShaftGeo.
-                if (!(f.Type == BeldeNia.ncTool.ToolType.kTTStl)) {
+                if (!(f.Type == BeldeNia.ncTool.ToolType.LATHE)) {
                     ToolpathBuilder.AxesModel n = new ToolpathBuilder.AxesModel();
                     n.IsVisible = true;
                     n.ToolNumber = f.Nb;

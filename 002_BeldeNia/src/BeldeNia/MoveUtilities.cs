@@ -120,7 +120,7 @@ namespace BeldeNia
 
             ncCoord prev_P = new ncCoord(move.P0.X, move.P0.Y, move.P0.Z);
             ncCoord prev_A = new ncCoord(move.A0.X, move.A0.Y, move.A0.Z);
-            BevelAngles prev_ff = new BevelAngles();
+            ProgramConverter.BevelAngles prev_ff = new ProgramConverter.BevelAngles();
 
             if (move.ff != null)
             {
@@ -176,7 +176,7 @@ namespace BeldeNia
                 if (move.ff != null)
                 {
                     newmove.ff.angleA = move.fe.angleA + i * (move.ff.angleA - move.fe.angleA) / niter;
-                    if (move.ff.mode == BevelAngles.AngleMode.B)
+                    if (move.ff.mode == ProgramConverter.BevelAngles.AngleMode.B)
                     {
                         if (i == niter)
                         {
