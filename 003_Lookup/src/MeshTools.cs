@@ -53,7 +53,7 @@ namespace Lookup
 				}
 				foreach (var e in edges)
 				{
-					if (e.Value.Count != 2 || Vector3.Dot(e.Value[0].Normal, e.Value[1].Normal) < 0.999f)
+					if (e.Value.Count != 2 || Vector3.Dot(e.Value[0].Normal.Normalized(), e.Value[1].Normal.Normalized()) < 0.999f)
 					{Segments.Add(new Segment { Start = e.Key.Item1, End = e.Key.Item2 });}
 				}
 			}

@@ -1,0 +1,81 @@
+using System;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using Lookup;
+using Xunit;
+
+namespace BeldeNia.Tests
+{
+    public class ViewTests
+    {
+        [Fact]
+        public void ToolModelsOfProfileToolWithHolderAndOfPointTool()
+        {
+            var tool = new ncTool("EM10", 3, Color.Orange, 50, 0, 20, 30, 10, 5, 0, 0, 0, 10, 40, new ncHolder(Color.Gray, 20, 40, 30, 15, 10, 5, 8));
+            var parts = ToolpathBuilder.BuildToolModels(tool, Color.White);
+            Assert.Equal(3, parts.Count); // cutter, shaft, holder
+            Assert.All(parts, p => Assert.Equal(3, p.ToolNumber));
+            Assert.Equal(0, parts[0].ComputeMinimum().Z, 3);
+            Assert.Equal(5, parts[0].ComputeMaximum().X, 2);
+            Assert.Equal(20, parts[0].ComputeMaximum().Z, 3);
+            Assert.Equal(40, parts[1].ComputeMaximum().Z, 3);
+            Assert.Equal(50, parts[2].ComputeMinimum().Z, 3); // the holder sits at HeightComp
+            Assert.Equal(new OpenTK.Vector3(0.8f, 0.8f, 0.8f), parts[1].Color);
+
+            var point = ToolpathBuilder.BuildToolModels(new ncTool("P", 1, Color.Empty), Color.Red).Single();
+            Assert.Equal(0, point.TriangleIndexCount);
+            Assert.Equal(18, point.EdgeIndexCount);
+            Assert.Equal(new OpenTK.Vector3(1, 0, 0), point.Tint);
+        }
+
+        [Fact]
+        public void LoadModelReadsAsciiWithPlacementAndBinaryAsIs()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
+            Directory.CreateDirectory(dir);
+            try
+            {
+                // a square of two triangles, 10 x 20 at z = 5
+                string[] v = { "0 0 5", "10 0 5", "10 20 5", "0 20 5" };
+                string ascii = Path.Combine(dir, "a.stl");
+                File.WriteAllText(ascii, "solid a\n" + string.Concat(new[] { new[] { 0, 1, 2 }, new[] { 0, 2, 3 } }.Select(t =>
+                    "  facet normal 0 0 1\n    outer loop\n" + string.Concat(t.Select(i => "      vertex " + v[i] + "\n")) + "    endloop\n  endfacet\n")) + "endsolid a\n");
+                var pos = new ncPartPos { Scale = new ncCoord(2, 2, 2) };
+                pos.CenteringTypeX = ncPartPos.CenteringType.Both;
+                pos.CenteringTypeZ = ncPartPos.CenteringType.MaxModel;
+                var mesh = MeshTools.LoadModel(ascii, pos);
+                Assert.Equal(2, mesh.Triangles.Count);
+                Assert.Equal(4, mesh.Segments.Count); // the outline, without the shared diagonal
+                Assert.Equal(-10, MeshTools.MinX(mesh), 4);
+                Assert.Equal(10, MeshTools.MaxX(mesh), 4);
+                Assert.Equal(40, MeshTools.MaxY(mesh), 4);
+                Assert.Equal(0, MeshTools.MaxZ(mesh), 4);
+
+                string binary = Path.Combine(dir, "b.stl");
+                using (var w = new BinaryWriter(File.Create(binary)))
+                {
+                    w.Write(new byte[80]);
+                    w.Write(1);
+                    foreach (float f in new float[] { 0, 0, 0, 0, 0, 5, 10, 0, 5, 10, 20, 5 })
+                        w.Write(f);
+                    w.Write((ushort)0);
+                }
+                mesh = MeshTools.LoadModel(binary, pos);
+                Assert.Equal(1, mesh.Triangles.Single().Normal.Z, 2); // computed from the corners
+                Assert.Equal(10, MeshTools.MaxX(mesh)); // placement is not applied to binary files
+                Assert.Empty(mesh.Segments);
+                mesh.Prepare();
+                Assert.Equal(3, mesh.Segments.Count);
+                Assert.Equal(20, mesh.Triangles[0].BoundsMax.Y);
+
+                Assert.Equal(12, MeshTools.LoadModel("Probe.stl", new ncPartPos()).Triangles.Count); // built-in sample: placeholder box
+                Assert.Empty(MeshTools.LoadModel(Path.Combine(dir, "missing.stl"), new ncPartPos()).Triangles);
+            }
+            finally
+            {
+                Directory.Delete(dir, true);
+            }
+        }
+    }
+}
