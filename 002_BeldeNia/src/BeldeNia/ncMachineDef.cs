@@ -31,6 +31,9 @@ namespace BeldeNia
         public double ConversionFactorR = 1.0;
         public double ConversionFactorF = 1.0;
 
+        // feed of rapid moves (units per minute), for their time
+        public double RapidFeed = 10000.0;
+
         // angle in radians (a bevel machine sets 90 degrees)
         public double a;
 
