@@ -1,7 +1,11 @@
 using System;
+using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Threading;
+using System.Threading.Tasks;
+using BeldeNia.View;
 using Lookup;
 using Xunit;
 
@@ -76,6 +80,40 @@ namespace BeldeNia.Tests
             {
                 Directory.Delete(dir, true);
             }
+        }
+
+        [Fact]
+        public async Task ViewLoadsProcessedJobAndSelectsItsMoves()
+        {
+            var machine = new ncMachine(new ncMachine.WizardParams { IncludeKinSample = true });
+            var job = new ncJob { Text = "G0 X0 Y0 Z5\nG1 Z-1 F100\nX20\nG2 X40 Y0 I10 J0\nG0 Z5\n" };
+            var done = new ManualResetEventSlim();
+            job.EndProcessing += (s, e) => done.Set();
+            job.ProcessAsync(machine);
+            Assert.True(done.Wait(10000));
+            job.UpdateToolList(new List<ncTool>());
+
+            var view = new ncView(new ncViewOptions { ShowRapids = false, ShowStock = false }, string.Empty);
+            var progress = new List<int>();
+            view.ReportProgressLoading += (s, e) => progress.Add(e.progress);
+            await view.LoadJobAsync(job, machine.Kin);
+            // the feeds only: the plunge, the line and the arc through its top (30, 10)
+            var boxes = view.Boxes().ToList();
+            Assert.Equal(new OpenTK.Vector3(0, 0, -1), boxes.Select(b => b.Min).Aggregate(OpenTK.Vector3.ComponentMin));
+            var max = boxes.Select(b => b.Max).Aggregate(OpenTK.Vector3.ComponentMax);
+            Assert.Equal(40, max.X, 3);
+            Assert.Equal(10, max.Y, 3);
+            Assert.Equal(5, max.Z, 3);
+            Assert.NotEmpty(progress);
+
+            int arc = job.MoveList.FindIndex(m => m.Type == ncMove.MoveType.CircularCW);
+            ncCoord xyz = new ncCoord(), abc = new ncCoord();
+            MoveUtilities.GetPosFromProgress(job.MoveList[arc], 0.5, ref xyz, ref abc);
+            view.SelectMove(job.MoveList[arc], xyz, abc, 0.5, machine.Kin);
+            Assert.Equal(arc, view.SelId);
+            Assert.Equal(job.MoveList[arc].MoveGuid, view.SelGuid);
+            view.SelectMove(new ncMove(machine.Definition), xyz, abc, 1, machine.Kin);
+            Assert.Equal(-1, view.SelId);
         }
     }
 }
