@@ -15,7 +15,7 @@ namespace Calculator
     internal partial class ProgramConverter
     {
         // loops, backward jumps and call repetitions, and nested calls, stay below these
-        const int MaxLoops = 1000000, MaxDepth = 100;
+        const int MaxLoops = 100000, MaxDepth = 100;
 
         readonly ncMachineDef def;
         readonly Action<int> progress;
@@ -112,9 +112,8 @@ namespace Calculator
                     if (k < 0)
                         return;
                     jump = -1;
-                    if (k <= i && ++loops > MaxLoops)
-                        ended = true;
-                    i = k - 1;
+                    if (k > i || Loop())
+                        i = k - 1;
                 }
             }
         }
@@ -169,7 +168,7 @@ namespace Calculator
                 case Instruction.InstructionKind.Call:
                     LabelInstruction call = (LabelInstruction)ins;
                     TreeNode<SubprogramDef> sub = Find(call.labelText);
-                    for (int n = (int)Value(call.count); n > 0 && sub != null && !ended && jump < 0 && ++loops <= MaxLoops; n--)
+                    for (int n = (int)Value(call.count); n > 0 && sub != null && !ended && jump < 0 && Loop(); n--)
                     {
                         calls++;
                         Run(sub, depth + 1);
@@ -224,7 +223,7 @@ namespace Calculator
             if (ctl?.mode == ConditionalCallInstruction.CallMode.While)
             {
                 TreeNode<SubprogramDef> body = Find(ctl.conditionLabels.Last());
-                while (!ended && !returning && jump < 0 && Eval(ctl.conditions[0]) != 0 && ++loops <= MaxLoops)
+                while (!ended && !returning && jump < 0 && Eval(ctl.conditions[0]) != 0 && Loop())
                     Run(body, depth + 1);
             }
             else if (ctl?.mode == ConditionalCallInstruction.CallMode.If)
@@ -257,6 +256,9 @@ namespace Calculator
             }
             bevel.angleA = target;
         }
+
+        // counts a loop, a backward jump or a call; past the limit the program ends
+        bool Loop() => !(ended |= ++loops > MaxLoops);
 
         TreeNode<SubprogramDef> Find(string name)
         {
