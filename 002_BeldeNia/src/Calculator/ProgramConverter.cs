@@ -84,9 +84,8 @@ namespace Calculator
             root = program.Scopes;
             Run(root, 0);
             double total = moves.Sum(x => x.MoveTime), time = 0;
-            for (int i = 0; i < moves.Count; i++)
+            foreach (ncMove m in moves)
             {
-                ncMove m = moves[i];
                 time += m.MoveTime;
                 m.ProgressTime = time;
                 m.Progress = total > 0 ? time / total * 100.0 : 0;
@@ -169,12 +168,7 @@ namespace Calculator
                     LabelInstruction call = (LabelInstruction)ins;
                     TreeNode<SubprogramDef> sub = Find(call.labelText);
                     for (int n = (int)Value(call.count); n > 0 && sub != null && !ended && jump < 0 && Loop(); n--)
-                    {
-                        calls++;
-                        Run(sub, depth + 1);
-                        calls--;
-                        returning = false;
-                    }
+                        Call(sub, depth);
                     break;
                 case Instruction.InstructionKind.Control: Control(links, i, depth); break;
                 case Instruction.InstructionKind.SubEnd:
@@ -243,23 +237,31 @@ namespace Calculator
         {
             int first = moves.Count;
             double start = bevel.angleA, target = seq.sweepAngle * angFactor[0];
-            calls++;
-            Run(Find(seq.label), depth + 1);
-            calls--;
-            returning = false;
+            Call(Find(seq.label), depth);
             double total = moves.Skip(first).Sum(x => x.Length), done = 0;
+            Func<double> angle = () => start + (target - start) * (total > 0 ? done / total : 1);
             foreach (ncMove m in moves.Skip(first))
             {
-                m.fe.angleA = start + (target - start) * (total > 0 ? done / total : 1);
+                m.fe.angleA = angle();
                 done += m.Length;
-                m.ff.angleA = start + (target - start) * (total > 0 ? done / total : 1);
+                m.ff.angleA = angle();
             }
             bevel.angleA = target;
+        }
+
+        // runs a subprogram until its end or its return (M99)
+        void Call(TreeNode<SubprogramDef> sub, int depth)
+        {
+            calls++;
+            Run(sub, depth + 1);
+            calls--;
+            returning = false;
         }
 
         // counts a loop, a backward jump or a call; past the limit the program ends
         bool Loop() => !(ended |= ++loops > MaxLoops);
 
+        // the scope of a subprogram or a control block by name (O0100 is called by P100)
         TreeNode<SubprogramDef> Find(string name)
         {
             var open = new Queue<TreeNode<SubprogramDef>>(new[] { root });

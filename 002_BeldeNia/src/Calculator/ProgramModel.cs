@@ -279,7 +279,8 @@ namespace Calculator
         }
 
         /// <summary>
-        /// Bevel angles at the start and the end of the following moves.
+        /// Bevel head angles for the following moves: the tilt (A word, startAngle) and the direction
+        /// (B word, endAngle), and the tangent tracking mode.
         /// </summary>
         internal class AngleInstruction : Instruction
         {
