@@ -394,8 +394,6 @@ namespace BeldeNiaApp
 			// 
 			// propertyGrid
 			// 
-			this.propertyGrid.CategorySplitterColor = System.Drawing.Color.Black;
-			this.propertyGrid.DisabledItemForeColor = System.Drawing.Color.Black;
 			this.propertyGrid.Dock = System.Windows.Forms.DockStyle.Fill;
 			this.propertyGrid.HelpVisible = false;
 			this.propertyGrid.LineColor = System.Drawing.SystemColors.Control;

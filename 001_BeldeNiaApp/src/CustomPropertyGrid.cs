@@ -1,0 +1,308 @@
+/*
+ * Property-grid wrappers of the editors. Each nested edit shows one part of a machine definition,
+ * a tool or a lexer entry or link as properties of a private copy, and hands the result back
+ * through its convert method. The base class is the grid's type descriptor: it lists the edit's
+ * own properties and the CustomProperty rows added to it, leaves out the rows that the static
+ * Update*Attributes methods hide and makes read-only the rows they lock, per instance.
+ */
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.ComponentModel.Design;
+using System.Drawing;
+using System.Drawing.Design;
+using System.Linq;
+using BeldeNia;
+
+namespace BeldeNiaApp
+{
+	public class CustomPropertyGrid : ICustomTypeDescriptor
+	{
+		private List<CustomProperty> bag = new List<CustomProperty>();
+		private HashSet<string> hidden = new HashSet<string>();
+		private HashSet<string> locked = new HashSet<string>();
+
+		/// <summary>
+		/// Adds a row built at run time; the grid shows it after the edit's own properties.
+		/// </summary>
+		public void Add (CustomProperty property) {
+			bag.Add(property);
+		}
+
+		public void SetBrowsable (string name, bool browsable) {
+			if (browsable) hidden.Remove(name); else hidden.Add(name);
+		}
+
+		public void SetReadOnly (string name, bool readOnly) {
+			if (readOnly) locked.Add(name); else locked.Remove(name);
+		}
+
+		/// <summary>
+		/// Rules that follow from the edit's own values; the general attribute pass runs them.
+		/// </summary>
+		protected virtual void Update () { }
+
+		#region ICustomTypeDescriptor
+		public PropertyDescriptorCollection GetProperties (Attribute[] attributes) {
+			List<PropertyDescriptor> rows = new List<PropertyDescriptor>();
+			foreach (PropertyDescriptor p in TypeDescriptor.GetProperties(this, attributes, true))
+				rows.Add(locked.Contains(p.Name) ? TypeDescriptor.CreateProperty(GetType(), p, ReadOnlyAttribute.Yes) : p);
+			rows.AddRange(bag.Select(x => new CustomProperty.Descriptor(x, locked.Contains(x.Name))));
+			return new PropertyDescriptorCollection(rows.Where(x => !hidden.Contains(x.Name)).ToArray());
+		}
+		public PropertyDescriptorCollection GetProperties () { return GetProperties(null); }
+		public AttributeCollection GetAttributes () { return TypeDescriptor.GetAttributes(this, true); }
+		public string GetClassName () { return TypeDescriptor.GetClassName(this, true); }
+		public string GetComponentName () { return TypeDescriptor.GetComponentName(this, true); }
+		public TypeConverter GetConverter () { return TypeDescriptor.GetConverter(this, true); }
+		public EventDescriptor GetDefaultEvent () { return TypeDescriptor.GetDefaultEvent(this, true); }
+		public PropertyDescriptor GetDefaultProperty () { return TypeDescriptor.GetDefaultProperty(this, true); }
+		public object GetEditor (Type editorBaseType) { return TypeDescriptor.GetEditor(this, editorBaseType, true); }
+		public EventDescriptorCollection GetEvents () { return TypeDescriptor.GetEvents(this, true); }
+		public EventDescriptorCollection GetEvents (Attribute[] attributes) { return TypeDescriptor.GetEvents(this, attributes, true); }
+		public object GetPropertyOwner (PropertyDescriptor pd) { return this; }
+		#endregion
+
+		#region Attribute passes
+		/// <summary>
+		/// General pass: the rules of the edit's own values (the angle a only on bevel machines,
+		/// the match number only for regex links, the holder rows by holder).
+		/// </summary>
+		public static void UpdateAttributes (CustomPropertyGrid edit) {
+			edit.Update();
+		}
+
+		/// <summary>
+		/// Rotary rows: the angle factor needs rotary axes; rows named ..Rot1 need a 4- or 5-axis
+		/// machine whose coordinates are not ABSOLUTE, and ..Rot2 a 5-axis one.
+		/// </summary>
+		public static void UpdateRotAttributes (CustomPropertyGrid edit, ncMove.MachiningMode mode, ncMove.CoordDefinition coordDef) {
+			bool rot = mode != ncMove.MachiningMode.Standard && mode != ncMove.MachiningMode.ThreeAxis;
+			bool rot1 = rot && coordDef != ncMove.CoordDefinition.ABSOLUTE;
+			bool rot2 = rot1 && mode != ncMove.MachiningMode.FourAxisTable && mode != ncMove.MachiningMode.FourAxisHead;
+			edit.SetBrowsable("ConversionFactorAngle", rot);
+			foreach (CustomProperty p in edit.bag) {
+				if (p.Name.EndsWith("_Rot1")) edit.SetBrowsable(p.Name, rot1);
+				if (p.Name.EndsWith("_Rot2")) edit.SetBrowsable(p.Name, rot2);
+			}
+		}
+
+		/// <summary>
+		/// A stock of type None has no dimensions to show.
+		/// </summary>
+		public static void StockEditUpdateAttributes (StockEdit edit) {
+			foreach (string name in new string[] { "MinX", "MinY", "MinZ", "MaxX", "MaxY", "MaxZ" })
+				edit.SetBrowsable(name, edit.Type != ncStock.StockType.None);
+		}
+
+		/// <summary>
+		/// The table names, inactive ones included, are the choices of ActiveOffset.
+		/// </summary>
+		public static void OffstetsEditUpdateAttributes (OffsetsEdit edit, ncMove.MachiningMode mode, ncMove.CoordDefinition coordDef, List<string> names) {
+			edit.names = names;
+		}
+		#endregion
+
+		#region Machine definition
+		/// <summary>
+		/// Base of the sections of a machine definition: a copy to edit, and the result, a copy of
+		/// the given definition that takes the section's members from the edited copy.
+		/// </summary>
+		public abstract class DefEdit : CustomPropertyGrid
+		{
+			protected ncMachineDef d;
+			protected DefEdit (ncMachineDef def) { d = def.Clone(); }
+			public ncMachineDef ncMachineDefConvert (ncMachineDef def) {
+				ncMachineDef result = def.Clone();
+				Write(result);
+				return result;
+			}
+			protected abstract void Write (ncMachineDef def);
+		}
+
+		public class MainEdit : DefEdit
+		{
+			public MainEdit (ncMachineDef def) : base(def) { }
+			public ncMove.MachiningMode Mode { get { return d.Mode; } set { d.Mode = value; } }
+			public ncMove.CoordDefinition CoordDef { get { return d.CoordDef; } set { d.CoordDef = value; } }
+			public ncMove.ArcType IJKType { get { return d.IJKType; } set { d.IJKType = value; } }
+			public bool IJKModeAutoDetect { get { return d.IJKModeAutoDetect; } set { d.IJKModeAutoDetect = value; } }
+			public bool XYZRelative { get { return d.XYZRelative; } set { d.XYZRelative = value; } }
+			public double a { get { return d.a; } set { d.a = value; } }
+			protected override void Update () { SetBrowsable("a", d.Mode == ncMove.MachiningMode.Bevel); }
+			protected override void Write (ncMachineDef def) {
+				def.Mode = d.Mode;
+				def.CoordDef = d.CoordDef;
+				def.IJKType = d.IJKType;
+				def.IJKModeAutoDetect = d.IJKModeAutoDetect;
+				def.XYZRelative = d.XYZRelative;
+				def.a = d.a;
+			}
+		}
+
+		public class HomeEdit : DefEdit
+		{
+			public HomeEdit (ncMachineDef def) : base(def) { }
+			public double X { get { return d.HomePosXYZ.X; } set { d.HomePosXYZ.X = value; } }
+			public double Y { get { return d.HomePosXYZ.Y; } set { d.HomePosXYZ.Y = value; } }
+			public double Z { get { return d.HomePosXYZ.Z; } set { d.HomePosXYZ.Z = value; } }
+			protected override void Write (ncMachineDef def) { def.HomePosXYZ = d.HomePosXYZ.Clone(); }
+		}
+
+		public class StockEdit : DefEdit
+		{
+			public StockEdit (ncMachineDef def) : base(def) { }
+			public ncStock.StockType Type { get { return d.DefaultStock.Type; } set { d.DefaultStock.Type = value; } }
+			[Category("Min")] public double MinX { get { return d.DefaultStock.Min.X; } set { d.DefaultStock.Min.X = value; } }
+			[Category("Min")] public double MinY { get { return d.DefaultStock.Min.Y; } set { d.DefaultStock.Min.Y = value; } }
+			[Category("Min")] public double MinZ { get { return d.DefaultStock.Min.Z; } set { d.DefaultStock.Min.Z = value; } }
+			[Category("Max")] public double MaxX { get { return d.DefaultStock.Max.X; } set { d.DefaultStock.Max.X = value; } }
+			[Category("Max")] public double MaxY { get { return d.DefaultStock.Max.Y; } set { d.DefaultStock.Max.Y = value; } }
+			[Category("Max")] public double MaxZ { get { return d.DefaultStock.Max.Z; } set { d.DefaultStock.Max.Z = value; } }
+			protected override void Write (ncMachineDef def) { def.DefaultStock = d.DefaultStock.Clone(); }
+		}
+
+		/// <summary>
+		/// The offset values are rows that DefGUI adds and writes itself; this edit holds which
+		/// table is active (shown), one of the names that OffstetsEditUpdateAttributes gives.
+		/// </summary>
+		public class OffsetsEdit : DefEdit
+		{
+			internal List<string> names = new List<string>();
+			public OffsetsEdit (ncMachineDef def) : base(def) {
+				ActiveOffset = d.OffsetTables.Where(x => x.Active).Select(x => x.Name).FirstOrDefault() ?? string.Empty;
+			}
+			[TypeConverter(typeof(NameConverter))]
+			public string ActiveOffset { get; set; }
+			protected override void Write (ncMachineDef def) {
+				foreach (ncOffsetTable table in def.OffsetTables) table.Active = table.Name == ActiveOffset;
+			}
+			class NameConverter : StringConverter
+			{
+				public override bool GetStandardValuesSupported (ITypeDescriptorContext context) { return true; }
+				public override bool GetStandardValuesExclusive (ITypeDescriptorContext context) { return true; }
+				public override StandardValuesCollection GetStandardValues (ITypeDescriptorContext context) {
+					return new StandardValuesCollection(((OffsetsEdit)context.Instance).names);
+				}
+			}
+		}
+
+		public class ConversionsEdit : DefEdit
+		{
+			public ConversionsEdit (ncMachineDef def) : base(def) { }
+			public double ConversionFactorX { get { return d.ConversionFactorX; } set { d.ConversionFactorX = value; } }
+			public double ConversionFactorY { get { return d.ConversionFactorY; } set { d.ConversionFactorY = value; } }
+			public double ConversionFactorZ { get { return d.ConversionFactorZ; } set { d.ConversionFactorZ = value; } }
+			public double ConversionFactorI { get { return d.ConversionFactorI; } set { d.ConversionFactorI = value; } }
+			public double ConversionFactorJ { get { return d.ConversionFactorJ; } set { d.ConversionFactorJ = value; } }
+			public double ConversionFactorK { get { return d.ConversionFactorK; } set { d.ConversionFactorK = value; } }
+			public double ConversionFactorAngle { get { return d.ConversionFactorAngle; } set { d.ConversionFactorAngle = value; } }
+			public double ConversionFactorR { get { return d.ConversionFactorR; } set { d.ConversionFactorR = value; } }
+			public double ConversionFactorF { get { return d.ConversionFactorF; } set { d.ConversionFactorF = value; } }
+			protected override void Write (ncMachineDef def) {
+				def.ConversionFactorX = d.ConversionFactorX;
+				def.ConversionFactorY = d.ConversionFactorY;
+				def.ConversionFactorZ = d.ConversionFactorZ;
+				def.ConversionFactorI = d.ConversionFactorI;
+				def.ConversionFactorJ = d.ConversionFactorJ;
+				def.ConversionFactorK = d.ConversionFactorK;
+				def.ConversionFactorAngle = d.ConversionFactorAngle;
+				def.ConversionFactorR = d.ConversionFactorR;
+				def.ConversionFactorF = d.ConversionFactorF;
+			}
+		}
+
+		public class PartEdit : DefEdit
+		{
+			public PartEdit (ncMachineDef def) : base(def) { }
+			[Category("Scale")] public double ScaleX { get { return d.PartPositioning.Scale.X; } set { d.PartPositioning.Scale.X = value; } }
+			[Category("Scale")] public double ScaleY { get { return d.PartPositioning.Scale.Y; } set { d.PartPositioning.Scale.Y = value; } }
+			[Category("Scale")] public double ScaleZ { get { return d.PartPositioning.Scale.Z; } set { d.PartPositioning.Scale.Z = value; } }
+			[Category("Rotation")] public double RotationX { get { return d.PartPositioning.Rotation.X; } set { d.PartPositioning.Rotation.X = value; } }
+			[Category("Rotation")] public double RotationY { get { return d.PartPositioning.Rotation.Y; } set { d.PartPositioning.Rotation.Y = value; } }
+			[Category("Rotation")] public double RotationZ { get { return d.PartPositioning.Rotation.Z; } set { d.PartPositioning.Rotation.Z = value; } }
+			[Category("Translation")] public double TranslationX { get { return d.PartPositioning.Translation.X; } set { d.PartPositioning.Translation.X = value; } }
+			[Category("Translation")] public double TranslationY { get { return d.PartPositioning.Translation.Y; } set { d.PartPositioning.Translation.Y = value; } }
+			[Category("Translation")] public double TranslationZ { get { return d.PartPositioning.Translation.Z; } set { d.PartPositioning.Translation.Z = value; } }
+			[Category("Centering")] public ncPartPos.CenteringType CenteringTypeX { get { return d.PartPositioning.CenteringTypeX; } set { d.PartPositioning.CenteringTypeX = value; } }
+			[Category("Centering")] public ncPartPos.CenteringType CenteringTypeY { get { return d.PartPositioning.CenteringTypeY; } set { d.PartPositioning.CenteringTypeY = value; } }
+			[Category("Centering")] public ncPartPos.CenteringType CenteringTypeZ { get { return d.PartPositioning.CenteringTypeZ; } set { d.PartPositioning.CenteringTypeZ = value; } }
+			protected override void Write (ncMachineDef def) { def.PartPositioning = d.PartPositioning.Clone(); }
+		}
+		#endregion
+
+		#region Lexer
+		/// <summary>
+		/// Edits a lexer entry; its links are edited as links and stay as they were.
+		/// </summary>
+		public class EntryEdit : CustomPropertyGrid
+		{
+			private ncLexerEntry entry;
+			public EntryEdit (ncLexerEntry entry) { this.entry = entry.Clone(); }
+			public string CmdName { get { return entry.CmdName; } set { entry.CmdName = value; } }
+			public Color Color { get { return entry.Color; } set { entry.Color = value; } }
+			// patterns may span lines (verbose regular expressions)
+			[Editor(typeof(MultilineStringEditor), typeof(UITypeEditor))]
+			public string Pattern { get { return entry.Pattern; } set { entry.Pattern = value; } }
+			public bool KeepIfFound { get { return entry.KeepIfFound; } set { entry.KeepIfFound = value; } }
+			public ncLexerEntry ncLexerEntryConvert () { return entry.Clone(); }
+		}
+
+		public class LinkEdit : CustomPropertyGrid
+		{
+			private ncLexerLink link;
+			public LinkEdit (ncLexerLink link) { this.link = link.Clone(); }
+			[Editor(typeof(MultilineStringEditor), typeof(UITypeEditor))]
+			public string Pattern { get { return link.Pattern; } set { link.Pattern = value; } }
+			public ncLexerLink.CmdType Cmd { get { return link.Cmd; } set { link.Cmd = value; } }
+			public bool IsRegex { get { return link.IsRegex; } set { link.IsRegex = value; } }
+			public int MatchNumber { get { return link.MatchNumber; } set { link.MatchNumber = value; } }
+			// a link whose pattern is the argument itself has no match to number
+			protected override void Update () { SetReadOnly("MatchNumber", !link.IsRegex); }
+			public ncLexerLink ncLexerLinkConvert () { return link.Clone(); }
+		}
+		#endregion
+	}
+
+	/// <summary>
+	/// A grid row built at run time: a category, a name that identifies it, the label shown and
+	/// its value, which the grid edits in place.
+	/// </summary>
+	public class CustomProperty
+	{
+		public string Category;
+		public string Name;
+		public string DisplayName;
+		public object Value;
+
+		public CustomProperty (string category, string name, string displayName, object value) {
+			Category = category;
+			Name = name;
+			DisplayName = displayName;
+			Value = value;
+		}
+
+		internal class Descriptor : PropertyDescriptor
+		{
+			private CustomProperty p;
+			private bool readOnly;
+			public Descriptor (CustomProperty p, bool readOnly) : base(p.Name, null) {
+				this.p = p;
+				this.readOnly = readOnly;
+			}
+			public override string Category { get { return p.Category; } }
+			public override string DisplayName { get { return p.DisplayName; } }
+			public override Type ComponentType { get { return typeof(CustomPropertyGrid); } }
+			public override bool IsReadOnly { get { return readOnly; } }
+			public override Type PropertyType { get { return p.Value.GetType(); } }
+			public override bool CanResetValue (object component) { return false; }
+			public override object GetValue (object component) { return p.Value; }
+			public override void SetValue (object component, object value) {
+				p.Value = value;
+				OnValueChanged(component, EventArgs.Empty);
+			}
+			public override void ResetValue (object component) { }
+			public override bool ShouldSerializeValue (object component) { return false; }
+		}
+	}
+}

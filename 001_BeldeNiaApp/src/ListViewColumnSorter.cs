@@ -1,0 +1,37 @@
+/*
+ * Orders list view rows by the text of one column, in the given order; cells that both read as
+ * numbers compare as numbers, so 9 comes before 10. With SortOrder.None rows keep their order.
+ */
+using System.Collections;
+using System.Globalization;
+using System.Windows.Forms;
+
+namespace BeldeNiaApp
+{
+	public class ListViewColumnSorter : IComparer
+	{
+		public int SortColumn = 0;
+		public SortOrder Order = SortOrder.None;
+
+		public int Compare(object x, object y)
+		{
+			if (Order == SortOrder.None)
+			{
+				return 0;
+			}
+			string a = ((ListViewItem)x).SubItems[SortColumn].Text;
+			string b = ((ListViewItem)y).SubItems[SortColumn].Text;
+			double da, db;
+			int result;
+			if (double.TryParse(a, NumberStyles.Float, CultureInfo.CurrentCulture, out da) && double.TryParse(b, NumberStyles.Float, CultureInfo.CurrentCulture, out db))
+			{
+				result = da.CompareTo(db);
+			}
+			else
+			{
+				result = string.Compare(a, b, true, CultureInfo.CurrentCulture);
+			}
+			return Order == SortOrder.Ascending ? result : -result;
+		}
+	}
+}
