@@ -231,6 +231,109 @@ namespace BeldeNiaApp
 		}
 		#endregion
 
+		#region Tool
+		/// <summary>
+		/// Edits a tool and its holder. The tool's numbers are its constructor's: HeightComp and
+		/// MountAngle first, then, for the milling types, the cutter's; the holder's are D1 to
+		/// TAPPER. ncToolConvert builds the tool again from them, so its profiles follow.
+		/// </summary>
+		public class ToolEdit : CustomPropertyGrid
+		{
+			/// <summary>The tool has no holder; the holder rows are hidden.</summary>
+			public bool nullHolder;
+			private double[] p;
+			private double[] h;
+
+			public ToolEdit (ncTool tool) {
+				Name = tool.Name;
+				Nb = tool.Nb;
+				Color = tool.Color;
+				Type = tool.Type;
+				Axis = tool.Axis;
+				StlFileName = tool.StlFileName;
+				p = tool.Parameters.Concat(new double[11]).Take(11).ToArray();
+				nullHolder = tool.Holder == null;
+				ncHolder holder = tool.Holder ?? new ncHolder();
+				HolderType = holder.Type;
+				HolderColor = holder.Color;
+				HolderHeightCompensation = holder.HeightComp;
+				HolderStlFileName = holder.StlFileName;
+				h = holder.Parameters.Concat(new double[7]).Take(7).ToArray();
+			}
+
+			public string Name { get; set; }
+			public int Nb { get; set; }
+			public Color Color { get; set; }
+			public ncTool.ToolType Type { get; set; }
+			public ncTool.ToolAxis Axis { get; set; }
+			public double HeightComp { get { return p[0]; } set { p[0] = value; } }
+			public double MountAngle { get { return p[1]; } set { p[1] = value; } }
+			public string StlFileName { get; set; }
+			public double CuttingLength { get { return p[2]; } set { p[2] = value; } }
+			public double NeckLength { get { return p[3]; } set { p[3] = value; } }
+			public double Diameter { get { return p[4]; } set { p[4] = value; } }
+			public double FlatRadius { get { return p[5]; } set { p[5] = value; } }
+			public double CornerRadius { get { return p[6]; } set { p[6] = value; } }
+			public double TaperAngle { get { return p[7]; } set { p[7] = value; } }
+			public double NeckAngle { get { return p[8]; } set { p[8] = value; } }
+			public double ShaftDiameter { get { return p[9]; } set { p[9] = value; } }
+			public double ShaftLength { get { return p[10]; } set { p[10] = value; } }
+			[Category("Holder")] public ncHolder.HolderType HolderType { get; set; }
+			[Category("Holder")] public Color HolderColor { get; set; }
+			[Category("Holder")] public double HolderHeightCompensation { get; set; }
+			[Category("Holder")] public string HolderStlFileName { get; set; }
+			[Category("Holder")] public double D1 { get { return h[0]; } set { h[0] = value; } }
+			[Category("Holder")] public double D2 { get { return h[1]; } set { h[1] = value; } }
+			[Category("Holder")] public double D3 { get { return h[2]; } set { h[2] = value; } }
+			[Category("Holder")] public double D4 { get { return h[3]; } set { h[3] = value; } }
+			[Category("Holder")] public double F1 { get { return h[4]; } set { h[4] = value; } }
+			[Category("Holder")] public double F2 { get { return h[5]; } set { h[5] = value; } }
+			[Category("Holder")] public double TAPPER { get { return h[6]; } set { h[6] = value; } }
+
+			internal static readonly string[] MillRows = { "CuttingLength", "NeckLength", "Diameter", "FlatRadius", "CornerRadius", "TaperAngle", "NeckAngle", "ShaftDiameter", "ShaftLength" };
+			private static readonly string[] HolderRows = { "D1", "D2", "D3", "D4", "F1", "F2", "TAPPER" };
+
+			/// <summary>
+			/// PROBE and BALLNOSE are built from name, number and colour only, LATHE from an STL
+			/// model, the other types as milling cutters.
+			/// </summary>
+			internal bool IsMill { get { return Type != ncTool.ToolType.PROBE && Type != ncTool.ToolType.BALLNOSE && Type != ncTool.ToolType.LATHE; } }
+
+			protected override void Update () {
+				foreach (string name in new string[] { "HolderType", "HolderColor" }) SetBrowsable(name, !nullHolder);
+				foreach (string name in new string[] { "HolderHeightCompensation", "HolderStlFileName" }) SetBrowsable(name, !nullHolder && HolderType == ncHolder.HolderType.STL);
+				foreach (string name in HolderRows) SetBrowsable(name, !nullHolder && HolderType == ncHolder.HolderType.PARAMETRIC);
+			}
+
+			public ncTool ncToolConvert () {
+				ncTool tool;
+				if (Type == ncTool.ToolType.LATHE) tool = new ncTool(Name, Nb, Color, p[0], p[1], StlFileName);
+				else if (IsMill) tool = new ncTool(Name, Nb, Color, p[0], p[1], p[2], p[3], p[4], p[5], p[6], p[7], p[8], p[9], p[10]);
+				else tool = new ncTool(Name, Nb, Color);
+				tool.Type = Type;
+				tool.Axis = Axis;
+				if (!nullHolder)
+				{
+					if (HolderType == ncHolder.HolderType.STL) tool.Holder = new ncHolder(HolderColor, HolderHeightCompensation, HolderStlFileName);
+					else tool.Holder = new ncHolder(HolderColor, h[0], h[1], h[2], h[3], h[4], h[5], h[6]);
+				}
+				return tool;
+			}
+		}
+
+		/// <summary>
+		/// Rows of the tool's type: none for PROBE and BALLNOSE, the model's for LATHE, the
+		/// cutter's for the milling types.
+		/// </summary>
+		public static void ToolEditUpdateAttributes (ToolEdit edit) {
+			bool parametric = edit.Type != ncTool.ToolType.PROBE && edit.Type != ncTool.ToolType.BALLNOSE;
+			edit.SetBrowsable("HeightComp", parametric);
+			edit.SetBrowsable("MountAngle", parametric);
+			edit.SetBrowsable("StlFileName", edit.Type == ncTool.ToolType.LATHE);
+			foreach (string name in ToolEdit.MillRows) edit.SetBrowsable(name, edit.IsMill);
+		}
+		#endregion
+
 		#region Lexer
 		/// <summary>
 		/// Edits a lexer entry; its links are edited as links and stay as they were.

@@ -320,6 +320,8 @@ namespace BeldeNiaApp
                             _ = new ncTool(toolEdit.Name, toolEdit.Nb, toolEdit.Color);
                             break;
                     }
+                    // The constructors give only PROBE, LATHE or ENDMILL, so the chosen type is set.
+                    _.Type = t;
 
                     // The holder is rebuilt on the new tool from the edit fields, as an STL or a
                     // parametric holder, unless the edit has no holder.
