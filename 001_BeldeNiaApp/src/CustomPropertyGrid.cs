@@ -128,6 +128,7 @@ namespace BeldeNiaApp
 			public ncMove.ArcType IJKType { get { return d.IJKType; } set { d.IJKType = value; } }
 			public bool IJKModeAutoDetect { get { return d.IJKModeAutoDetect; } set { d.IJKModeAutoDetect = value; } }
 			public bool XYZRelative { get { return d.XYZRelative; } set { d.XYZRelative = value; } }
+			public double RapidFeed { get { return d.RapidFeed; } set { d.RapidFeed = value; } }
 			public double a { get { return d.a; } set { d.a = value; } }
 			protected override void Update () { SetBrowsable("a", d.Mode == ncMove.MachiningMode.Bevel); }
 			protected override void Write (ncMachineDef def) {
@@ -136,6 +137,7 @@ namespace BeldeNiaApp
 				def.IJKType = d.IJKType;
 				def.IJKModeAutoDetect = d.IJKModeAutoDetect;
 				def.XYZRelative = d.XYZRelative;
+				def.RapidFeed = d.RapidFeed;
 				def.a = d.a;
 			}
 		}
