@@ -253,7 +253,7 @@ namespace BeldeNiaApp
 				Type = tool.Type;
 				Axis = tool.Axis;
 				StlFileName = tool.StlFileName;
-				p = tool.Parameters.Concat(new double[11]).Take(11).ToArray();
+				p = new[] { tool.HeightComp, tool.MountAngle }.Concat(tool.Parameters).Concat(new double[11]).Take(11).ToArray();
 				nullHolder = tool.Holder == null;
 				ncHolder holder = tool.Holder ?? new ncHolder();
 				HolderType = holder.Type;

@@ -31,7 +31,7 @@ namespace BeldeNia
 
         public ToolType Type = ToolType.PROBE;
         public ToolAxis Axis = ToolAxis.kTAZ;
-        // the numeric constructor arguments, in their order
+        // the profile's numeric constructor arguments, in their order (HeightComp and MountAngle apart)
         public List<double> Parameters = new List<double>();
         // height of the holder above the tool tip, and turn of the tool about its axis
         public double HeightComp;
@@ -60,7 +60,6 @@ namespace BeldeNia
             : this(name, nb, color)
         {
             Type = ToolType.LATHE;
-            Parameters = new List<double> { heightComp, mountAngle };
             HeightComp = heightComp;
             MountAngle = mountAngle;
             StlFileName = stlFileName;
@@ -79,7 +78,7 @@ namespace BeldeNia
             : this(name, nb, color)
         {
             Type = ToolType.ENDMILL;
-            Parameters = new List<double> { heightComp, mountAngle, cuttingLength, neckLength, diameter, flatRadius, cornerRadius,
+            Parameters = new List<double> { cuttingLength, neckLength, diameter, flatRadius, cornerRadius,
                 taperAngle, neckAngle, shaftDiameter, shaftLength };
             HeightComp = heightComp;
             MountAngle = mountAngle;
