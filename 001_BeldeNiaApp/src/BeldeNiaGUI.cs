@@ -639,11 +639,14 @@ namespace BeldeNiaApp
     }
     private void JobListReport(string filename, string[] report)
     {
+      lock (jobListUpdt)
+      {
       if (!jobListUpdt.ContainsKey(filename))
       {
         jobListUpdt.Add(filename, null);
       }
       jobListUpdt[filename] = report;
+      }
     }
 
     //Files

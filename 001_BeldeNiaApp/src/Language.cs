@@ -113,6 +113,8 @@ namespace BeldeNiaApp
             Items.Add("HOME", "Home");
             Items.Add("OFFSETS", "Offset");
             Items.Add("CONVERSION", "Conversion");
+            Items.Add("TOOL_LOCK", "Tool lock");
+            Items.Add("VIEW_OPTIONS", "View options");
 
         }
 
