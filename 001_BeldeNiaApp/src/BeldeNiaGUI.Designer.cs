@@ -138,13 +138,14 @@ namespace BeldeNiaApp
       // Ribbon
       // 
       this.Ribbon.Dock = DockStyle.Top;
+      this.Ribbon.Font = new System.Drawing.Font("Microsoft Sans Serif", 7F);
       this.Ribbon.Name = "Ribbon";
       this.Ribbon.TabIndex = 0;
       this.Ribbon.Tabs.AddRange(new RibbonTab[] { this.fileTab, this.viewTab, this.machiningTab });
       // 
       // fileTab
       // 
-      this.fileTab.Panels.AddRange(new RibbonPanel[] { this.filePanel, this.editPanel, this.aboutPanel });
+      this.fileTab.Panels.AddRange(new RibbonPanel[] { this.filePanel, this.editPanel, this.partsPanel, this.aboutPanel });
       this.filePanel.Items.AddRange(new RibbonItem[] { this.newButton, this.openButton, this.saveButton, this.ribbonSeparator1,
         this.saveAsButton, this.saveAllButton, this.ribbonSeparator2, this.closeButton, this.closeAllButton, this.ribbonSeparator3,
         this.reprocessButton, this.reloadButton, this.killButton });
@@ -154,7 +155,7 @@ namespace BeldeNiaApp
       // 
       // viewTab
       // 
-      this.viewTab.Panels.AddRange(new RibbonPanel[] { this.simuPanel, this.viewPanel, this.showHidePanel, this.partsPanel, this.viewOptsPanel });
+      this.viewTab.Panels.AddRange(new RibbonPanel[] { this.simuPanel, this.viewPanel, this.showHidePanel, this.viewOptsPanel });
       this.ribbonItemGroup1.Items.AddRange(new RibbonItem[] { this.play1Button, this.play2Button, this.play4Button, this.play8Button,
         this.stopButton, this.rewindButton });
       this.ribbonItemGroup2.Items.AddRange(new RibbonItem[] { this.prevToolButton, this.nextToolButton, this.prevMoveButton,

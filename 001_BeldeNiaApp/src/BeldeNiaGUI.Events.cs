@@ -74,6 +74,8 @@ namespace BeldeNiaApp
     //Events
     private void IniEventsForm()
     {
+      //The selection (BeginInvoke) needs the window's handle while the constructor runs
+      CreateHandle();
       WindowState = guiOpts.windowState;
       Size = guiOpts.windowSize;
       Location = guiOpts.windowLocation;

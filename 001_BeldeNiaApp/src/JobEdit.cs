@@ -67,6 +67,10 @@ namespace BeldeNiaApp
 			
 			// Turns off Scintilla's built-in right-click menu.
 			scintilla.UsePopup(false);
+
+			// Closing asks through FormClosing, which is raised only for a window with a handle:
+			// the handle is made as soon as the editor is docked, even on a hidden tab.
+			DockStateChanged += (s, ea) => { if (!IsHandleCreated && DockState != DockState.Unknown) CreateHandle(); };
 		}
 
 		/// <summary>

@@ -115,6 +115,9 @@ namespace BeldeNiaApp
             Items.Add("CONVERSION", "Conversion");
             Items.Add("TOOL_LOCK", "Tool lock");
             Items.Add("VIEW_OPTIONS", "View options");
+            Items.Add("TOOL", "Tool");
+            Items.Add("MOVE", "Move");
+            Items.Add("RAPID", "Rapid");
 
         }
 
