@@ -146,6 +146,7 @@ namespace BeldeNiaApp
           SelectMove(curJob.jobNc.MoveList[trackBar.Value], curMachine.Kin);
         }
       };
+      job3D.view.MoveSelected += (s, ea) => SelectMove(ea.Move, curMachine.Kin);
     }
 
     //Scintilla

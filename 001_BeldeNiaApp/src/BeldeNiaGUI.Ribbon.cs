@@ -1,4 +1,5 @@
 using BeldeNia;
+using BeldeNia.View;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -156,6 +157,36 @@ namespace BeldeNiaApp
       nextRapidButton.Click += (s, ea) => StepMove(1, id => curJob.jobNc.MoveList[id].Type == ncMove.MoveType.Rapid);
       prevToolButton.Click += (s, ea) => StepMove(-1, id => id > 0 && curJob.jobNc.MoveList[id].ToolNb != curJob.jobNc.MoveList[id - 1].ToolNb);
       nextToolButton.Click += (s, ea) => StepMove(1, id => id > 0 && curJob.jobNc.MoveList[id].ToolNb != curJob.jobNc.MoveList[id - 1].ToolNb);
+
+      //View
+      recenterViewButton.Click += (s, ea) => job3D.view.Recenter();
+      foreach (var view in new (RibbonButton, ncView.StandardView)[] { (XYviewButton, ncView.StandardView.XY), (YZviewButton, ncView.StandardView.YZ),
+        (XZviewButton, ncView.StandardView.XZ), (XYZview1Button, ncView.StandardView.Iso1), (XYZview2Button, ncView.StandardView.Iso2),
+        (XYZview3Button, ncView.StandardView.Iso3), (XYZview4Button, ncView.StandardView.Iso4) })
+      {
+        view.Item1.Click += (s, ea) => job3D.view.SetView(view.Item2);
+      }
+      flipViewButton.Click += (s, ea) => job3D.view.FlipView();
+      foreach (var roll in new (RibbonButton, int)[] { (roll0Button, 0), (roll90Button, 90), (roll180Button, 180), (roll270Button, 270) })
+      {
+        roll.Item1.Click += (s, ea) => job3D.view.SetRoll(roll.Item2);
+      }
+
+      //Show/Hide: toggles of the view options
+      foreach (var show in new (RibbonButton, Func<bool>, Action<bool>)[] {
+        (showKinButton, () => viewOpts.ShowKin, v => viewOpts.ShowKin = v), (showToolButton, () => viewOpts.ShowTool, v => viewOpts.ShowTool = v),
+        (showRapidsButton, () => viewOpts.ShowRapids, v => viewOpts.ShowRapids = v), (showPartsButton, () => viewOpts.ShowParts, v => viewOpts.ShowParts = v),
+        (showRefButton, () => viewOpts.ShowReference, v => viewOpts.ShowReference = v), (showAxisButton, () => viewOpts.ShowAxis, v => viewOpts.ShowAxis = v),
+        (showStockButton, () => viewOpts.ShowStock, v => viewOpts.ShowStock = v) })
+      {
+        show.Item1.Checked = show.Item2();
+        show.Item1.Click += (s, ea) =>
+        {
+          show.Item3(!show.Item2());
+          show.Item1.Checked = show.Item2();
+          job3D.view.Redraw();
+        };
+      }
 
       //Parts
       addPartButton.Click += (s, ea) =>

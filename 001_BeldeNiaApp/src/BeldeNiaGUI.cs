@@ -503,6 +503,12 @@ namespace BeldeNiaApp
     }
     private void EndJobProcessing(jobGUI job)
     {
+      //The jobs' events come from their worker threads
+      if (InvokeRequired)
+      {
+        BeginInvoke((MethodInvoker)(() => EndJobProcessing(job)));
+        return;
+      }
       job.jobNc.UpdateToolList(toolDbs[job.dbtId]);
       if (curJob.jobNc.FileName == job.jobNc.FileName)
       {
