@@ -34,7 +34,7 @@ public class MainWindowTests : IDisposable
             File.Copy(f, Path.Combine(rsc, Path.GetFileName(f)), true);
         Directory.CreateDirectory(dir);
         file = Path.Combine(dir, "part.nc");
-        File.WriteAllText(file, "G0 X0 Y0 Z5\nG1 Z-1 F200\nG1 X50 Y0\nG0 Z5\nG0 X0 Y50\nG1 Z-1\nG1 X50 Y50\nM30\n");
+        File.WriteAllText(file, "G0 X0 Y0 Z5\nG1 Z-1 F200\nG1 X50 Y0\nG0 Z5\nG0 X0 Y50\nT2 M6\nG1 Z-1\nG1 X50 Y50\nM30\n");
         typeof(BeldeNiaGUI).GetField("settingsFolder", Any).SetValue(null, dir);
     }
 
@@ -93,7 +93,7 @@ public class MainWindowTests : IDisposable
         windows.Add(gui);
         gui.Show();
         Pump(() => CurJob(gui).jobNc.FileName == file && CurJob(gui).jobNc.State == ncJob.LoadState.PROCESSED
-            && Get<TrackBar>(gui, "trackBar").Maximum == CurJob(gui).jobNc.MoveList.Count - 1);
+            && Get<TrackBar>(gui, "trackBar").Maximum == CurJob(gui).jobNc.MoveList.Count - 1 && !CurJob(gui).jobEdit.firstVisit);
         return gui;
     }
 
