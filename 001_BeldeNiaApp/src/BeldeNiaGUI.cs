@@ -389,7 +389,7 @@ namespace BeldeNiaApp
 ": " + language.Items["SAVE_CHANGES"] + " ?", jgui.jobEdit.Text, MessageBoxButtons.YesNoCancel);
           if (dr == DialogResult.Yes)
           {
-            jgui.jobEdit.Show();
+            SelectJob(jgui.jobNc.FileName);
             FileSave();
           }
           else if (dr == DialogResult.Cancel)
