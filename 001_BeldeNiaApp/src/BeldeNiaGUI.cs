@@ -389,7 +389,7 @@ namespace BeldeNiaApp
 ": " + language.Items["SAVE_CHANGES"] + " ?", jgui.jobEdit.Text, MessageBoxButtons.YesNoCancel);
           if (dr == DialogResult.Yes)
           {
-            jgui.jobEdit.Show();
+            SelectJob(jgui.jobNc.FileName);
             FileSave();
           }
           else if (dr == DialogResult.Cancel)
@@ -503,6 +503,12 @@ namespace BeldeNiaApp
     }
     private void EndJobProcessing(jobGUI job)
     {
+      //The jobs' events come from their worker threads
+      if (InvokeRequired)
+      {
+        BeginInvoke((MethodInvoker)(() => EndJobProcessing(job)));
+        return;
+      }
       job.jobNc.UpdateToolList(toolDbs[job.dbtId]);
       if (curJob.jobNc.FileName == job.jobNc.FileName)
       {
@@ -639,11 +645,14 @@ namespace BeldeNiaApp
     }
     private void JobListReport(string filename, string[] report)
     {
+      lock (jobListUpdt)
+      {
       if (!jobListUpdt.ContainsKey(filename))
       {
         jobListUpdt.Add(filename, null);
       }
       jobListUpdt[filename] = report;
+      }
     }
 
     //Files
