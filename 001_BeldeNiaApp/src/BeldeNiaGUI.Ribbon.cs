@@ -207,6 +207,7 @@ namespace BeldeNiaApp
         curJob.jobNc.PartList.Clear();
         job3D.view.LoadParts(curJob.jobNc.PartList);
       };
+      IniRibbonMachining();
     }
 
     /// <summary>

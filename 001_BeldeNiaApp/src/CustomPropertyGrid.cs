@@ -1,7 +1,9 @@
 /*
  * Property-grid wrappers of the editors. Each nested edit shows one part of a machine definition,
  * a tool or a lexer entry or link as properties of a private copy, and hands the result back
- * through its convert method. The base class is the grid's type descriptor: it lists the edit's
+ * through its convert method; the kinematics edits change KinGUI's working copy in place, and the
+ * wizard edit holds the parameters of a new machine.
+ * The base class is the grid's type descriptor: it lists the edit's
  * own properties and the CustomProperty rows added to it, leaves out the rows that the static
  * Update*Attributes methods hide and makes read-only the rows they lock, per instance.
  */
@@ -230,6 +232,72 @@ namespace BeldeNiaApp
 			[Category("Centering")] public ncPartPos.CenteringType CenteringTypeY { get { return d.PartPositioning.CenteringTypeY; } set { d.PartPositioning.CenteringTypeY = value; } }
 			[Category("Centering")] public ncPartPos.CenteringType CenteringTypeZ { get { return d.PartPositioning.CenteringTypeZ; } set { d.PartPositioning.CenteringTypeZ = value; } }
 			protected override void Write (ncMachineDef def) { def.PartPositioning = d.PartPositioning.Clone(); }
+		}
+		#endregion
+
+		#region Kinematics
+		/// <summary>
+		/// Edits KinGUI's working copy of a kinematics in place: the directions (Rot) and origins
+		/// (Ori) of the rotary axes and which linear axes move the table.
+		/// </summary>
+		public class KinEdit : CustomPropertyGrid
+		{
+			private Kinematics k;
+			public KinEdit (Kinematics kin) { k = kin; }
+			[Category("Rot1")] public double Rot1X { get { return k.Rot[0].X; } set { k.Rot[0].X = value; } }
+			[Category("Rot1")] public double Rot1Y { get { return k.Rot[0].Y; } set { k.Rot[0].Y = value; } }
+			[Category("Rot1")] public double Rot1Z { get { return k.Rot[0].Z; } set { k.Rot[0].Z = value; } }
+			[Category("Rot2")] public double Rot2X { get { return k.Rot[1].X; } set { k.Rot[1].X = value; } }
+			[Category("Rot2")] public double Rot2Y { get { return k.Rot[1].Y; } set { k.Rot[1].Y = value; } }
+			[Category("Rot2")] public double Rot2Z { get { return k.Rot[1].Z; } set { k.Rot[1].Z = value; } }
+			[Category("Ori1")] public double Ori1X { get { return k.Ori[0].X; } set { k.Ori[0].X = value; } }
+			[Category("Ori1")] public double Ori1Y { get { return k.Ori[0].Y; } set { k.Ori[0].Y = value; } }
+			[Category("Ori1")] public double Ori1Z { get { return k.Ori[0].Z; } set { k.Ori[0].Z = value; } }
+			[Category("Ori2")] public double Ori2X { get { return k.Ori[1].X; } set { k.Ori[1].X = value; } }
+			[Category("Ori2")] public double Ori2Y { get { return k.Ori[1].Y; } set { k.Ori[1].Y = value; } }
+			[Category("Ori2")] public double Ori2Z { get { return k.Ori[1].Z; } set { k.Ori[1].Z = value; } }
+			[Category("Table")] public bool TableX { get { return k.TableX; } set { k.TableX = value; } }
+			[Category("Table")] public bool TableY { get { return k.TableY; } set { k.TableY = value; } }
+			[Category("Table")] public bool TableZ { get { return k.TableZ; } set { k.TableZ = value; } }
+		}
+
+		/// <summary>
+		/// Edits an element of KinGUI's working copy in place: its motion type and its part.
+		/// </summary>
+		public class ElementEdit : CustomPropertyGrid
+		{
+			private ncKinElement e;
+			public ElementEdit (ncKinElement element) { e = element; }
+			public ncKinElement.ElementType Type { get { return e.Type; } set { e.Type = value; } }
+			[Editor(typeof(System.Windows.Forms.Design.FileNameEditor), typeof(UITypeEditor))]
+			public string StlFileName { get { return e.Part.StlFileName; } set { e.Part.StlFileName = value; } }
+			public Color Color { get { return e.Part.Color; } set { e.Part.Color = value; } }
+			public bool Transparent { get { return e.Part.Transparent; } set { e.Part.Transparent = value; } }
+		}
+		#endregion
+
+		#region Machine wizard
+		/// <summary>
+		/// Edits the parameters of a new machine; the corners of the work dimensions are rows.
+		/// </summary>
+		public class WizardEdit : CustomPropertyGrid
+		{
+			public ncMachine.WizardParams wizardParams = new ncMachine.WizardParams();
+			public string Name { get { return wizardParams.Name; } set { wizardParams.Name = value; } }
+			public ncMachine.WizardMachType MachType { get { return wizardParams.MachType; } set { wizardParams.MachType = value; } }
+			public ncMachine.WizardIsoType IsoType { get { return wizardParams.IsoType; } set { wizardParams.IsoType = value; } }
+			public bool IncludeKinSample { get { return wizardParams.IncludeKinSample; } set { wizardParams.IncludeKinSample = value; } }
+			[Category("Table")] public bool TableX { get { return wizardParams.TableX; } set { wizardParams.TableX = value; } }
+			[Category("Table")] public bool TableY { get { return wizardParams.TableY; } set { wizardParams.TableY = value; } }
+			[Category("Table")] public bool TableZ { get { return wizardParams.TableZ; } set { wizardParams.TableZ = value; } }
+			[Category("Inverted rotation")] public bool InvRot1 { get { return wizardParams.InvRot1; } set { wizardParams.InvRot1 = value; } }
+			[Category("Inverted rotation")] public bool InvRot2 { get { return wizardParams.InvRot2; } set { wizardParams.InvRot2 = value; } }
+			[Category("WorkDim")] public double MinX { get { return wizardParams.WorkDim.Min.X; } set { wizardParams.WorkDim.Min.X = value; } }
+			[Category("WorkDim")] public double MinY { get { return wizardParams.WorkDim.Min.Y; } set { wizardParams.WorkDim.Min.Y = value; } }
+			[Category("WorkDim")] public double MinZ { get { return wizardParams.WorkDim.Min.Z; } set { wizardParams.WorkDim.Min.Z = value; } }
+			[Category("WorkDim")] public double MaxX { get { return wizardParams.WorkDim.Max.X; } set { wizardParams.WorkDim.Max.X = value; } }
+			[Category("WorkDim")] public double MaxY { get { return wizardParams.WorkDim.Max.Y; } set { wizardParams.WorkDim.Max.Y = value; } }
+			[Category("WorkDim")] public double MaxZ { get { return wizardParams.WorkDim.Max.Z; } set { wizardParams.WorkDim.Max.Z = value; } }
 		}
 		#endregion
 

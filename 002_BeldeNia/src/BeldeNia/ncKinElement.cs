@@ -30,8 +30,9 @@ namespace BeldeNia
 
         public ncKinElement Clone()
         {
-            // Shallow copy: the Part field is copied as is, and no file is reloaded.
+            // The part is copied too; no file is reloaded.
             ncKinElement clone = (ncKinElement)MemberwiseClone();
+            clone.Part = Part.Clone();
             return clone;
         }
     }

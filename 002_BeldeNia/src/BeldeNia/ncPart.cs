@@ -34,5 +34,12 @@ namespace BeldeNia
             if (pos != null)
                 Position = pos;
         }
+
+        public ncPart Clone()
+        {
+            ncPart clone = (ncPart)MemberwiseClone();
+            clone.Position = Position.Clone();
+            return clone;
+        }
     }
 }
