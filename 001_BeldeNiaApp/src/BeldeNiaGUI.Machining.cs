@@ -131,6 +131,7 @@ namespace BeldeNiaApp
         using (Form dialog = new Form())
         {
           dialog.Text = language.Items["VIEW_OPTIONS"];
+          dialog.FormBorderStyle = FormBorderStyle.SizableToolWindow;
           dialog.StartPosition = FormStartPosition.CenterParent;
           dialog.ShowInTaskbar = false;
           dialog.ClientSize = new System.Drawing.Size(300, 400);
@@ -152,7 +153,7 @@ namespace BeldeNiaApp
 
     /// <summary>
     /// The current job is processed again, with the text of its editor, on its machine, whose
-    /// kinematics the view loads.
+    /// kinematics the view loads and whose lexer colours the editor.
     /// </summary>
     private void ProcessAgain()
     {
@@ -160,6 +161,7 @@ namespace BeldeNiaApp
       UpdateStripMenu();
       curJob.jobNc.Text = curJob.jobEdit.scintilla.Text;
       curJob.jobNc.ProcessAsync(curMachine);
+      StyleVisible();
     }
 
     /// <summary>
@@ -227,6 +229,7 @@ namespace BeldeNiaApp
       using (Form dialog = new Form())
       {
         dialog.Text = language.Items["NEW_MACH"];
+        dialog.FormBorderStyle = FormBorderStyle.SizableToolWindow;
         dialog.StartPosition = FormStartPosition.CenterParent;
         dialog.ShowInTaskbar = false;
         dialog.ClientSize = new System.Drawing.Size(320, 460);
