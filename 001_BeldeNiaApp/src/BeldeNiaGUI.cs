@@ -617,7 +617,7 @@ namespace BeldeNiaApp
             move.Progress = 0.001;
             move.ProgressTime = move.Progress * curJob.jobNc.MoveList.Last().ProgressTime / 100;
           }
-          jobProperties.SelectMove(move, move.P, move.P);
+          jobProperties.SelectMove(move, move.P, move.A);
         }));
       }
       else if (job3D.view.SelGuid != move.MoveGuid | Math.Abs(job3D.view.SelPos - pos) > 1e-6)
