@@ -154,6 +154,33 @@ public class MainWindowTests : IDisposable
     }
 
     [Fact]
+    public void EachSelectedFileShowsItsTextAndSaveKeepsIt()
+    {
+        string[] files = new[] { "a", "b", "c" }.Select(n => Path.Combine(dir, n + ".nc")).ToArray();
+        foreach (string f in files) File.WriteAllText(f, "G0 X0 Y0\nG1 X" + f.Length + " F100\nM30\n");
+        var gui = new BeldeNiaGUI(files);
+        windows.Add(gui);
+        gui.Show();
+        Pump(() => Get<List<jobGUI>>(gui, "jobs").All(j => j.jobNc.State == ncJob.LoadState.PROCESSED));
+        foreach (string f in files)
+        {
+            string text = File.ReadAllText(f);
+            typeof(BeldeNiaGUI).GetMethod("SelectJob", Any).Invoke(gui, new object[] { f });
+            Pump(() => CurJob(gui).jobEdit.scintilla.Text == text);
+            Click(gui, "saveButton");
+            Assert.Equal(text, File.ReadAllText(f));
+        }
+    }
+
+    [Fact]
+    public void AMissingFileIsSkippedAtTheStart()
+    {
+        var gui = new BeldeNiaGUI(new[] { file, Path.Combine(dir, "missing.nc") });
+        windows.Add(gui);
+        Assert.Equal(file, Assert.Single(Get<List<jobGUI>>(gui, "jobs")).jobNc.FileName);
+    }
+
+    [Fact]
     public void SettingsSavedOnCloseComeBackAtTheNextStart()
     {
         BeldeNiaGUI gui = Open();

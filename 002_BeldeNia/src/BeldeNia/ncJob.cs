@@ -43,17 +43,18 @@ namespace BeldeNia
         public ncJob() { }
 
         /// <summary>
-        /// The text of a file.
+        /// The text of a file; a missing file gives no text (AddJob skips it).
         /// </summary>
         public ncJob(string fileName)
         {
             FileName = fileName;
-            Text = File.ReadAllText(fileName);
+            if (File.Exists(fileName)) Text = File.ReadAllText(fileName);
         }
 
         /// <summary>
         /// Parses and converts the text for a machine in the background, then sets PROCESSED and
-        /// raises EndProcessing; after Kill it sets KILLED and raises ProcessKilled.
+        /// raises EndProcessing; after Kill, or an error in the program, it sets KILLED and raises
+        /// ProcessKilled.
         /// </summary>
         public void ProcessAsync(ncMachine machine)
         {
@@ -76,7 +77,7 @@ namespace BeldeNia
                     State = LoadState.PROCESSED;
                     EndProcessing?.Invoke(this, EventArgs.Empty);
                 }
-                catch (OperationCanceledException)
+                catch (Exception)
                 {
                     State = LoadState.KILLED;
                     ProcessKilled?.Invoke(this, EventArgs.Empty);
