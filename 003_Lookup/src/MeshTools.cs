@@ -1,7 +1,7 @@
 /*
  * Turns part geometry into a Mesh of triangles and line segments, then reshapes it in place.
  * LoadModel reads binary triangle files directly, or parses text triangles from a built-in sample
- * or a file. For text input it then applies scale, rotation, centering and offset in that fixed
+ * or a file. It then applies scale, rotation, centering and offset in that fixed
  * order, and centering measures the mesh only after it has been scaled and rotated. The two
  * revolve methods sweep profile points (P.X a radius, P.Y an axial position) around an axis, with
  * Circle splitting arcs into points. Every transform mutates the Mesh it is given, so every holder
@@ -60,7 +60,7 @@ namespace Lookup
 
 			/// <summary>
 			/// Readies a loaded mesh for drawing: the bounds of every triangle, and the outline for
-			/// a mesh that has none yet (binary files return from LoadModel without MakeQuad).
+			/// a mesh that has none yet.
 			/// </summary>
 			internal void Prepare()
 			{
@@ -148,6 +148,7 @@ namespace Lookup
 			try
 			{
 				Mesh ww = new Mesh();
+				bool binary = false;
 
 				// An existing file is first checked for binary content; a name that is not a file
 				// goes straight to the sample lookup below.
@@ -189,10 +190,7 @@ namespace Lookup
 								}
 							}
 						}
-
-						// Binary meshes return here, so the scale, rotation, centering and offset
-						// from i are not applied to them.
-						return ww;
+						binary = true;
 					}
 				}
 
@@ -206,10 +204,12 @@ namespace Lookup
 
 				string ff = n;
 
-				// n is compared against twelve sample names, each paired with its own ResourceKeys
+				// A binary mesh has no text to read. Otherwise n is compared against twelve sample
+				// names, each paired with its own ResourceKeys
 				// text; only when none matches is n opened as a file, and a missing file returns
 				// the empty mesh.
-				if (ff == StringPool.Text0()) {l.Write(ResourceKeys.Key0); l.Flush(); k.Position = 0; qq = new StreamReader(k);}
+				if (binary) {qq = TextReader.Null;}
+				else if (ff == StringPool.Text0()) {l.Write(ResourceKeys.Key0); l.Flush(); k.Position = 0; qq = new StreamReader(k);}
 				else if (ff == StringPool.Text1()) {l.Write(ResourceKeys.Key1); l.Flush(); k.Position = 0; qq = new StreamReader(k);}
 				else if (ff == StringPool.Text2()) {l.Write(ResourceKeys.Key2); l.Flush(); k.Position = 0; qq = new StreamReader(k);}
 				else if (ff == StringPool.Text3()) {l.Write(ResourceKeys.Key3); l.Flush(); k.Position = 0; qq = new StreamReader(k);}

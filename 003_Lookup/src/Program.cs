@@ -717,9 +717,9 @@ namespace Lookup {
                 global::Lookup.MeshTools.Mesh j = new global::Lookup.MeshTools.Mesh();
                 // The three cylinder profiles use the same pattern: a MoveTo start followed by
                 // two LineTo entries. In every case the first entry's second value is Min.X. For
-                // CylinderZ the other entries are (Max.Z, Min.X) and (Max.Z, Max.X), and axis
+                // CylinderX the other entries are (Max.Z, Min.X) and (Max.Z, Max.X), and axis
                 // argument 0 is passed.
-                if (g.Type == BeldeNia.ncStock.StockType.CylinderZ) {
+                if (g.Type == BeldeNia.ncStock.StockType.CylinderX) {
                     BeldeNia.ncProfile[] k = new BeldeNia.ncProfile[3];
                     k[0] = new BeldeNia.ncProfile(BeldeNia.ncProfile.ProfileType.MoveTo, new BeldeNia.ncCoord2d(0.0, (double) g.Min.X), new BeldeNia.ncCoord2d(0.0, 0.0));
                     k[1] = new BeldeNia.ncProfile(BeldeNia.ncProfile.ProfileType.LineTo, new BeldeNia.ncCoord2d((double) g.Max.Z, (double) g.Min.X), new BeldeNia.ncCoord2d(0.0, 0.0));
@@ -731,7 +731,7 @@ namespace Lookup {
                     m[1] = new BeldeNia.ncProfile(BeldeNia.ncProfile.ProfileType.LineTo, new BeldeNia.ncCoord2d((double) g.Max.Z, (double) g.Min.Y), new BeldeNia.ncCoord2d(0.0, 0.0));
                     m[2] = new BeldeNia.ncProfile(BeldeNia.ncProfile.ProfileType.LineTo, new BeldeNia.ncCoord2d((double) g.Max.Z, (double) g.Max.Y), new BeldeNia.ncCoord2d(0.0, 0.0));
                     global::Lookup.MeshTools.RevolveProfileSegments(new System.Collections.Generic.List<BeldeNia.ncProfile>(m), ref j, 1, h);
-                } else if (g.Type == BeldeNia.ncStock.StockType.CylinderX) {
+                } else if (g.Type == BeldeNia.ncStock.StockType.CylinderZ) {
                     BeldeNia.ncProfile[] n = new BeldeNia.ncProfile[3];
                     n[0] = new BeldeNia.ncProfile(BeldeNia.ncProfile.ProfileType.MoveTo, new BeldeNia.ncCoord2d(0.0, (double) g.Min.X), new BeldeNia.ncCoord2d(0.0, 0.0));
                     n[1] = new BeldeNia.ncProfile(BeldeNia.ncProfile.ProfileType.LineTo, new BeldeNia.ncCoord2d((double) g.Max.X, (double) g.Min.Z), new BeldeNia.ncCoord2d(0.0, 0.0));

@@ -21,6 +21,15 @@ namespace BeldeNia.Tests
         }
 
         [Fact]
+        public void EachInvertedRotationInvertsItsOwnAxis()
+        {
+            Func<bool, bool, ncCoord[]> rot = (inv1, inv2) => new ncMachine(new ncMachine.WizardParams
+                { MachType = ncMachine.WizardMachType.XYZAB_TABLE_TABLE, InvRot1 = inv1, InvRot2 = inv2 }).Kin.Rot;
+            Assert.Equal(new[] { 1.0, 0, 0, 0, -1, 0 }, rot(false, true).SelectMany(r => new[] { r.X, r.Y, r.Z }).Select(d => d + 0));
+            Assert.Equal(new[] { -1.0, 0, 0, 0, 1, 0 }, rot(true, false).SelectMany(r => new[] { r.X, r.Y, r.Z }).Select(d => d + 0));
+        }
+
+        [Fact]
         public void DefinitionCloneIsDeep()
         {
             var def = new ncMachine(new ncMachine.WizardParams { IncludeKinSample = true }).Definition;

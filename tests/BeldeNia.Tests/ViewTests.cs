@@ -34,7 +34,7 @@ namespace BeldeNia.Tests
         }
 
         [Fact]
-        public void LoadModelReadsAsciiWithPlacementAndBinaryAsIs()
+        public void LoadModelReadsAsciiAndBinaryWithPlacement()
         {
             string dir = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
             Directory.CreateDirectory(dir);
@@ -67,11 +67,11 @@ namespace BeldeNia.Tests
                 }
                 mesh = MeshTools.LoadModel(binary, pos);
                 Assert.Equal(1, mesh.Triangles.Single().Normal.Z, 2); // computed from the corners
-                Assert.Equal(10, MeshTools.MaxX(mesh)); // placement is not applied to binary files
-                Assert.Empty(mesh.Segments);
-                mesh.Prepare();
+                Assert.Equal(-10, MeshTools.MinX(mesh), 4); // placed as the text file is
+                Assert.Equal(0, MeshTools.MaxZ(mesh), 4);
                 Assert.Equal(3, mesh.Segments.Count);
-                Assert.Equal(20, mesh.Triangles[0].BoundsMax.Y);
+                mesh.Prepare();
+                Assert.Equal(40, mesh.Triangles[0].BoundsMax.Y);
 
                 Assert.Equal(12, MeshTools.LoadModel("Probe.stl", new ncPartPos()).Triangles.Count); // built-in sample: placeholder box
                 Assert.Empty(MeshTools.LoadModel(Path.Combine(dir, "missing.stl"), new ncPartPos()).Triangles);
@@ -80,6 +80,15 @@ namespace BeldeNia.Tests
             {
                 Directory.Delete(dir, true);
             }
+        }
+
+        [Fact]
+        public void CylinderStocksLieAlongTheirAxes()
+        {
+            var x = new ToolpathBuilder.StockModel(Color.White, new ncStock(ncStock.StockType.CylinderX, -100, 0, 0, 100, 0, 20)).EdgeVertices;
+            Assert.Equal(new[] { -100.0, 100, 20, 20 }, new[] { x.Min(v => v.X), x.Max(v => v.X), x.Max(v => v.Y), x.Max(v => v.Z) }.Select(f => Math.Round(f) + 0));
+            var z = new ToolpathBuilder.StockModel(Color.White, new ncStock(ncStock.StockType.CylinderZ, 0, 0, -20, 50, 0, 30)).EdgeVertices;
+            Assert.Equal(new[] { -20.0, 30, 50, 50 }, new[] { z.Min(v => v.Z), z.Max(v => v.Z), z.Max(v => v.X), z.Max(v => v.Y) }.Select(f => Math.Round(f) + 0));
         }
 
         [Fact]

@@ -266,7 +266,7 @@ namespace BeldeNia
                     {
                         Kin.Rot[0] = new ncCoord(1.0, 0.0, 0.0);
                     }
-                    if (d.InvRot1)
+                    if (d.InvRot2)
                     {
                         Kin.Rot[1] = new ncCoord(0.0, -1.0, 0.0);
                     }
@@ -308,7 +308,7 @@ namespace BeldeNia
                     {
                         Kin.Rot[0] = new ncCoord(0.0, 1.0, 0.0);
                     }
-                    if (d.InvRot1)
+                    if (d.InvRot2)
                     {
                         Kin.Rot[1] = new ncCoord(-1.0, 0.0, 0.0);
                     }
@@ -346,7 +346,7 @@ namespace BeldeNia
                     {
                         Kin.Rot[0] = new ncCoord(0.0, 0.0, 1.0);
                     }
-                    if (d.InvRot1)
+                    if (d.InvRot2)
                     {
                         Kin.Rot[1] = new ncCoord(-1.0, 0.0, 0.0);
                     }
@@ -379,7 +379,7 @@ namespace BeldeNia
                     {
                         Kin.Rot[0] = new ncCoord(0.0, 0.0, 1.0);
                     }
-                    if (d.InvRot1)
+                    if (d.InvRot2)
                     {
                         Kin.Rot[1] = new ncCoord(0.0, -1.0, 0.0);
                     }
@@ -411,7 +411,7 @@ namespace BeldeNia
                     {
                         Kin.Rot[0] = new ncCoord(1.0, 0.0, 0.0);
                     }
-                    if (d.InvRot1)
+                    if (d.InvRot2)
                     {
                         Kin.Rot[1] = new ncCoord(0.0, -1.0, 0.0);
                     }
@@ -451,7 +451,7 @@ namespace BeldeNia
                     {
                         Kin.Rot[0] = new ncCoord(0.0, 1.0, 0.0);
                     }
-                    if (d.InvRot1)
+                    if (d.InvRot2)
                     {
                         Kin.Rot[1] = new ncCoord(-1.0, 0.0, 0.0);
                     }
@@ -489,7 +489,7 @@ namespace BeldeNia
                     {
                         Kin.Rot[0] = new ncCoord(0.0, 0.0, 1.0);
                     }
-                    if (d.InvRot1)
+                    if (d.InvRot2)
                     {
                         Kin.Rot[1] = new ncCoord(-1.0, 0.0, 0.0);
                     }
@@ -524,7 +524,7 @@ namespace BeldeNia
                     {
                         Kin.Rot[0] = new ncCoord(0.0, 0.0, 1.0);
                     }
-                    if (d.InvRot1)
+                    if (d.InvRot2)
                     {
                         Kin.Rot[1] = new ncCoord(0.0, -1.0, 0.0);
                     }
@@ -561,7 +561,7 @@ namespace BeldeNia
                     {
                         Kin.Rot[0] = new ncCoord(1.0, 0.0, 0.0);
                     }
-                    if (d.InvRot1)
+                    if (d.InvRot2)
                     {
                         Kin.Rot[1] = new ncCoord(0.0, -1.0, 0.0);
                     }
@@ -601,7 +601,7 @@ namespace BeldeNia
                     {
                         Kin.Rot[0] = new ncCoord(0.0, 1.0, 0.0);
                     }
-                    if (d.InvRot1)
+                    if (d.InvRot2)
                     {
                         Kin.Rot[1] = new ncCoord(-1.0, 0.0, 0.0);
                     }
@@ -643,7 +643,7 @@ namespace BeldeNia
                     {
                         Kin.Rot[0] = new ncCoord(1.0, 0.0, 0.0);
                     }
-                    if (d.InvRot1)
+                    if (d.InvRot2)
                     {
                         Kin.Rot[1] = new ncCoord(0.0, 0.0, -1.0);
                     }
@@ -680,7 +680,7 @@ namespace BeldeNia
                     {
                         Kin.Rot[0] = new ncCoord(0.0, 1.0, 0.0);
                     }
-                    if (d.InvRot1)
+                    if (d.InvRot2)
                     {
                         Kin.Rot[1] = new ncCoord(0.0, 0.0, -1.0);
                     }
@@ -734,7 +734,7 @@ namespace BeldeNia
                     {
                         Kin.Rot[0] = new ncCoord(1.0, 0.0, 0.0);
                     }
-                    if (d.InvRot1)
+                    if (d.InvRot2)
                     {
                         Kin.Rot[1] = new ncCoord(0.0, -1.0, 0.0);
                     }
@@ -778,7 +778,7 @@ namespace BeldeNia
                     {
                         Kin.Rot[0] = new ncCoord(0.0, 1.0, 0.0);
                     }
-                    if (d.InvRot1)
+                    if (d.InvRot2)
                     {
                         Kin.Rot[1] = new ncCoord(-1.0, 0.0, 0.0);
                     }
@@ -818,7 +818,7 @@ namespace BeldeNia
                     {
                         Kin.Rot[0] = new ncCoord(1.0, 0.0, 0.0);
                     }
-                    if (d.InvRot1)
+                    if (d.InvRot2)
                     {
                         Kin.Rot[1] = new ncCoord(0.0, 0.0, -1.0);
                     }
@@ -859,7 +859,7 @@ namespace BeldeNia
                     {
                         Kin.Rot[0] = new ncCoord(0.0, 1.0, 0.0);
                     }
-                    if (d.InvRot1)
+                    if (d.InvRot2)
                     {
                         Kin.Rot[1] = new ncCoord(0.0, 0.0, -1.0);
                     }
