@@ -71,7 +71,7 @@ namespace BeldeNia
                     parser.ParseText(Text.Replace("\r\n", "\n").Replace("\n", Environment.NewLine), machine.Lexer);
                     State = LoadState.COMPUTING;
                     last = -1;
-                    ProgramConverter converter = new ProgramConverter(machine.Definition, p => Report(ReportProgressComputing, p, ref last));
+                    ProgramConverter converter = new ProgramConverter(machine.Definition, p => Report(ReportProgressComputing, p, ref last), machine.Kin);
                     MoveList = converter.Convert(parser.programModel);
                     Stock = converter.Stock;
                     State = LoadState.PROCESSED;

@@ -18,6 +18,7 @@ namespace Calculator
         const int MaxLoops = 100000, MaxDepth = 100;
 
         readonly ncMachineDef def;
+        readonly Kinematics kin;
         readonly Action<int> progress;
         readonly ExpressionEvaluator evaluator = new ExpressionEvaluator(Math.PI / 180.0);
         readonly Dictionary<string, double> vars = new Dictionary<string, double>();
@@ -56,11 +57,13 @@ namespace Calculator
 
         /// <summary>
         /// A converter for a machine definition; progress is called for each instruction run with the
-        /// percentage of the main program done.
+        /// percentage of the main program done. With the machine's kinematics, the tool directions of
+        /// CL data become the rotary angles.
         /// </summary>
-        internal ProgramConverter(ncMachineDef def, Action<int> progress = null)
+        internal ProgramConverter(ncMachineDef def, Action<int> progress = null, Kinematics kin = null)
         {
             this.def = def;
+            this.kin = kin;
             this.progress = progress;
             xyzFactor = new[] { def.ConversionFactorX, def.ConversionFactorY, def.ConversionFactorZ };
             ijkFactor = new[] { def.ConversionFactorI, def.ConversionFactorJ, def.ConversionFactorK };
@@ -364,6 +367,8 @@ namespace Calculator
             if (mi.moveType != ncMove.MoveType.Undefined)
                 motion = mi.moveType;
             double[] endAng = ToMachineAngles(progAng = Target(mi.currentAngles, progAng, relRot, def.CoordDef == ncMove.CoordDefinition.DirVector ? new double[] { 1, 1, 1 } : angFactor));
+            if (def.CoordDef == ncMove.CoordDefinition.DirVector && kin != null && Norm(progAng) > 0)
+                endAng = DirectionAngles(Unit(progAng)) ?? endAng;
             if (mi.targetRotationEquipment != null)
             {
                 if (mi.targetRotationEquipment.mode == BevelAngles.AngleMode.None)
@@ -398,6 +403,43 @@ namespace Calculator
                     Arc(mi, target, endAng, time);
             }
         }
+
+        // The rotary angles that turn the tool (Z) into the direction d by the forward kinematics of
+        // MoveUtilities.PolygonizeFiveAxis: d = Rotate(Rotate(Z, inner, angle), outer, angle), each axis
+        // signed so that the angle turns it right-handed. Of the two solutions, the one nearest the last
+        // angles; null without rotary axes.
+        double[] DirectionAngles(double[] d)
+        {
+            double[] n = Unit(Arr(kin.Rot[0])), f = Unit(Arr(kin.Rot[1])), z = { 0, 0, 1 }, o, i = null, best = null;
+            int ko = 0, ki = 1;
+            switch (def.Mode)
+            {
+                case ncMove.MachiningMode.FourAxisTable: o = Mul(n, -1); break;
+                case ncMove.MachiningMode.FourAxisHead: o = n; break;
+                case ncMove.MachiningMode.FiveAxisTableTable: o = Mul(n, -1); i = Mul(f, -1); break;
+                case ncMove.MachiningMode.FiveAxisTableHead: o = Mul(n, -1); i = f; break;
+                case ncMove.MachiningMode.FiveAxisHeadHead: o = f; i = n; ko = 1; ki = 0; break;
+                default: return null;
+            }
+            foreach (int sign in new[] { 1, -1 })
+            {
+                double[] r = (double[])ang.Clone(), w = z;
+                if (i != null)
+                {
+                    // the inner angle keeps the part of d along the outer axis: a cos + b sin = c
+                    double a = Dot(o, z) - Dot(i, z) * Dot(o, i), b = Dot(o, Cross(i, z)), c = Dot(o, d) - Dot(i, z) * Dot(o, i);
+                    r[ki] = Near(Math.Atan2(b, a) + sign * Math.Acos(Math.Max(-1, Math.Min(1, c / Math.Sqrt(a * a + b * b)))), ang[ki]);
+                    w = Rotate(z, i, r[ki]);
+                }
+                r[ko] = Near(Math.Atan2(Dot(o, Cross(w, d)), Dot(w, d) - Dot(o, w) * Dot(o, d)), ang[ko]);
+                if (best == null || Math.Abs(r[0] - ang[0]) + Math.Abs(r[1] - ang[1]) < Math.Abs(best[0] - ang[0]) + Math.Abs(best[1] - ang[1]))
+                    best = r;
+            }
+            return best;
+        }
+
+        // the angle a, within half a turn of the last angle l
+        static double Near(double a, double l) => l + Math.IEEERemainder(a - l, 2 * Math.PI);
 
         void Arc(MotionInstruction mi, double[] end, double[] endAng, double time)
         {
