@@ -1,4 +1,5 @@
 using BeldeNia;
+using BeldeNia.View;
 using ScintillaNET;
 using System;
 using System.Collections.Generic;
@@ -19,7 +20,7 @@ namespace BeldeNiaApp
   public partial class BeldeNiaGUI
   {
     /// <summary>
-    /// Folder of the user's settings: machines, tool databases and interface options.
+    /// Folder of the user's settings: machines, tool databases, interface and view options.
     /// </summary>
     private static string settingsFolder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "BeldeNia");
 
@@ -29,6 +30,7 @@ namespace BeldeNiaApp
       machines = (List<ncMachine>)DeSerialize(typeof(List<ncMachine>), "machines.xml") ?? machines;
       toolDbs = (List<List<ncTool>>)DeSerialize(typeof(List<List<ncTool>>), "tooldbs.xml") ?? toolDbs;
       guiOpts = (interfaceOptions)DeSerialize(typeof(interfaceOptions), "options.xml") ?? guiOpts;
+      viewOpts = (ncViewOptions)DeSerialize(typeof(ncViewOptions), "viewoptions.xml") ?? viewOpts;
       machid = guiOpts.machId;
       dbtid = guiOpts.dbtId;
       //Panes: editor and file list on the left, properties on the right
@@ -60,6 +62,7 @@ namespace BeldeNiaApp
       Serialize(machines, "machines.xml");
       Serialize(toolDbs, "tooldbs.xml");
       Serialize(guiOpts, "options.xml");
+      Serialize(viewOpts, "viewoptions.xml");
     }
     private void Serialize(object o, string file)
     {

@@ -155,8 +155,8 @@ namespace BeldeNiaApp
       nextMoveButton.Click += (s, ea) => StepMove(1, id => true);
       prevRapidButton.Click += (s, ea) => StepMove(-1, id => curJob.jobNc.MoveList[id].Type == ncMove.MoveType.Rapid);
       nextRapidButton.Click += (s, ea) => StepMove(1, id => curJob.jobNc.MoveList[id].Type == ncMove.MoveType.Rapid);
-      prevToolButton.Click += (s, ea) => StepMove(-1, id => id > 0 && curJob.jobNc.MoveList[id].ToolNb != curJob.jobNc.MoveList[id - 1].ToolNb);
-      nextToolButton.Click += (s, ea) => StepMove(1, id => id > 0 && curJob.jobNc.MoveList[id].ToolNb != curJob.jobNc.MoveList[id - 1].ToolNb);
+      prevToolButton.Click += (s, ea) => StepMove(-1, id => id == 0 || curJob.jobNc.MoveList[id].ToolNb != curJob.jobNc.MoveList[id - 1].ToolNb);
+      nextToolButton.Click += (s, ea) => StepMove(1, id => id == 0 || curJob.jobNc.MoveList[id].ToolNb != curJob.jobNc.MoveList[id - 1].ToolNb);
 
       //View
       recenterViewButton.Click += (s, ea) => job3D.view.Recenter();

@@ -1,6 +1,7 @@
 /*
  * Orders list view rows by the text of one column, in the given order; cells that both read as
- * numbers compare as numbers, so 9 comes before 10. With SortOrder.None rows keep their order.
+ * numbers compare as numbers, so 9 comes before 10. With SortOrder.None rows keep their order: they
+ * compare by their index, as Mono's sort does not keep equal rows in place.
  */
 using System.Collections;
 using System.Globalization;
@@ -17,7 +18,7 @@ namespace BeldeNiaApp
 		{
 			if (Order == SortOrder.None)
 			{
-				return 0;
+				return ((ListViewItem)x).Index.CompareTo(((ListViewItem)y).Index);
 			}
 			string a = ((ListViewItem)x).SubItems[SortColumn].Text;
 			string b = ((ListViewItem)y).SubItems[SortColumn].Text;

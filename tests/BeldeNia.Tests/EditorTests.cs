@@ -123,6 +123,18 @@ public class EditorTests
     }
 
     [Fact]
+    public void ToolGUIListsTheToolsInTheDatabaseOrder()
+    {
+        var tools = Enumerable.Range(0, 32).Select(k => new ncTool("T" + k, -1, Color.Red)).ToList();
+        using (var gui = new ToolGUI(tools, new List<int>(), new interfaceOptions(), "", new Language()))
+        {
+            gui.Show();
+            Application.DoEvents();
+            Assert.Equal(tools.Select(t => t.Name), Get<ToolList>(gui, "toolList").listView.Items.Cast<ListViewItem>().Select(x => x.SubItems[2].Text));
+        }
+    }
+
+    [Fact]
     public void LexerGUIKeepsTreeAndLexerInStep()
     {
         var lexer = new ncLexer();

@@ -125,6 +125,8 @@ public class MainWindowTests : IDisposable
         Assert.Equal(0, SelId(gui));
         Click(gui, "nextToolButton");
         Assert.Equal(5, SelId(gui));
+        Click(gui, "prevToolButton");
+        Assert.Equal(0, SelId(gui));
     }
 
     [Fact]
@@ -186,9 +188,17 @@ public class MainWindowTests : IDisposable
         BeldeNiaGUI gui = Open();
         Get<List<ncMachine>>(gui, "machines")[0].Name = "RENAMED";
         Get<interfaceOptions>(gui, "guiOpts").invertedWheel = true;
+        var view = Get<BeldeNia.View.ncViewOptions>(gui, "viewOpts");
+        view.BackColor = System.Drawing.Color.FromArgb(1, 2, 3);
+        view.ShowRapids = false;
+        view.ToolLock = true;
         gui.Close();
         BeldeNiaGUI next = Open();
         Assert.Equal("RENAMED", Get<List<ncMachine>>(next, "machines")[0].Name);
         Assert.True(Get<interfaceOptions>(next, "guiOpts").invertedWheel);
+        view = Get<BeldeNia.View.ncViewOptions>(next, "viewOpts");
+        Assert.Equal(System.Drawing.Color.FromArgb(1, 2, 3).ToArgb(), view.BackColor.ToArgb());
+        Assert.False(view.ShowRapids || view.ToolLock);
+        Assert.False(Get<RibbonButton>(next, "showRapidsButton").Checked);
     }
 }
