@@ -412,6 +412,7 @@ namespace Calculator
         {
             double[] n = Unit(Arr(kin.Rot[0])), f = Unit(Arr(kin.Rot[1])), z = { 0, 0, 1 }, o, i = null, best = null;
             int ko = 0, ki = 1;
+            Func<double[], double> turn = r => Math.Abs(r[0] - ang[0]) + Math.Abs(r[1] - ang[1]);
             switch (def.Mode)
             {
                 case ncMove.MachiningMode.FourAxisTable: o = Mul(n, -1); break;
@@ -427,12 +428,12 @@ namespace Calculator
                 if (i != null)
                 {
                     // the inner angle keeps the part of d along the outer axis: a cos + b sin = c
-                    double a = Dot(o, z) - Dot(i, z) * Dot(o, i), b = Dot(o, Cross(i, z)), c = Dot(o, d) - Dot(i, z) * Dot(o, i);
+                    double t = Dot(i, z) * Dot(o, i), a = Dot(o, z) - t, b = Dot(o, Cross(i, z)), c = Dot(o, d) - t;
                     r[ki] = Near(Math.Atan2(b, a) + sign * Math.Acos(Math.Max(-1, Math.Min(1, c / Math.Sqrt(a * a + b * b)))), ang[ki]);
                     w = Rotate(z, i, r[ki]);
                 }
                 r[ko] = Near(Math.Atan2(Dot(o, Cross(w, d)), Dot(w, d) - Dot(o, w) * Dot(o, d)), ang[ko]);
-                if (best == null || Math.Abs(r[0] - ang[0]) + Math.Abs(r[1] - ang[1]) < Math.Abs(best[0] - ang[0]) + Math.Abs(best[1] - ang[1]))
+                if (best == null || turn(r) < turn(best))
                     best = r;
             }
             return best;
