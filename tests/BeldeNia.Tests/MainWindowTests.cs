@@ -9,6 +9,8 @@ using BeldeNia;
 using BeldeNiaApp;
 using Xunit;
 
+// Mono crashed once loading classes on parallel test threads: the collections run one after another.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
 [CollectionDefinition("MainWindow", DisableParallelization = true)]
 public class MainWindowCollection { }
 
