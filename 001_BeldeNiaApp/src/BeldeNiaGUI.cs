@@ -679,6 +679,7 @@ namespace BeldeNiaApp
           if (jobs.Find(x => x.jobNc.FileName == file) == null)
           {
             AddJob(new ncJob(file), first);
+            if (jobs.Find(x => x.jobNc.FileName == file) == null) continue;
             if (first)
             {
               if (!guiOpts.singleFile)

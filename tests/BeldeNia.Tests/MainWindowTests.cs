@@ -179,9 +179,13 @@ public class MainWindowTests : IDisposable
     [Fact]
     public void AMissingFileIsSkippedAtTheStart()
     {
-        var gui = new BeldeNiaGUI(new[] { file, Path.Combine(dir, "missing.nc") });
+        var gui = new BeldeNiaGUI(new[] { Path.Combine(dir, "missing.nc"), file });
         windows.Add(gui);
         Assert.Equal(file, Assert.Single(Get<List<jobGUI>>(gui, "jobs")).jobNc.FileName);
+        Assert.Equal(file, Get<jobGUI>(gui, "curJob").jobNc.FileName);
+        var alone = new BeldeNiaGUI(new[] { Path.Combine(dir, "missing.nc") });
+        windows.Add(alone);
+        Assert.Same(Assert.Single(Get<List<jobGUI>>(alone, "jobs")), Get<jobGUI>(alone, "curJob"));
     }
 
     [Fact]
