@@ -336,7 +336,7 @@ namespace BeldeNia
                         case ncMove.MachiningMode.FourAxisHead:
                             if (lastsegminhead)
                             {
-                                rotationMatrix = RotationMatrix(Vector3.Scale(n, -1), A0);
+                                rotationMatrix = RotationMatrix(Vector3.Scale(n, -1), A1);
                                 offset = Vector3.Transform(rotationMatrix, Vector3.Scale(la, -1));
                                 tpP1 = Vector3.Add(tpP1, offset);
                             }
@@ -366,8 +366,8 @@ namespace BeldeNia
                         case ncMove.MachiningMode.FiveAxisHeadHead:
                             if (lastsegminhead)
                             {
-                                rotationMatrix = RotationMatrix(Vector3.Scale(n, -1), A0);
-                                rot90 = RotationMatrix(Vector3.Scale(f, -1), B0);
+                                rotationMatrix = RotationMatrix(Vector3.Scale(n, -1), A1);
+                                rot90 = RotationMatrix(Vector3.Scale(f, -1), B1);
                                 offset = Vector3.Transform(rotationMatrix, Vector3.Scale(la, -1));
                                 offset = Vector3.Transform(rot90, offset);
                                 tpP1 = Vector3.Add(tpP1, offset);
@@ -391,7 +391,7 @@ namespace BeldeNia
                                 case ncMove.MachiningMode.FourAxisHead:
                                     if (lastsegminhead)
                                     {
-                                        rotationMatrix = RotationMatrix(Vector3.Scale(n, -1), A0);
+                                        rotationMatrix = RotationMatrix(Vector3.Scale(n, -1), A1);
                                         offset = Vector3.Transform(rotationMatrix, Vector3.Scale(la, -1));
                                         lor = Vector3.Add(lor, offset);
                                     }
@@ -421,8 +421,8 @@ namespace BeldeNia
                                 case ncMove.MachiningMode.FiveAxisHeadHead:
                                     if (lastsegminhead)
                                     {
-                                        rotationMatrix = RotationMatrix(Vector3.Scale(n, -1), A0);
-                                        rot90 = RotationMatrix(Vector3.Scale(f, -1), B0);
+                                        rotationMatrix = RotationMatrix(Vector3.Scale(n, -1), A1);
+                                        rot90 = RotationMatrix(Vector3.Scale(f, -1), B1);
                                         offset = Vector3.Transform(rotationMatrix, Vector3.Scale(la, -1));
                                         offset = Vector3.Transform(rot90, offset);
                                         lor = Vector3.Add(lor, offset);

@@ -540,7 +540,7 @@ namespace BeldeNia
           new ncLexerLink(StringTable.GetString0(), ncLexerLink.CmdType.NextIsExpression, true, 0),
           new ncLexerLink(FormatIndexedCall(StringTable.GetString40(), ref axes), ncLexerLink.CmdType.AxisX, true, 0)
         };
-        if (wizardParams.MachType == ncMachine.WizardMachType.XYZA_HEAD || wizardParams.MachType == ncMachine.WizardMachType.XYZA_TABLE || wizardParams.MachType == ncMachine.WizardMachType.XYZAB_HEAD_HEAD || wizardParams.MachType == ncMachine.WizardMachType.XYZAB_TABLE_HEAD || wizardParams.MachType == ncMachine.WizardMachType.XYZAB_TABLE_TABLE)
+        if (wizardParams.MachType == ncMachine.WizardMachType.XYZA_HEAD || wizardParams.MachType == ncMachine.WizardMachType.XYZA_TABLE || wizardParams.MachType == ncMachine.WizardMachType.XYZAB_HEAD_HEAD || wizardParams.MachType == ncMachine.WizardMachType.XYZAC_HEAD_HEAD || wizardParams.MachType == ncMachine.WizardMachType.XYZAB_TABLE_HEAD || wizardParams.MachType == ncMachine.WizardMachType.XYZAB_TABLE_TABLE)
         {
           axes.Entries.Add(new ncLexerEntry(color, StringTable.GetString147(), FormatAxisRange(StringTable.GetString32(), ref axes), false));
           axes.Entries.Last<ncLexerEntry>().Links = new List<ncLexerLink>
@@ -549,7 +549,7 @@ namespace BeldeNia
             new ncLexerLink(FormatIndexedCall(StringTable.GetString32(), ref axes), ncLexerLink.CmdType.Rot1, true, 0)
           };
         }
-        if (wizardParams.MachType == ncMachine.WizardMachType.XYZBA_HEAD_HEAD || wizardParams.MachType == ncMachine.WizardMachType.XYZAC_HEAD_HEAD || wizardParams.MachType == ncMachine.WizardMachType.XYZBA_TABLE_HEAD || wizardParams.MachType == ncMachine.WizardMachType.XYZAC_TABLE_HEAD || wizardParams.MachType == ncMachine.WizardMachType.XYZBA_TABLE_TABLE || wizardParams.MachType == ncMachine.WizardMachType.XYZAC_TABLE_TABLE)
+        if (wizardParams.MachType == ncMachine.WizardMachType.XYZBA_HEAD_HEAD || wizardParams.MachType == ncMachine.WizardMachType.XYZBA_TABLE_HEAD || wizardParams.MachType == ncMachine.WizardMachType.XYZAC_TABLE_HEAD || wizardParams.MachType == ncMachine.WizardMachType.XYZBA_TABLE_TABLE || wizardParams.MachType == ncMachine.WizardMachType.XYZAC_TABLE_TABLE)
         {
           axes.Entries.Add(new ncLexerEntry(color, StringTable.GetString147(), FormatAxisRange(StringTable.GetString32(), ref axes), false));
           axes.Entries.Last<ncLexerEntry>().Links = new List<ncLexerLink>
@@ -565,7 +565,7 @@ namespace BeldeNia
           new ncLexerLink(StringTable.GetString0(), ncLexerLink.CmdType.NextIsExpression, true, 0),
           new ncLexerLink(FormatIndexedCall(StringTable.GetString42(), ref axes), ncLexerLink.CmdType.AxisY, true, 0)
         };
-        if (wizardParams.MachType == ncMachine.WizardMachType.XYZB_HEAD || wizardParams.MachType == ncMachine.WizardMachType.XYZB_TABLE || wizardParams.MachType == ncMachine.WizardMachType.XYZBA_HEAD_HEAD || wizardParams.MachType == ncMachine.WizardMachType.XYZBA_TABLE_HEAD || wizardParams.MachType == ncMachine.WizardMachType.XYZBA_TABLE_TABLE)
+        if (wizardParams.MachType == ncMachine.WizardMachType.XYZB_HEAD || wizardParams.MachType == ncMachine.WizardMachType.XYZB_TABLE || wizardParams.MachType == ncMachine.WizardMachType.XYZBA_HEAD_HEAD || wizardParams.MachType == ncMachine.WizardMachType.XYZBC_HEAD_HEAD || wizardParams.MachType == ncMachine.WizardMachType.XYZBA_TABLE_HEAD || wizardParams.MachType == ncMachine.WizardMachType.XYZBA_TABLE_TABLE)
         {
           axes.Entries.Add(new ncLexerEntry(color, StringTable.GetString149(), FormatAxisRange(StringTable.GetString33(), ref axes), false));
           axes.Entries.Last<ncLexerEntry>().Links = new List<ncLexerLink>
@@ -574,7 +574,7 @@ namespace BeldeNia
             new ncLexerLink(FormatIndexedCall(StringTable.GetString33(), ref axes), ncLexerLink.CmdType.Rot1, true, 0)
           };
         }
-        if (wizardParams.MachType == ncMachine.WizardMachType.XYZAB_HEAD_HEAD || wizardParams.MachType == ncMachine.WizardMachType.XYZBC_HEAD_HEAD || wizardParams.MachType == ncMachine.WizardMachType.XYZAB_TABLE_HEAD || wizardParams.MachType == ncMachine.WizardMachType.XYZBC_TABLE_HEAD || wizardParams.MachType == ncMachine.WizardMachType.XYZAB_TABLE_TABLE || wizardParams.MachType == ncMachine.WizardMachType.XYZBC_TABLE_TABLE)
+        if (wizardParams.MachType == ncMachine.WizardMachType.XYZAB_HEAD_HEAD || wizardParams.MachType == ncMachine.WizardMachType.XYZAB_TABLE_HEAD || wizardParams.MachType == ncMachine.WizardMachType.XYZBC_TABLE_HEAD || wizardParams.MachType == ncMachine.WizardMachType.XYZAB_TABLE_TABLE || wizardParams.MachType == ncMachine.WizardMachType.XYZBC_TABLE_TABLE)
         {
           axes.Entries.Add(new ncLexerEntry(color, StringTable.GetString149(), FormatAxisRange(StringTable.GetString33(), ref axes), false));
           axes.Entries.Last<ncLexerEntry>().Links = new List<ncLexerLink>
@@ -596,7 +596,7 @@ namespace BeldeNia
           axes.Entries.Last<ncLexerEntry>().Links = new List<ncLexerLink>
           {
             new ncLexerLink(StringTable.GetString0(), ncLexerLink.CmdType.NextIsExpression, true, 0),
-            new ncLexerLink(FormatIndexedCall(StringTable.GetString38(), ref axes), ncLexerLink.CmdType.Rot1, true, 0)
+            new ncLexerLink(FormatIndexedCall(StringTable.GetString38(), ref axes), (wizardParams.MachType == ncMachine.WizardMachType.XYZAC_HEAD_HEAD || wizardParams.MachType == ncMachine.WizardMachType.XYZBC_HEAD_HEAD ? ncLexerLink.CmdType.Rot2 : ncLexerLink.CmdType.Rot1), true, 0)
           };
         }
         color = Color.FromArgb(255, 0, 0);

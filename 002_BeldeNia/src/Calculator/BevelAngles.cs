@@ -1042,8 +1042,11 @@ namespace Calculator
                                 isAxis(fResult, nextIsExpression, ref lrif2.scaleFactor.zExpression, ref lrif2.scaleFactor.Z, ref iScaling, ref lrif2.appendToMaster);
                                 break;
                             case ncLexerLink.CmdType.ScaleUniform:
+                                double scalingUniform = iScaling;
                                 isAxis(fResult, nextIsExpression, ref lrif2.scaleFactor.xExpression, ref lrif2.scaleFactor.X, ref iScaling, ref lrif2.appendToMaster);
+                                iScaling = scalingUniform;
                                 isAxis(fResult, nextIsExpression, ref lrif2.scaleFactor.yExpression, ref lrif2.scaleFactor.Y, ref iScaling, ref lrif2.appendToMaster);
+                                iScaling = scalingUniform;
                                 isAxis(fResult, nextIsExpression, ref lrif2.scaleFactor.zExpression, ref lrif2.scaleFactor.Z, ref iScaling, ref lrif2.appendToMaster);
                                 break;
                         }
@@ -1346,7 +1349,7 @@ namespace Calculator
                                     linkMaster = linkMaster.Parent();
                                     if (linkMaster.Data().links.Any())
                                     {
-                                        ConditionalCallInstruction lastOne = linkMaster.Data().links.Last() as ConditionalCallInstruction;
+                                        ConditionalCallInstruction lastOne = linkMaster.Data().links.OfType<ConditionalCallInstruction>().LastOrDefault(x => x.mode == ConditionalCallInstruction.CallMode.If);
                                         if (lastOne != null)
                                         {
                                             linkMaster.Data().links.Add(link);
@@ -1365,7 +1368,7 @@ namespace Calculator
                                     linkMaster = linkMaster.Parent();
                                     if (linkMaster.Data().links.Any())
                                     {
-                                        ConditionalCallInstruction lastOne = linkMaster.Data().links.Last() as ConditionalCallInstruction;
+                                        ConditionalCallInstruction lastOne = linkMaster.Data().links.OfType<ConditionalCallInstruction>().LastOrDefault(x => x.mode == ConditionalCallInstruction.CallMode.If);
                                         if (lastOne != null)
                                         {
                                             linkMaster.Data().links.Add(link);

@@ -199,13 +199,13 @@ namespace Calculator
                                 result = Math.Tan(angleFactor * stack.Pop());
                                 break;
                             case OperationKind.Acos:
-                                result = Math.Acos(angleFactor * stack.Pop());
+                                result = Math.Acos(stack.Pop()) / angleFactor;
                                 break;
                             case OperationKind.Asin:
-                                result = Math.Asin(angleFactor * stack.Pop());
+                                result = Math.Asin(stack.Pop()) / angleFactor;
                                 break;
                             case OperationKind.Atan:
-                                result = Math.Atan(angleFactor * stack.Pop());
+                                result = Math.Atan(stack.Pop()) / angleFactor;
                                 break;
                         }
                         stack.Push(result);
@@ -216,7 +216,7 @@ namespace Calculator
         }
         bool ShouldPopOperator(Token current, Token top)
         {
-            if (top.IsRightAssociative || !(current.Precedence > top.Precedence)) {
+            if (current.IsRightAssociative ? current.Precedence < top.Precedence : !(current.Precedence > top.Precedence)) {
                 return true;
             }
             else {
@@ -248,7 +248,7 @@ namespace Calculator
                             else {
                                 if (buffer.Length > 0) {
                                     if (buffer.ToString() == StringTable.GetString453()) {
-                                        if (last.Operation == OperationKind.None) {
+                                        if (last.Operation == OperationKind.None || last.Kind == TokenKind.Operator) {
                                             yield return new Token(StringTable.GetString269(), TokenKind.Number, OperationKind.Value);
                                             last = new Token(StringTable.GetString454(), TokenKind.Operator, OperationKind.Multiply);
                                             yield return last;

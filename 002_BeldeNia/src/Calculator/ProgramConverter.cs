@@ -212,8 +212,8 @@ namespace Calculator
             }
         }
 
-        // IF runs the scope of its first true condition (its ELSE IF and ELSE follow it in the scope and
-        // carry the later conditions); WHILE runs its scope while its condition holds
+        // IF runs the scope of its first true condition (it holds the conditions of its ELSE IF and ELSE,
+        // which follow it in the scope); WHILE runs its scope while its condition holds
         void Control(List<Instruction> links, int i, int depth)
         {
             ConditionalCallInstruction ctl = links[i] as ConditionalCallInstruction;
