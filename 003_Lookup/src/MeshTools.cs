@@ -228,12 +228,15 @@ namespace Lookup
 				Triangle triangle1 = new Triangle();
 				int vertexIndex = 0;
 
+				// The reader is disposed when the text ends or a token fails to parse.
+				using (qq)
 				while (qq.Peek() >= 0)
 				{
 					// Tokens are split on the separator from StringPool.Text12 with empty entries
 					// removed, so repeated separators add no blank tokens. An empty line gives no
-					// tokens, so o[0] throws and the outer catch returns an empty mesh.
+					// tokens and is skipped.
 					string[] o = qq.ReadLine().Split(new string[] { StringPool.Text12() }, StringSplitOptions.RemoveEmptyEntries);
+					if (o.Length == 0) {continue;}
 
 					// A line whose first two tokens match Text13 and Text14 starts a fresh
 					// triangle; tokens 2 to 4 are its normal, and the corner count restarts at 0.
@@ -282,9 +285,9 @@ namespace Lookup
 				// Meshes of 100000 triangles or more skip MakeQuad.
 				if (ww.Triangles.Count() < 100000) {ww.MakeQuad();}
 
-				// Scale runs when the product of the three factors differs from 1 by more than
-				// 0.0001; factors (2,2,2) give 8 and run it.
-				if (Math.Abs(i.Scale.X * i.Scale.Y * i.Scale.Z - 1) > 0.0001)
+				// Scale runs when any of the three factors differs from 1 by more than 0.0001;
+				// factors (2,0.5,1) run it.
+				if (Math.Abs(i.Scale.X - 1) + Math.Abs(i.Scale.Y - 1) + Math.Abs(i.Scale.Z - 1) > 0.0001)
 				{Scale(ref ww, (float)i.Scale.X, (float)i.Scale.Y, (float)i.Scale.Z);}
 
 				// Angles are in degrees; Rotate runs when the sum of their absolute values is
@@ -569,7 +572,8 @@ namespace Lookup
 		}
 
 		/// <summary>
-		/// Multiplies each coordinate by its axis factor; normals and bounds are not touched.
+		/// Multiplies each coordinate by its axis factor; normals are recomputed from the scaled
+		/// corners, bounds are not touched.
 		/// </summary>
 		internal static void Scale(ref Mesh ww, float sx, float sy, float sz)
 		{
@@ -579,6 +583,8 @@ namespace Lookup
 
 			foreach (Segment w in ww.Segments) {w.Start = new Vector3(w.Start[0] * sx, w.Start[1] * sy, w.Start[2] * sz);}
 			foreach (Segment w in ww.Segments) {w.End = new Vector3(w.End[0] * sx, w.End[1] * sy, w.End[2] * sz);}
+
+			foreach (Triangle w in ww.Triangles) {w.ComputeNormal();}
 		}
 
 		/// <summary>
@@ -787,13 +793,14 @@ namespace Lookup
 			a0 = (float)Math.Atan2(p0[1] - center[1], p0[0] - center[0]),
 			a1 = (float)Math.Atan2(p1[1] - center[1], p1[0] - center[0]);
 
-			// direction true moves both angles into (-2pi, 0] and false into [0, 2pi), which fixes
-			// which way the sweep from a0 to a1 runs. Example with false: p0 at -pi/2 becomes
-			// 3pi/2, p1 at 0 stays 0, so the arc spans 3pi/2.
+			// direction true (counterclockwise) moves both angles into (-2pi, 0] and false into
+			// [0, 2pi); a1 then moves a full turn where needed, so that the sweep from a0 to a1
+			// runs up for true and down for false. Example with false: p0 at -pi/2 becomes 3pi/2,
+			// p1 at 0 stays 0, so the arc spans 3pi/2.
 			if (direction)
-			{if (a0 > 0) {a0 -= (float)(2 * Math.PI);} if (a1 > 0) {a1 -= (float)(2 * Math.PI);}}
+			{if (a0 > 0) {a0 -= (float)(2 * Math.PI);} if (a1 > 0) {a1 -= (float)(2 * Math.PI);} if (a1 < a0) {a1 += (float)(2 * Math.PI);}}
 			else
-			{if (a0 < 0) {a0 += (float)(2 * Math.PI);} if (a1 < 0) {a1 += (float)(2 * Math.PI);}}
+			{if (a0 < 0) {a0 += (float)(2 * Math.PI);} if (a1 < 0) {a1 += (float)(2 * Math.PI);} if (a1 > a0) {a1 -= (float)(2 * Math.PI);}}
 			// Equal angles mean the arc closes on itself, so a0 is moved by a full turn and a
 			// complete circle results.
 			if (a0 == a1) {a0 = (float)(a0 + 2 * Math.PI);}

@@ -44,7 +44,7 @@ namespace BeldeNia.Tests
                 string[] v = { "0 0 5", "10 0 5", "10 20 5", "0 20 5" };
                 string ascii = Path.Combine(dir, "a.stl");
                 File.WriteAllText(ascii, "solid a\n" + string.Concat(new[] { new[] { 0, 1, 2 }, new[] { 0, 2, 3 } }.Select(t =>
-                    "  facet normal 0 0 1\n    outer loop\n" + string.Concat(t.Select(i => "      vertex " + v[i] + "\n")) + "    endloop\n  endfacet\n")) + "endsolid a\n");
+                    "  facet normal 0 0 1\n    outer loop\n" + string.Concat(t.Select(i => "      vertex " + v[i] + "\n")) + "    endloop\n  endfacet\n\n")) + "endsolid a\n\n");
                 var pos = new ncPartPos { Scale = new ncCoord(2, 2, 2) };
                 pos.CenteringTypeX = ncPartPos.CenteringType.Both;
                 pos.CenteringTypeZ = ncPartPos.CenteringType.MaxModel;
@@ -55,6 +55,9 @@ namespace BeldeNia.Tests
                 Assert.Equal(10, MeshTools.MaxX(mesh), 4);
                 Assert.Equal(40, MeshTools.MaxY(mesh), 4);
                 Assert.Equal(0, MeshTools.MaxZ(mesh), 4);
+                // factors whose product is one still scale each axis
+                mesh = MeshTools.LoadModel(ascii, new ncPartPos { Scale = new ncCoord(2, 0.5, 1) });
+                Assert.Equal(new[] { 20f, 10f }, new[] { MeshTools.MaxX(mesh), MeshTools.MaxY(mesh) });
 
                 string binary = Path.Combine(dir, "b.stl");
                 using (var w = new BinaryWriter(File.Create(binary)))
@@ -79,6 +82,20 @@ namespace BeldeNia.Tests
             finally
             {
                 Directory.Delete(dir, true);
+            }
+        }
+
+        [Fact]
+        public void RevolvedArcsSweepTheirOwnWay()
+        {
+            // quarter arcs about (0, 0) from the radius 10 at height 0: clockwise goes down, counterclockwise up
+            foreach (var arc in new[] { Tuple.Create(ncProfile.ProfileType.ArcClockwiseTo, -10f, 0f), Tuple.Create(ncProfile.ProfileType.ArcCounterClockwiseTo, 0f, 10f) })
+            {
+                var mesh = new MeshTools.Mesh();
+                var profile = new List<ncProfile> { new ncProfile(ncProfile.ProfileType.MoveTo, new ncCoord2d(10, 0), null),
+                    new ncProfile(arc.Item1, new ncCoord2d(0, arc.Item2 + arc.Item3), new ncCoord2d(0, 0)) };
+                MeshTools.RevolveProfileSurface(profile, ref mesh, 2, 0.5f, 0.1f);
+                Assert.Equal(new[] { arc.Item2, arc.Item3, 10f }, new[] { MeshTools.MinZ(mesh), MeshTools.MaxZ(mesh), MeshTools.MaxX(mesh) }.Select(f => (float)Math.Round(f, 3)));
             }
         }
 
