@@ -446,7 +446,7 @@ namespace BeldeNiaApp
           if (!simu)
           {
             var move = curJob.jobNc.MoveList.Find(x => x.Line == jgui.jobEdit.scintilla.CurrentLine);
-            if (job3D.view.SelId == -1 || job3D.view.SelId > curJob.jobNc.MoveList.Count)
+            if (job3D.view.SelId == -1 || job3D.view.SelId >= curJob.jobNc.MoveList.Count)
             {
               if (move != null)
               {
@@ -661,7 +661,7 @@ namespace BeldeNiaApp
       bool first = true;
       foreach (string file in files)
       {
-        if (System.IO.Path.GetExtension(file) == ".stl")
+        if (string.Equals(System.IO.Path.GetExtension(file), ".stl", StringComparison.OrdinalIgnoreCase))
         {
           curJob.jobNc.PartList.Add(new ncPart(file, System.Drawing.Color.White, false, curMachine.Definition.PartPositioning));
           job3D.view.LoadParts(curJob.jobNc.PartList);

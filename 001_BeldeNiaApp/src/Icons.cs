@@ -2318,19 +2318,20 @@ namespace BeldeNiaApp
 
             //We create a base font of size 1 that we will stretch afterwards
             //Create a private font to load the icons
-            var pfc = new PrivateFontCollection();
+            using var pfc = new PrivateFontCollection();
             pfc.AddFontFile(AppDomain.CurrentDomain.BaseDirectory + "RSC/icons.txt");
-            var baseFont = new Font(pfc.Families[0], 1);
+            using var baseFont = new Font(pfc.Families[0], 1);
 
             var bmp = new Bitmap(size, size);
-            var g = Graphics.FromImage(bmp);
+            using var g = Graphics.FromImage(bmp);
 
             var d = g.MeasureString(s, baseFont);
-            var font = new Font(baseFont.FontFamily, (float)(size) / (float)Math.Max(d.Height, d.Width));
+            using var font = new Font(baseFont.FontFamily, (float)(size) / (float)Math.Max(d.Height, d.Width));
 
             g.TextRenderingHint = TextRenderingHint.AntiAlias;
 
-            g.DrawString(s, font, new SolidBrush(col), 0, size / 8f);
+            using var brush = new SolidBrush(col);
+            g.DrawString(s, font, brush, 0, size / 8f);
             return bmp;
         }
 

@@ -27,8 +27,9 @@ namespace BeldeNiaApp
 
 		public JobEdit(string filename)
 		{
-			// Blank 16 by 16 bitmap used as the tab icon.
-			Icon = System.Drawing.Icon.FromHandle(new Bitmap(16, 16).GetHicon());
+			// Blank 16 by 16 bitmap used as the tab icon; the icon is made from a copy of it, so
+			// the bitmap is released at once.
+			using (Bitmap blank = new Bitmap(16, 16)) Icon = System.Drawing.Icon.FromHandle(blank.GetHicon());
 			
 			InitializeComponent();
 			

@@ -594,7 +594,7 @@ namespace BeldeNiaApp {
             if (entryID == -1) return;
             int id = 10;
             // Clears indicators across the document before drawing boxes on the visible lines.
-            lexerEdit.scintilla.IndicatorClearRange(0, lexerEdit.scintilla.TextLength - 1);
+            lexerEdit.scintilla.IndicatorClearRange(0, lexerEdit.scintilla.TextLength);
             // Indicator 10 is drawn as a black box; IndicatorCurrent must be set before
             // IndicatorFillRange, which fills with the current indicator.
             lexerEdit.scintilla.Indicators[id].Style = ScintillaNET.IndicatorStyle.Box;

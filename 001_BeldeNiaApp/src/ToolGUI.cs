@@ -183,10 +183,10 @@ namespace BeldeNiaApp
                 {
                     return;
                 }
-                // -1 frees the number so no call maps to this tool, and the number cell of that
-                // row is blanked.
+                // -1 frees the number so no call maps to this tool, and the number cell of its
+                // row, found by Name since sorting reorders rows, is blanked.
                 tools[selID].Nb = -1;
-                this.toolList.listView.Items[selID].Text = String.Empty;               
+                this.toolList.listView.Items[selID.ToString()].Text = String.Empty;               
             };
             topStrip.Items.Add(toolStripButton);
 
@@ -521,12 +521,16 @@ namespace BeldeNiaApp
                     return;
                 }
 
-                // Only the color is kept from the target; everything else comes from the copy.
+                // Only the color and the call number, which stays on one tool, are kept from the
+                // target; everything else comes from the copy.
                 Color color = tools[selID].Color;
+                int nb = tools[selID].Nb;
                 
                 // A fresh clone per paste lets the same copy go into several tools independently.
                 tools[selID] = copyTool.Clone();
                 tools[selID].Color = color;
+                tools[selID].Nb = nb;
+                this.toolList.listView.Items[selID.ToString()].SubItems[2].Text = tools[selID].Name;
                 SelectTool(tools[selID]);
                 tool3D.PLotTool(tools[selID]);
             };

@@ -119,6 +119,22 @@ public class EditorTests
             Assert.Equal(-1, gui.GetToolList()[0].Nb);
             Assert.Equal(string.Empty, row(0).Text);
             Assert.Equal(1, tools[0].Nb);
+
+            // sorted by name, Z to A: the cleared number is the selected tool's own row
+            for (int k = 0; k < 2; k++)
+                typeof(ListView).GetMethod("OnColumnClick", Any).Invoke(list, new object[] { new ColumnClickEventArgs(2) });
+            row(2).Selected = true;
+            Get<ToolStrip>(gui, "topStrip").Items["-1"].PerformClick();
+            Assert.Equal(string.Empty, row(2).Text);
+            Assert.Equal("2", row(1).Text);
+
+            // pasting B into C keeps C's number, so that 2 stays on B alone, and shows B's name
+            row(1).Selected = true;
+            Click(gui, "copyToolParamsButton");
+            row(2).Selected = true;
+            Click(gui, "pasteToolParamsButton");
+            Assert.Equal(new[] { -1, 2, -1 }, gui.GetToolList().Select(x => x.Nb));
+            Assert.Equal(new[] { string.Empty, "B" }, new[] { row(2).Text, row(2).SubItems[2].Text });
         }
     }
 
