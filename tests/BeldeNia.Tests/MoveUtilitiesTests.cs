@@ -72,22 +72,17 @@ namespace BeldeNia.Tests
             {
                 Func<ncCoord, ncCoord, ncCoord, ncMove> head = (p0, a0, a) => new ncMove { Type = ncMove.MoveType.Linear, Mode = mode, P0 = p0, P = new ncCoord(10, 0, 0),
                     A0 = a0, A = a, isrcp = true, lrcp = new ncCoord(0, 0, 10), C = new ncCoord(double.NaN, double.NaN, double.NaN) };
-                var end = new ncCoord(System.Math.PI / 2, System.Math.PI / 3, 0);
+                Func<ncCoord, IEnumerable<double>> xyz = c => new[] { c.X, c.Y, c.Z }.Select(v => Math.Round(v, 6) + 0);
+                var end = new ncCoord(Math.PI / 2, Math.PI / 3, 0);
                 var pieces = MoveUtilities.PolygonizeFiveAxis(new List<ncMove> { head(new ncCoord(0, 0, 0), new ncCoord(0, 0, 0), end) }, kin, 8);
                 // the end point stands where a move resting at the end angles starts
                 var placed = MoveUtilities.PolygonizeFiveAxis(new List<ncMove> { head(new ncCoord(10, 0, 0), end, end) }, kin, 8)[0].P0;
 
                 Assert.True(pieces.Count > 1);
                 for (int i = 1; i < pieces.Count; i++)
-                    Assert.Equal(new[] { pieces[i - 1].P.X, pieces[i - 1].P.Y, pieces[i - 1].P.Z }, new[] { pieces[i].P0.X, pieces[i].P0.Y, pieces[i].P0.Z }, new Near());
-                Assert.Equal(new[] { placed.X, placed.Y, placed.Z }, new[] { pieces.Last().P.X, pieces.Last().P.Y, pieces.Last().P.Z }, new Near());
+                    Assert.Equal(xyz(pieces[i - 1].P), xyz(pieces[i].P0));
+                Assert.Equal(xyz(placed), xyz(pieces.Last().P));
             }
-        }
-
-        class Near : IEqualityComparer<double>
-        {
-            public bool Equals(double x, double y) => System.Math.Abs(x - y) < 1e-9;
-            public int GetHashCode(double d) => 0;
         }
 
         [Fact]

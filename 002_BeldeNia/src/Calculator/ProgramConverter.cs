@@ -212,8 +212,8 @@ namespace Calculator
             }
         }
 
-        // IF runs the scope of its first true condition (it holds the conditions of its ELSE IF and ELSE,
-        // which follow it in the scope); WHILE runs its scope while its condition holds
+        // IF runs the scope of its first true condition (it holds the conditions of its ELSE IF and
+        // ELSE too); WHILE runs its scope while its condition holds
         void Control(List<Instruction> links, int i, int depth)
         {
             ConditionalCallInstruction ctl = links[i] as ConditionalCallInstruction;
@@ -225,13 +225,12 @@ namespace Calculator
             }
             else if (ctl?.mode == ConditionalCallInstruction.CallMode.If)
             {
-                for (int j = i; j < links.Count && links[j] is ConditionalCallInstruction c && (j == i || c.mode == ConditionalCallInstruction.CallMode.ElseIf || c.mode == ConditionalCallInstruction.CallMode.Else); j++)
-                    foreach (var branch in c.conditions.Skip(c.conditions.Count - c.conditionLabels.Count).Zip(c.conditionLabels, (x, y) => new { x, y }))
-                        if (Eval(branch.x) != 0)
-                        {
-                            Run(Find(branch.y), depth + 1);
-                            return;
-                        }
+                foreach (var branch in ctl.conditions.Zip(ctl.conditionLabels, (x, y) => new { x, y }))
+                    if (Eval(branch.x) != 0)
+                    {
+                        Run(Find(branch.y), depth + 1);
+                        return;
+                    }
             }
         }
 
