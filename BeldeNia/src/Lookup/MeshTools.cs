@@ -37,7 +37,7 @@ namespace Lookup
 			/// the same plane share, so two triangles that make a quad show its four sides and not
 			/// its diagonal.
 			/// </summary>
-			internal void MakeQuad()
+			internal void AddOutline()
 			{
 				var edges = new Dictionary<(Vector3, Vector3), List<Triangle>>();
 				foreach (Triangle t in Triangles)
@@ -65,7 +65,7 @@ namespace Lookup
 			internal void Prepare()
 			{
 				foreach (Triangle t in Triangles) {t.ComputeBounds();}
-				if (!Segments.Any() && Triangles.Count < 100000) {MakeQuad();}
+				if (!Segments.Any() && Triangles.Count < 100000) {AddOutline();}
 			}
 		}
 
@@ -139,51 +139,51 @@ namespace Lookup
 		}
 
 		/// <summary>
-		/// Returns a new Mesh for the path or sample name n, placed according to i. Any exception
+		/// Returns a new Mesh for the path or sample name, placed according to position. Any exception
 		/// inside, from reading or from parsing a token, is swallowed and yields an empty Mesh, so
 		/// callers never get an error or a partial text load.
 		/// </summary>
-		internal static Mesh LoadModel(string n, BeldeNia.ncPartPos i)
+		internal static Mesh LoadModel(string name, BeldeNia.ncPartPos position)
 		{
 			try
 			{
-				Mesh ww = new Mesh();
+				Mesh mesh = new Mesh();
 				bool binary = false;
 
 				// An existing file is first checked for binary content; a name that is not a file
 				// goes straight to the sample lookup below.
-				if (File.Exists(n))
+				if (File.Exists(name))
 				{
 					// The whole file is read as text and counted as binary if any control
 					// character other than CR or LF appears.
-					if (File.ReadAllText(n).Any(o => char.IsControl(o) && o != '\r' && o != '\n'))
+					if (File.ReadAllText(name).Any(c => char.IsControl(c) && c != '\r' && c != '\n'))
 					{
-						using (BinaryReader j = new BinaryReader(File.OpenRead(n), System.Text.Encoding.ASCII))
+						using (BinaryReader binaryReader = new BinaryReader(File.OpenRead(name), System.Text.Encoding.ASCII))
 						{
 							// Binary layout: an 80-byte header and a 32-bit triangle count, both
 							// skipped; the loop reads records until the stream ends rather than
 							// relying on the count.
-							j.ReadBytes(80);
-							j.ReadInt32();
+							binaryReader.ReadBytes(80);
+							binaryReader.ReadInt32();
 							// Each record is 50 bytes: twelve 32-bit floats (normal, then three
 							// corners) and a 16-bit value. A short record at the end throws inside
 							// the try and is dropped without adding a triangle.
-							while (j.BaseStream.Position < j.BaseStream.Length)
+							while (binaryReader.BaseStream.Position < binaryReader.BaseStream.Length)
 							{
 								try
 								{
 									Triangle triangle = new Triangle();
-									triangle.Normal = new Vector3(j.ReadSingle(), j.ReadSingle(), j.ReadSingle());
-									triangle.V0 = new Vector3(j.ReadSingle(), j.ReadSingle(), j.ReadSingle());
-									triangle.V1 = new Vector3(j.ReadSingle(), j.ReadSingle(), j.ReadSingle());
-									triangle.V2 = new Vector3(j.ReadSingle(), j.ReadSingle(), j.ReadSingle());
+									triangle.Normal = new Vector3(binaryReader.ReadSingle(), binaryReader.ReadSingle(), binaryReader.ReadSingle());
+									triangle.V0 = new Vector3(binaryReader.ReadSingle(), binaryReader.ReadSingle(), binaryReader.ReadSingle());
+									triangle.V1 = new Vector3(binaryReader.ReadSingle(), binaryReader.ReadSingle(), binaryReader.ReadSingle());
+									triangle.V2 = new Vector3(binaryReader.ReadSingle(), binaryReader.ReadSingle(), binaryReader.ReadSingle());
 									// The stored normal is replaced by one computed from the
 									// corners, so it always follows the winding.
 									triangle.ComputeNormal();
 									// The 16-bit value after the corners is read only to reach the
 									// next record.
-									j.ReadUInt16();
-									ww.Triangles.Add(triangle);
+									binaryReader.ReadUInt16();
+									mesh.Triangles.Add(triangle);
 								}
 								catch
 								{
@@ -197,31 +197,29 @@ namespace Lookup
 				// Sample text is written into this memory stream and rewound to position 0 so the
 				// reader starts at its first character; without the Flush the writer's buffer
 				// would leave the stream empty.
-				MemoryStream k = new MemoryStream();
-				StreamWriter l = new StreamWriter(k);
+				MemoryStream sampleStream = new MemoryStream();
+				StreamWriter sampleWriter = new StreamWriter(sampleStream);
 
-				TextReader qq;
+				TextReader textReader;
 
-				string ff = n;
-
-				// A binary mesh has no text to read. Otherwise n is compared against twelve sample
+				// A binary mesh has no text to read. Otherwise name is compared against twelve sample
 				// names, each paired with its own ResourceKeys
-				// text; only when none matches is n opened as a file, and a missing file returns
+				// text; only when none matches is name opened as a file, and a missing file returns
 				// the empty mesh.
-				if (binary) {qq = TextReader.Null;}
-				else if (ff == StringPool.Text0()) {l.Write(ResourceKeys.Key0); l.Flush(); k.Position = 0; qq = new StreamReader(k);}
-				else if (ff == StringPool.Text1()) {l.Write(ResourceKeys.Key1); l.Flush(); k.Position = 0; qq = new StreamReader(k);}
-				else if (ff == StringPool.Text2()) {l.Write(ResourceKeys.Key2); l.Flush(); k.Position = 0; qq = new StreamReader(k);}
-				else if (ff == StringPool.Text3()) {l.Write(ResourceKeys.Key3); l.Flush(); k.Position = 0; qq = new StreamReader(k);}
-				else if (ff == StringPool.Text4()) {l.Write(ResourceKeys.Key4); l.Flush(); k.Position = 0; qq = new StreamReader(k);}
-				else if (ff == StringPool.Text5()) {l.Write(ResourceKeys.Key5); l.Flush(); k.Position = 0; qq = new StreamReader(k);}
-				else if (ff == StringPool.Text6()) {l.Write(ResourceKeys.Key6); l.Flush(); k.Position = 0; qq = new StreamReader(k);}
-				else if (ff == StringPool.Text7()) {l.Write(ResourceKeys.Key7); l.Flush(); k.Position = 0; qq = new StreamReader(k);}
-				else if (ff == StringPool.Text8()) {l.Write(ResourceKeys.Key8); l.Flush(); k.Position = 0; qq = new StreamReader(k);}
-				else if (ff == StringPool.Text9()) {l.Write(ResourceKeys.Key9); l.Flush(); k.Position = 0; qq = new StreamReader(k);}
-				else if (ff == StringPool.Text10()) {l.Write(ResourceKeys.Key10); l.Flush(); k.Position = 0; qq = new StreamReader(k);}
-				else if (ff == StringPool.Text11()) {l.Write(ResourceKeys.Key11); l.Flush(); k.Position = 0; qq = new StreamReader(k);}
-				else {if (File.Exists(n)) {qq = new StreamReader(n);} else {return ww;}}
+				if (binary) {textReader = TextReader.Null;}
+				else if (name == StringPool.Text0()) {sampleWriter.Write(ResourceKeys.Key0); sampleWriter.Flush(); sampleStream.Position = 0; textReader = new StreamReader(sampleStream);}
+				else if (name == StringPool.Text1()) {sampleWriter.Write(ResourceKeys.Key1); sampleWriter.Flush(); sampleStream.Position = 0; textReader = new StreamReader(sampleStream);}
+				else if (name == StringPool.Text2()) {sampleWriter.Write(ResourceKeys.Key2); sampleWriter.Flush(); sampleStream.Position = 0; textReader = new StreamReader(sampleStream);}
+				else if (name == StringPool.Text3()) {sampleWriter.Write(ResourceKeys.Key3); sampleWriter.Flush(); sampleStream.Position = 0; textReader = new StreamReader(sampleStream);}
+				else if (name == StringPool.Text4()) {sampleWriter.Write(ResourceKeys.Key4); sampleWriter.Flush(); sampleStream.Position = 0; textReader = new StreamReader(sampleStream);}
+				else if (name == StringPool.Text5()) {sampleWriter.Write(ResourceKeys.Key5); sampleWriter.Flush(); sampleStream.Position = 0; textReader = new StreamReader(sampleStream);}
+				else if (name == StringPool.Text6()) {sampleWriter.Write(ResourceKeys.Key6); sampleWriter.Flush(); sampleStream.Position = 0; textReader = new StreamReader(sampleStream);}
+				else if (name == StringPool.Text7()) {sampleWriter.Write(ResourceKeys.Key7); sampleWriter.Flush(); sampleStream.Position = 0; textReader = new StreamReader(sampleStream);}
+				else if (name == StringPool.Text8()) {sampleWriter.Write(ResourceKeys.Key8); sampleWriter.Flush(); sampleStream.Position = 0; textReader = new StreamReader(sampleStream);}
+				else if (name == StringPool.Text9()) {sampleWriter.Write(ResourceKeys.Key9); sampleWriter.Flush(); sampleStream.Position = 0; textReader = new StreamReader(sampleStream);}
+				else if (name == StringPool.Text10()) {sampleWriter.Write(ResourceKeys.Key10); sampleWriter.Flush(); sampleStream.Position = 0; textReader = new StreamReader(sampleStream);}
+				else if (name == StringPool.Text11()) {sampleWriter.Write(ResourceKeys.Key11); sampleWriter.Flush(); sampleStream.Position = 0; textReader = new StreamReader(sampleStream);}
+				else {if (File.Exists(name)) {textReader = new StreamReader(name);} else {return mesh;}}
 
 				// Holds the triangle being filled; vertexIndex counts how many of its corners have
 				// been read, from 0 to 2.
@@ -229,105 +227,105 @@ namespace Lookup
 				int vertexIndex = 0;
 
 				// The reader is disposed when the text ends or a token fails to parse.
-				using (qq)
-				while (qq.Peek() >= 0)
+				using (textReader)
+				while (textReader.Peek() >= 0)
 				{
 					// Tokens are split on the separator from StringPool.Text12 with empty entries
 					// removed, so repeated separators add no blank tokens. An empty line gives no
 					// tokens and is skipped.
-					string[] o = qq.ReadLine().Split(new string[] { StringPool.Text12() }, StringSplitOptions.RemoveEmptyEntries);
-					if (o.Length == 0) {continue;}
+					string[] tokens = textReader.ReadLine().Split(new string[] { StringPool.Text12() }, StringSplitOptions.RemoveEmptyEntries);
+					if (tokens.Length == 0) {continue;}
 
 					// A line whose first two tokens match Text13 and Text14 starts a fresh
 					// triangle; tokens 2 to 4 are its normal, and the corner count restarts at 0.
-					if (o[0] == StringPool.Text13() && o[1] == StringPool.Text14())
+					if (tokens[0] == StringPool.Text13() && tokens[1] == StringPool.Text14())
 					{
 						triangle1 = new Triangle();
-						triangle1.Normal[0] = float.Parse(o[2], CultureInfo.InvariantCulture);
-						triangle1.Normal[1] = float.Parse(o[3], CultureInfo.InvariantCulture);
-						triangle1.Normal[2] = float.Parse(o[4], CultureInfo.InvariantCulture);
+						triangle1.Normal[0] = float.Parse(tokens[2], CultureInfo.InvariantCulture);
+						triangle1.Normal[1] = float.Parse(tokens[3], CultureInfo.InvariantCulture);
+						triangle1.Normal[2] = float.Parse(tokens[4], CultureInfo.InvariantCulture);
 						vertexIndex = 0;
 					}
 
 					// A line starting with Text15 carries one corner in tokens 1 to 3, parsed in
 					// invariant culture so a dot is always the decimal mark.
-					if (o[0] == StringPool.Text15())
+					if (tokens[0] == StringPool.Text15())
 					{
 						if (vertexIndex == 0)
 						{
-							triangle1.V0[0] = float.Parse(o[1], CultureInfo.InvariantCulture);
-							triangle1.V0[1] = float.Parse(o[2], CultureInfo.InvariantCulture);
-							triangle1.V0[2] = float.Parse(o[3], CultureInfo.InvariantCulture);
+							triangle1.V0[0] = float.Parse(tokens[1], CultureInfo.InvariantCulture);
+							triangle1.V0[1] = float.Parse(tokens[2], CultureInfo.InvariantCulture);
+							triangle1.V0[2] = float.Parse(tokens[3], CultureInfo.InvariantCulture);
 							vertexIndex += 1;
 						}
 						else if (vertexIndex == 1)
 						{
-							triangle1.V1[0] = float.Parse(o[1], CultureInfo.InvariantCulture);
-							triangle1.V1[1] = float.Parse(o[2], CultureInfo.InvariantCulture);
-							triangle1.V1[2] = float.Parse(o[3], CultureInfo.InvariantCulture);
+							triangle1.V1[0] = float.Parse(tokens[1], CultureInfo.InvariantCulture);
+							triangle1.V1[1] = float.Parse(tokens[2], CultureInfo.InvariantCulture);
+							triangle1.V1[2] = float.Parse(tokens[3], CultureInfo.InvariantCulture);
 							vertexIndex += 1;
 						}
 						else if (vertexIndex == 2)
 						{
-							triangle1.V2[0] = float.Parse(o[1], CultureInfo.InvariantCulture);
-							triangle1.V2[1] = float.Parse(o[2], CultureInfo.InvariantCulture);
-							triangle1.V2[2] = float.Parse(o[3], CultureInfo.InvariantCulture);
+							triangle1.V2[0] = float.Parse(tokens[1], CultureInfo.InvariantCulture);
+							triangle1.V2[1] = float.Parse(tokens[2], CultureInfo.InvariantCulture);
+							triangle1.V2[2] = float.Parse(tokens[3], CultureInfo.InvariantCulture);
 							vertexIndex += 1;
 							// The third corner completes the triangle: its normal is recomputed
 							// from the corners, replacing the parsed one, and it is added.
 							triangle1.ComputeNormal();
-							ww.Triangles.Add(triangle1);
+							mesh.Triangles.Add(triangle1);
 							vertexIndex = 0;
 						}
 					}
 				}
 
-				// Meshes of 100000 triangles or more skip MakeQuad.
-				if (ww.Triangles.Count() < 100000) {ww.MakeQuad();}
+				// Meshes of 100000 triangles or more skip AddOutline.
+				if (mesh.Triangles.Count < 100000) {mesh.AddOutline();}
 
 				// Scale runs when any of the three factors differs from 1 by more than 0.0001;
 				// factors (2,0.5,1) run it.
-				if (Math.Abs(i.Scale.X - 1) + Math.Abs(i.Scale.Y - 1) + Math.Abs(i.Scale.Z - 1) > 0.0001)
-				{Scale(ref ww, (float)i.Scale.X, (float)i.Scale.Y, (float)i.Scale.Z);}
+				if (Math.Abs(position.Scale.X - 1) + Math.Abs(position.Scale.Y - 1) + Math.Abs(position.Scale.Z - 1) > 0.0001)
+				{Scale(ref mesh, (float)position.Scale.X, (float)position.Scale.Y, (float)position.Scale.Z);}
 
 				// Angles are in degrees; Rotate runs when the sum of their absolute values is
 				// above 0.0001, and it turns about X, then Y, then Z.
-				if (Math.Abs(i.Rotation.X) + Math.Abs(i.Rotation.Y) + Math.Abs(i.Rotation.Z) > 0.0001)
+				if (Math.Abs(position.Rotation.X) + Math.Abs(position.Rotation.Y) + Math.Abs(position.Rotation.Z) > 0.0001)
 				{
-					Rotate(ref ww, (float)i.Rotation.X, (float)i.Rotation.Y, (float)i.Rotation.Z);
+					Rotate(ref mesh, (float)position.Rotation.X, (float)position.Rotation.Y, (float)position.Rotation.Z);
 				}
 
 				// Each axis picks its own centering mode, and an axis set to TurnOff keeps its
 				// shift at 0.
-				if (i.CenteringTypeX != BeldeNia.ncPartPos.CenteringType.TurnOff || i.CenteringTypeY != BeldeNia.ncPartPos.CenteringType.TurnOff || i.CenteringTypeZ != BeldeNia.ncPartPos.CenteringType.TurnOff)
+				if (position.CenteringTypeX != BeldeNia.ncPartPos.CenteringType.TurnOff || position.CenteringTypeY != BeldeNia.ncPartPos.CenteringType.TurnOff || position.CenteringTypeZ != BeldeNia.ncPartPos.CenteringType.TurnOff)
 				{
-					float c = 0f, d = 0f, e = 0f;
+					float shiftX = 0f, shiftY = 0f, shiftZ = 0f;
 
 					// MinModel moves the minimum to 0, MaxModel the maximum, Both the midpoint.
-					// Example: X from -10 to 30 gives c = 10 for MinModel, -30 for MaxModel and
+					// Example: X from -10 to 30 gives shiftX = 10 for MinModel, -30 for MaxModel and
 					// -10 for Both, which puts the range at -20..20.
-					if (i.CenteringTypeX == BeldeNia.ncPartPos.CenteringType.MinModel) {c = -MinX(ww);}
-					else if (i.CenteringTypeX == BeldeNia.ncPartPos.CenteringType.MaxModel) {c = -MaxX(ww);}
-					else if (i.CenteringTypeX == BeldeNia.ncPartPos.CenteringType.Both) {c = -(MinX(ww) + MaxX(ww)) / 2f;}
+					if (position.CenteringTypeX == BeldeNia.ncPartPos.CenteringType.MinModel) {shiftX = -MinX(mesh);}
+					else if (position.CenteringTypeX == BeldeNia.ncPartPos.CenteringType.MaxModel) {shiftX = -MaxX(mesh);}
+					else if (position.CenteringTypeX == BeldeNia.ncPartPos.CenteringType.Both) {shiftX = -(MinX(mesh) + MaxX(mesh)) / 2f;}
 
-					if (i.CenteringTypeY == BeldeNia.ncPartPos.CenteringType.MinModel) {d = -MinY(ww);}
-					else if (i.CenteringTypeY == BeldeNia.ncPartPos.CenteringType.MaxModel) {d = -MaxY(ww);}
-					else if (i.CenteringTypeY == BeldeNia.ncPartPos.CenteringType.Both) {d = -(MinY(ww) + MaxY(ww)) / 2f;}
+					if (position.CenteringTypeY == BeldeNia.ncPartPos.CenteringType.MinModel) {shiftY = -MinY(mesh);}
+					else if (position.CenteringTypeY == BeldeNia.ncPartPos.CenteringType.MaxModel) {shiftY = -MaxY(mesh);}
+					else if (position.CenteringTypeY == BeldeNia.ncPartPos.CenteringType.Both) {shiftY = -(MinY(mesh) + MaxY(mesh)) / 2f;}
 
-					if (i.CenteringTypeZ == BeldeNia.ncPartPos.CenteringType.MinModel) {e = -MinZ(ww);}
-					else if (i.CenteringTypeZ == BeldeNia.ncPartPos.CenteringType.MaxModel) {e = -MaxZ(ww);}
-					else if (i.CenteringTypeZ == BeldeNia.ncPartPos.CenteringType.Both) {e = -(MinZ(ww) + MaxZ(ww)) / 2f;}
+					if (position.CenteringTypeZ == BeldeNia.ncPartPos.CenteringType.MinModel) {shiftZ = -MinZ(mesh);}
+					else if (position.CenteringTypeZ == BeldeNia.ncPartPos.CenteringType.MaxModel) {shiftZ = -MaxZ(mesh);}
+					else if (position.CenteringTypeZ == BeldeNia.ncPartPos.CenteringType.Both) {shiftZ = -(MinZ(mesh) + MaxZ(mesh)) / 2f;}
 
 					// All three shifts are applied in one Translate pass.
-					Translate(ref ww, c, d, e);
+					Translate(ref mesh, shiftX, shiftY, shiftZ);
 				}
 
 				// The user offset is added last, on top of any centering; a sum of absolute
 				// components up to 0.000001 skips it.
-				if (Math.Abs(i.Translation.X) + Math.Abs(i.Translation.Y) + Math.Abs(i.Translation.Z) > 0.000001)
-				{Translate(ref ww, (float)i.Translation.X, (float)i.Translation.Y, (float)i.Translation.Z);}
+				if (Math.Abs(position.Translation.X) + Math.Abs(position.Translation.Y) + Math.Abs(position.Translation.Z) > 0.000001)
+				{Translate(ref mesh, (float)position.Translation.X, (float)position.Translation.Y, (float)position.Translation.Z);}
 
-				return ww;
+				return mesh;
 			}
 			catch
 			{
@@ -336,12 +334,12 @@ namespace Lookup
 		}
 
 		/// <summary>
-		/// Appends triangles to ww by sweeping each profile step around the axis. Element q+1
+		/// Appends triangles to mesh by sweeping each profile step around the axis. Element q+1
 		/// decides how p[q] joins p[q+1]: LineTo gives one band, while ArcClockwiseTo and ArcCounterClockwiseTo give an
-		/// arc split by Circle, with tolerance as its step angle; other types add nothing. The type
+		/// arc split by Circle, with arcStep as its step angle; other types add nothing. The type
 		/// of p[0] is never read.
 		/// </summary>
-		internal static void RevolveProfileSurface(List<BeldeNia.ncProfile> p, ref Mesh ww, int axisView, float sectorRadian, float tolerance)
+		internal static void RevolveProfileSurface(List<BeldeNia.ncProfile> p, ref Mesh mesh, int axisView, float sectorRadian, float arcStep)
 		{
 			Vector3 a = new Vector3(0, 0, 0);
 			Vector3 b = new Vector3(0, 0, 0);
@@ -396,7 +394,7 @@ namespace Lookup
 							t.Normal = Vector3.Cross(b - a, c - a);
 							t.Normal.NormalizeFast();
 							t.ComputeNormal();
-							ww.Triangles.Add(t);
+							mesh.Triangles.Add(t);
 						}
 
 						if (p[q + 1].Start.X > 0.000001)
@@ -406,33 +404,33 @@ namespace Lookup
 							t.Normal = Vector3.Cross(c - a, d - a);
 							t.Normal.NormalizeFast();
 							t.ComputeNormal();
-							ww.Triangles.Add(t);
+							mesh.Triangles.Add(t);
 						}
 					}
 				}
 				else if (p[q + 1].Type == BeldeNia.ncProfile.ProfileType.ArcClockwiseTo || p[q + 1].Type == BeldeNia.ncProfile.ProfileType.ArcCounterClockwiseTo)
 				{
-					// g is true for ArcCounterClockwiseTo and false for ArcClockwiseTo, and it is passed to Circle
+					// counterClockwise is true for ArcCounterClockwiseTo and false for ArcClockwiseTo, and it is passed to Circle
 					// as the direction.
-					bool g = true;
-					if (p[q + 1].Type == BeldeNia.ncProfile.ProfileType.ArcClockwiseTo){g = false;}
+					bool counterClockwise = true;
+					if (p[q + 1].Type == BeldeNia.ncProfile.ProfileType.ArcClockwiseTo){counterClockwise = false;}
 
 					// Circle works in the profile plane: the center C and both endpoints get z =
-					// 0, and each row of e holds the radius in column 0 and the axial position in
+					// 0, and each row of arcPoints holds the radius in column 0 and the axial position in
 					// column 1.
-					float[,] e = Circle(new Vector3((float)p[q + 1].Center.X, (float)p[q + 1].Center.Y, 0), new Vector3((float)p[q].Start.X, (float)p[q].Start.Y, 0), new Vector3((float)p[q + 1].Start.X, (float)p[q + 1].Start.Y, 0), g, tolerance);
+					float[,] arcPoints = Circle(new Vector3((float)p[q + 1].Center.X, (float)p[q + 1].Center.Y, 0), new Vector3((float)p[q].Start.X, (float)p[q].Start.Y, 0), new Vector3((float)p[q + 1].Start.X, (float)p[q + 1].Start.Y, 0), counterClockwise, arcStep);
 
-					var h = e.GetLength(0);
+					var pointCount = arcPoints.GetLength(0);
 
 					// Each pair of neighbouring arc points i and i+1 is swept like a LineTo element.
-					for (int i = 0; i < h - 1; i++)
+					for (int i = 0; i < pointCount - 1; i++)
 					{
 						for (int j = 0; j < 2 * z; j++)
 						{
-							a = new Vector3((float)(e[i, 0] * Math.Cos((j + 0) * 2 * Math.PI / z / 2)), (float)(e[i, 0] * Math.Sin((j + 0) * 2 * Math.PI / z / 2)), e[i, 1]);
-							b = new Vector3((float)(e[i, 0] * Math.Cos((j + 1) * 2 * Math.PI / z / 2)), (float)(e[i, 0] * Math.Sin((j + 1) * 2 * Math.PI / z / 2)), e[i, 1]);
-							c = new Vector3((float)(e[i + 1, 0] * Math.Cos((j + 1) * 2 * Math.PI / z / 2)), (float)(e[i + 1, 0] * Math.Sin((j + 1) * 2 * Math.PI / z / 2)), e[i + 1, 1]);
-							d = new Vector3((float)(e[i + 1, 0] * Math.Cos((j + 0) * 2 * Math.PI / z / 2)), (float)(e[i + 1, 0] * Math.Sin((j + 0) * 2 * Math.PI / z / 2)), e[i + 1, 1]);
+							a = new Vector3((float)(arcPoints[i, 0] * Math.Cos((j + 0) * 2 * Math.PI / z / 2)), (float)(arcPoints[i, 0] * Math.Sin((j + 0) * 2 * Math.PI / z / 2)), arcPoints[i, 1]);
+							b = new Vector3((float)(arcPoints[i, 0] * Math.Cos((j + 1) * 2 * Math.PI / z / 2)), (float)(arcPoints[i, 0] * Math.Sin((j + 1) * 2 * Math.PI / z / 2)), arcPoints[i, 1]);
+							c = new Vector3((float)(arcPoints[i + 1, 0] * Math.Cos((j + 1) * 2 * Math.PI / z / 2)), (float)(arcPoints[i + 1, 0] * Math.Sin((j + 1) * 2 * Math.PI / z / 2)), arcPoints[i + 1, 1]);
+							d = new Vector3((float)(arcPoints[i + 1, 0] * Math.Cos((j + 0) * 2 * Math.PI / z / 2)), (float)(arcPoints[i + 1, 0] * Math.Sin((j + 0) * 2 * Math.PI / z / 2)), arcPoints[i + 1, 1]);
 
 							if (axisView == 0)
 							{
@@ -458,19 +456,19 @@ namespace Lookup
 								t.Normal = Vector3.Cross(b - a, c - a);
 								t.Normal.NormalizeFast();
 								t.ComputeNormal();
-								ww.Triangles.Add(t);
+								mesh.Triangles.Add(t);
 							}
 
-							// Only the last pair, i = h-2, ends on p[q+1], so the on-axis skip for
+							// Only the last pair, i = pointCount-2, ends on p[q+1], so the on-axis skip for
 							// the second triangle applies only there.
-							if (p[q + 1].Start.X > 0.000001 || i < h - 2)
+							if (p[q + 1].Start.X > 0.000001 || i < pointCount - 2)
 							{
 								var t = new Triangle();
 								t.V0 = a; t.V1 = c; t.V2 = d;
 								t.Normal = Vector3.Cross(c - a, d - a);
 								t.Normal.NormalizeFast();
 								t.ComputeNormal();
-								ww.Triangles.Add(t);
+								mesh.Triangles.Add(t);
 							}
 						}
 					}
@@ -484,7 +482,7 @@ namespace Lookup
 		/// RevolveProfileSurface. Profile types are not read, so arcs give rings only at their
 		/// endpoints.
 		/// </summary>
-		internal static void RevolveProfileSegments(List<BeldeNia.ncProfile> p, ref Mesh ww, int axisView, float sectorRadian)
+		internal static void RevolveProfileSegments(List<BeldeNia.ncProfile> p, ref Mesh mesh, int axisView, float sectorRadian)
 		{
 			Vector3 a = new Vector3(0, 0, 0);
 			Vector3 b = new Vector3(0, 0, 0);
@@ -513,7 +511,7 @@ namespace Lookup
 
 					var t = new Segment();
 					t.Start = a; t.End = b;
-					ww.Segments.Add(t);
+					mesh.Segments.Add(t);
 				}
 			}
 		}
@@ -522,7 +520,7 @@ namespace Lookup
 		/// Rotates every triangle corner and segment end by angles given in degrees, first about X,
 		/// then Y, then Z; the order matters because rotations about different axes don't commute.
 		/// </summary>
-		internal static void Rotate(ref Mesh ww, float rx, float ry, float rz)
+		internal static void Rotate(ref Mesh mesh, float rx, float ry, float rz)
 		{
 			// Degrees to radians: 90 becomes about 1.5708.
 			rx = (float)(rx * Math.PI / 180);
@@ -531,71 +529,71 @@ namespace Lookup
 
 			// About X: y' = y cos + z sin and z' = -y sin + z cos. Example with rx = 90: (0,1,0)
 			// becomes (0,0,-1). Each pass reads the values left by the previous axis.
-			foreach (Triangle w in ww.Triangles) {w.V0 = new Vector3(w.V0[0], (float)(w.V0[1] * Math.Cos(rx) + w.V0[2] * Math.Sin(rx)), (float)(-w.V0[1] * Math.Sin(rx) + w.V0[2] * Math.Cos(rx)));}
-			foreach (Triangle w in ww.Triangles) {w.V1 = new Vector3(w.V1[0], (float)(w.V1[1] * Math.Cos(rx) + w.V1[2] * Math.Sin(rx)), (float)(-w.V1[1] * Math.Sin(rx) + w.V1[2] * Math.Cos(rx)));}
-			foreach (Triangle w in ww.Triangles) {w.V2 = new Vector3(w.V2[0], (float)(w.V2[1] * Math.Cos(rx) + w.V2[2] * Math.Sin(rx)), (float)(-w.V2[1] * Math.Sin(rx) + w.V2[2] * Math.Cos(rx)));}
+			foreach (Triangle w in mesh.Triangles) {w.V0 = new Vector3(w.V0[0], (float)(w.V0[1] * Math.Cos(rx) + w.V0[2] * Math.Sin(rx)), (float)(-w.V0[1] * Math.Sin(rx) + w.V0[2] * Math.Cos(rx)));}
+			foreach (Triangle w in mesh.Triangles) {w.V1 = new Vector3(w.V1[0], (float)(w.V1[1] * Math.Cos(rx) + w.V1[2] * Math.Sin(rx)), (float)(-w.V1[1] * Math.Sin(rx) + w.V1[2] * Math.Cos(rx)));}
+			foreach (Triangle w in mesh.Triangles) {w.V2 = new Vector3(w.V2[0], (float)(w.V2[1] * Math.Cos(rx) + w.V2[2] * Math.Sin(rx)), (float)(-w.V2[1] * Math.Sin(rx) + w.V2[2] * Math.Cos(rx)));}
 
-			foreach (Triangle w in ww.Triangles) {w.V0 = new Vector3(w.V0[0] * (float)Math.Cos(ry) + w.V0[2] * (float)Math.Sin(ry), w.V0[1], -w.V0[0] * (float)Math.Sin(ry) + w.V0[2] * (float)Math.Cos(ry));}
-			foreach (Triangle w in ww.Triangles) {w.V1 = new Vector3(w.V1[0] * (float)Math.Cos(ry) + w.V1[2] * (float)Math.Sin(ry), w.V1[1], -w.V1[0] * (float)Math.Sin(ry) + w.V1[2] * (float)Math.Cos(ry));}
-			foreach (Triangle w in ww.Triangles) {w.V2 = new Vector3(w.V2[0] * (float)Math.Cos(ry) + w.V2[2] * (float)Math.Sin(ry), w.V2[1], -w.V2[0] * (float)Math.Sin(ry) + w.V2[2] * (float)Math.Cos(ry));}
+			foreach (Triangle w in mesh.Triangles) {w.V0 = new Vector3(w.V0[0] * (float)Math.Cos(ry) + w.V0[2] * (float)Math.Sin(ry), w.V0[1], -w.V0[0] * (float)Math.Sin(ry) + w.V0[2] * (float)Math.Cos(ry));}
+			foreach (Triangle w in mesh.Triangles) {w.V1 = new Vector3(w.V1[0] * (float)Math.Cos(ry) + w.V1[2] * (float)Math.Sin(ry), w.V1[1], -w.V1[0] * (float)Math.Sin(ry) + w.V1[2] * (float)Math.Cos(ry));}
+			foreach (Triangle w in mesh.Triangles) {w.V2 = new Vector3(w.V2[0] * (float)Math.Cos(ry) + w.V2[2] * (float)Math.Sin(ry), w.V2[1], -w.V2[0] * (float)Math.Sin(ry) + w.V2[2] * (float)Math.Cos(ry));}
 
-			foreach (Triangle w in ww.Triangles) {w.V0 = new Vector3(w.V0[0] * (float)Math.Cos(rz) + w.V0[1] * (float)Math.Sin(rz), -w.V0[0] * (float)Math.Sin(rz) + w.V0[1] * (float)Math.Cos(rz), w.V0[2]);}
-			foreach (Triangle w in ww.Triangles) {w.V1 = new Vector3(w.V1[0] * (float)Math.Cos(rz) + w.V1[1] * (float)Math.Sin(rz), -w.V1[0] * (float)Math.Sin(rz) + w.V1[1] * (float)Math.Cos(rz), w.V1[2]);}
-			foreach (Triangle w in ww.Triangles) {w.V2 = new Vector3(w.V2[0] * (float)Math.Cos(rz) + w.V2[1] * (float)Math.Sin(rz), -w.V2[0] * (float)Math.Sin(rz) + w.V2[1] * (float)Math.Cos(rz), w.V2[2]);}
+			foreach (Triangle w in mesh.Triangles) {w.V0 = new Vector3(w.V0[0] * (float)Math.Cos(rz) + w.V0[1] * (float)Math.Sin(rz), -w.V0[0] * (float)Math.Sin(rz) + w.V0[1] * (float)Math.Cos(rz), w.V0[2]);}
+			foreach (Triangle w in mesh.Triangles) {w.V1 = new Vector3(w.V1[0] * (float)Math.Cos(rz) + w.V1[1] * (float)Math.Sin(rz), -w.V1[0] * (float)Math.Sin(rz) + w.V1[1] * (float)Math.Cos(rz), w.V1[2]);}
+			foreach (Triangle w in mesh.Triangles) {w.V2 = new Vector3(w.V2[0] * (float)Math.Cos(rz) + w.V2[1] * (float)Math.Sin(rz), -w.V2[0] * (float)Math.Sin(rz) + w.V2[1] * (float)Math.Cos(rz), w.V2[2]);}
 
-			foreach (Segment w in ww.Segments) {w.Start = new Vector3(w.Start[0], (float)(w.Start[1] * Math.Cos(rx) + w.Start[2] * Math.Sin(rx)), (float)(-w.Start[1] * Math.Sin(rx) + w.Start[2] * Math.Cos(rx)));}
-			foreach (Segment w in ww.Segments) {w.End = new Vector3(w.End[0], (float)(w.End[1] * Math.Cos(rx) + w.End[2] * Math.Sin(rx)), (float)(-w.End[1] * Math.Sin(rx) + w.End[2] * Math.Cos(rx)));}
+			foreach (Segment w in mesh.Segments) {w.Start = new Vector3(w.Start[0], (float)(w.Start[1] * Math.Cos(rx) + w.Start[2] * Math.Sin(rx)), (float)(-w.Start[1] * Math.Sin(rx) + w.Start[2] * Math.Cos(rx)));}
+			foreach (Segment w in mesh.Segments) {w.End = new Vector3(w.End[0], (float)(w.End[1] * Math.Cos(rx) + w.End[2] * Math.Sin(rx)), (float)(-w.End[1] * Math.Sin(rx) + w.End[2] * Math.Cos(rx)));}
 
-			foreach (Segment w in ww.Segments) {w.Start = new Vector3(w.Start[0] * (float)Math.Cos(ry) + w.Start[2] * (float)Math.Sin(ry), w.Start[1], -w.Start[0] * (float)Math.Sin(ry) + w.Start[2] * (float)Math.Cos(ry));}
-			foreach (Segment w in ww.Segments) {w.End = new Vector3(w.End[0] * (float)Math.Cos(ry) + w.End[2] * (float)Math.Sin(ry), w.End[1], -w.End[0] * (float)Math.Sin(ry) + w.End[2] * (float)Math.Cos(ry));}
+			foreach (Segment w in mesh.Segments) {w.Start = new Vector3(w.Start[0] * (float)Math.Cos(ry) + w.Start[2] * (float)Math.Sin(ry), w.Start[1], -w.Start[0] * (float)Math.Sin(ry) + w.Start[2] * (float)Math.Cos(ry));}
+			foreach (Segment w in mesh.Segments) {w.End = new Vector3(w.End[0] * (float)Math.Cos(ry) + w.End[2] * (float)Math.Sin(ry), w.End[1], -w.End[0] * (float)Math.Sin(ry) + w.End[2] * (float)Math.Cos(ry));}
 
-			foreach (Segment w in ww.Segments) {w.Start = new Vector3(w.Start[0] * (float)Math.Cos(rz) + w.Start[1] * (float)Math.Sin(rz), -w.Start[0] * (float)Math.Sin(rz) + w.Start[1] * (float)Math.Cos(rz), w.Start[2]);}
-			foreach (Segment w in ww.Segments) {w.End = new Vector3(w.End[0] * (float)Math.Cos(rz) + w.End[1] * (float)Math.Sin(rz), -w.End[0] * (float)Math.Sin(rz) + w.End[1] * (float)Math.Cos(rz), w.End[2]);}
+			foreach (Segment w in mesh.Segments) {w.Start = new Vector3(w.Start[0] * (float)Math.Cos(rz) + w.Start[1] * (float)Math.Sin(rz), -w.Start[0] * (float)Math.Sin(rz) + w.Start[1] * (float)Math.Cos(rz), w.Start[2]);}
+			foreach (Segment w in mesh.Segments) {w.End = new Vector3(w.End[0] * (float)Math.Cos(rz) + w.End[1] * (float)Math.Sin(rz), -w.End[0] * (float)Math.Sin(rz) + w.End[1] * (float)Math.Cos(rz), w.End[2]);}
 
 			// Normals are recomputed from the rotated corners; BoundsMin and BoundsMax are left as
 			// they were.
-			foreach (Triangle w in ww.Triangles) {w.ComputeNormal();}
+			foreach (Triangle w in mesh.Triangles) {w.ComputeNormal();}
 		}
 
 		/// <summary>
 		/// Adds (px,py,pz) to every corner and segment end; a shift doesn't change a direction, so
 		/// normals are left as they are.
 		/// </summary>
-		internal static void Translate(ref Mesh ww, float px, float py, float pz)
+		internal static void Translate(ref Mesh mesh, float px, float py, float pz)
 		{
-			foreach (Triangle w in ww.Triangles) {w.V0 = new Vector3(w.V0[0] + px, w.V0[1] + py, w.V0[2] + pz);}
-			foreach (Triangle w in ww.Triangles) {w.V1 = new Vector3(w.V1[0] + px, w.V1[1] + py, w.V1[2] + pz);}
-			foreach (Triangle w in ww.Triangles) {w.V2 = new Vector3(w.V2[0] + px, w.V2[1] + py, w.V2[2] + pz);}
+			foreach (Triangle w in mesh.Triangles) {w.V0 = new Vector3(w.V0[0] + px, w.V0[1] + py, w.V0[2] + pz);}
+			foreach (Triangle w in mesh.Triangles) {w.V1 = new Vector3(w.V1[0] + px, w.V1[1] + py, w.V1[2] + pz);}
+			foreach (Triangle w in mesh.Triangles) {w.V2 = new Vector3(w.V2[0] + px, w.V2[1] + py, w.V2[2] + pz);}
 
-			foreach (Segment w in ww.Segments) {w.Start = new Vector3(w.Start[0] + px, w.Start[1] + py, w.Start[2] + pz);}
-			foreach (Segment w in ww.Segments) {w.End = new Vector3(w.End[0] + px, w.End[1] + py, w.End[2] + pz);}
+			foreach (Segment w in mesh.Segments) {w.Start = new Vector3(w.Start[0] + px, w.Start[1] + py, w.Start[2] + pz);}
+			foreach (Segment w in mesh.Segments) {w.End = new Vector3(w.End[0] + px, w.End[1] + py, w.End[2] + pz);}
 		}
 
 		/// <summary>
 		/// Multiplies each coordinate by its axis factor; normals are recomputed from the scaled
 		/// corners, bounds are not touched.
 		/// </summary>
-		internal static void Scale(ref Mesh ww, float sx, float sy, float sz)
+		internal static void Scale(ref Mesh mesh, float sx, float sy, float sz)
 		{
-			foreach (Triangle w in ww.Triangles) {w.V0 = new Vector3(w.V0[0] * sx, w.V0[1] * sy, w.V0[2] * sz);}
-			foreach (Triangle w in ww.Triangles) {w.V1 = new Vector3(w.V1[0] * sx, w.V1[1] * sy, w.V1[2] * sz);}
-			foreach (Triangle w in ww.Triangles) {w.V2 = new Vector3(w.V2[0] * sx, w.V2[1] * sy, w.V2[2] * sz);}
+			foreach (Triangle w in mesh.Triangles) {w.V0 = new Vector3(w.V0[0] * sx, w.V0[1] * sy, w.V0[2] * sz);}
+			foreach (Triangle w in mesh.Triangles) {w.V1 = new Vector3(w.V1[0] * sx, w.V1[1] * sy, w.V1[2] * sz);}
+			foreach (Triangle w in mesh.Triangles) {w.V2 = new Vector3(w.V2[0] * sx, w.V2[1] * sy, w.V2[2] * sz);}
 
-			foreach (Segment w in ww.Segments) {w.Start = new Vector3(w.Start[0] * sx, w.Start[1] * sy, w.Start[2] * sz);}
-			foreach (Segment w in ww.Segments) {w.End = new Vector3(w.End[0] * sx, w.End[1] * sy, w.End[2] * sz);}
+			foreach (Segment w in mesh.Segments) {w.Start = new Vector3(w.Start[0] * sx, w.Start[1] * sy, w.Start[2] * sz);}
+			foreach (Segment w in mesh.Segments) {w.End = new Vector3(w.End[0] * sx, w.End[1] * sy, w.End[2] * sz);}
 
-			foreach (Triangle w in ww.Triangles) {w.ComputeNormal();}
+			foreach (Triangle w in mesh.Triangles) {w.ComputeNormal();}
 		}
 
 		/// <summary>
 		/// Exchanges X and Z of every corner, normal and segment end.
 		/// </summary>
-		internal static void SwapXZAxes(ref Mesh ww)
+		internal static void SwapXZAxes(ref Mesh mesh)
 		{
 			Triangle a;
 			Segment b;
 
-			foreach (Triangle w in ww.Triangles)
+			foreach (Triangle w in mesh.Triangles)
 			{
 				// The clone is a snapshot of this triangle before the step, and each new vector is
 				// built from it.
@@ -606,7 +604,7 @@ namespace Lookup
 				w.Normal = new Vector3(a.Normal[2], a.Normal[1], a.Normal[0]);
 			}
 
-			foreach (Segment w in ww.Segments)
+			foreach (Segment w in mesh.Segments)
 			{
 				b = w.Clone();
 				w.Start = new Vector3(b.Start[2], b.Start[1], b.Start[0]);
@@ -618,12 +616,12 @@ namespace Lookup
 		/// Exchanges Y and Z of every corner, normal and segment end, reading from a snapshot as
 		/// SwapXZAxes does.
 		/// </summary>
-		internal static void SwapYZAxes(ref Mesh ww)
+		internal static void SwapYZAxes(ref Mesh mesh)
 		{
 			Triangle a;
 			Segment b;
 
-			foreach (Triangle w in ww.Triangles)
+			foreach (Triangle w in mesh.Triangles)
 			{
 				a = w.Clone();
 				w.V0 = new Vector3(a.V0[0], a.V0[2], a.V0[1]);
@@ -632,7 +630,7 @@ namespace Lookup
 				w.Normal = new Vector3(a.Normal[0], a.Normal[2], a.Normal[1]);
 			}
 
-			foreach (Segment w in ww.Segments)
+			foreach (Segment w in mesh.Segments)
 			{
 				b = w.Clone();
 				w.Start = new Vector3(b.Start[0], b.Start[2], b.Start[1]);
@@ -643,12 +641,12 @@ namespace Lookup
 		/// <summary>
 		/// Negates Z of every corner, normal and segment end; the corner order is kept.
 		/// </summary>
-		internal static void MirrorZ(ref Mesh ww)
+		internal static void MirrorZ(ref Mesh mesh)
 		{
 			Triangle a;
 			Segment b;
 
-			foreach (Triangle w in ww.Triangles)
+			foreach (Triangle w in mesh.Triangles)
 			{
 				a = w.Clone();
 				w.V0 = new Vector3(a.V0[0], a.V0[1], -a.V0[2]);
@@ -657,7 +655,7 @@ namespace Lookup
 				w.Normal = new Vector3(a.Normal[0], a.Normal[1], -a.Normal[2]);
 			}
 
-			foreach (Segment w in ww.Segments)
+			foreach (Segment w in mesh.Segments)
 			{
 				b = w.Clone();
 				w.Start = new Vector3(b.Start[0], b.Start[1], -b.Start[2]);
@@ -668,12 +666,12 @@ namespace Lookup
 		/// <summary>
 		/// Negates Y of every corner, normal and segment end; the corner order is kept.
 		/// </summary>
-		internal static void MirrorY(ref Mesh ww)
+		internal static void MirrorY(ref Mesh mesh)
 		{
 			Triangle a;
 			Segment b;
 
-			foreach (Triangle w in ww.Triangles)
+			foreach (Triangle w in mesh.Triangles)
 			{
 				a = w.Clone();
 				w.V0 = new Vector3(a.V0[0], -a.V0[1], a.V0[2]);
@@ -682,7 +680,7 @@ namespace Lookup
 				w.Normal = new Vector3(a.Normal[0], -a.Normal[1], a.Normal[2]);
 			}
 
-			foreach (Segment w in ww.Segments)
+			foreach (Segment w in mesh.Segments)
 			{
 				b = w.Clone();
 				w.Start = new Vector3(b.Start[0], -b.Start[1], b.Start[2]);
@@ -693,12 +691,12 @@ namespace Lookup
 		/// <summary>
 		/// Negates X of every corner, normal and segment end; the corner order is kept.
 		/// </summary>
-		internal static void MirrorX(ref Mesh ww)
+		internal static void MirrorX(ref Mesh mesh)
 		{
 			Triangle a;
 			Segment b;
 
-			foreach (Triangle w in ww.Triangles)
+			foreach (Triangle w in mesh.Triangles)
 			{
 				a = w.Clone();
 				w.V0 = new Vector3(-a.V0[0], a.V0[1], a.V0[2]);
@@ -707,7 +705,7 @@ namespace Lookup
 				w.Normal = new Vector3(-a.Normal[0], a.Normal[1], a.Normal[2]);
 			}
 
-			foreach (Segment w in ww.Segments)
+			foreach (Segment w in mesh.Segments)
 			{
 				b = w.Clone();
 				w.Start = new Vector3(-b.Start[0], b.Start[1], b.Start[2]);
@@ -720,63 +718,63 @@ namespace Lookup
 		/// V0 keeps the result from being held at 0, and an empty mesh returns 0. The other Min and
 		/// Max helpers follow the same rules on their own axis.
 		/// </summary>
-		internal static float MinX(Mesh ww)
+		internal static float MinX(Mesh mesh)
 		{
 			float a = 0;
-			if (ww.Triangles.Any()) {a = ww.Triangles.First().V0[0];}
-			foreach (Triangle w in ww.Triangles) {a = Math.Min(a, w.V0[0]);}
-			foreach (Triangle w in ww.Triangles) {a = Math.Min(a, w.V1[0]);}
-			foreach (Triangle w in ww.Triangles) {a = Math.Min(a, w.V2[0]);}
+			if (mesh.Triangles.Any()) {a = mesh.Triangles.First().V0[0];}
+			foreach (Triangle w in mesh.Triangles) {a = Math.Min(a, w.V0[0]);}
+			foreach (Triangle w in mesh.Triangles) {a = Math.Min(a, w.V1[0]);}
+			foreach (Triangle w in mesh.Triangles) {a = Math.Min(a, w.V2[0]);}
 			return a;
 		}
 
-		internal static float MaxX(Mesh ww)
+		internal static float MaxX(Mesh mesh)
 		{
 			float a = 0;
-			if (ww.Triangles.Any()) {a = ww.Triangles.First().V0[0];}
-			foreach (Triangle w in ww.Triangles) {a = Math.Max(a, w.V0[0]);}
-			foreach (Triangle w in ww.Triangles) {a = Math.Max(a, w.V1[0]);}
-			foreach (Triangle w in ww.Triangles) {a = Math.Max(a, w.V2[0]);}
+			if (mesh.Triangles.Any()) {a = mesh.Triangles.First().V0[0];}
+			foreach (Triangle w in mesh.Triangles) {a = Math.Max(a, w.V0[0]);}
+			foreach (Triangle w in mesh.Triangles) {a = Math.Max(a, w.V1[0]);}
+			foreach (Triangle w in mesh.Triangles) {a = Math.Max(a, w.V2[0]);}
 			return a;
 		}
 
-		internal static float MinY(Mesh ww)
+		internal static float MinY(Mesh mesh)
 		{
 			float a = 0;
-			if (ww.Triangles.Any()) {a = ww.Triangles.First().V0[1];}
-			foreach (Triangle w in ww.Triangles) {a = Math.Min(a, w.V0[1]);}
-			foreach (Triangle w in ww.Triangles) {a = Math.Min(a, w.V1[1]);}
-			foreach (Triangle w in ww.Triangles) {a = Math.Min(a, w.V2[1]);}
+			if (mesh.Triangles.Any()) {a = mesh.Triangles.First().V0[1];}
+			foreach (Triangle w in mesh.Triangles) {a = Math.Min(a, w.V0[1]);}
+			foreach (Triangle w in mesh.Triangles) {a = Math.Min(a, w.V1[1]);}
+			foreach (Triangle w in mesh.Triangles) {a = Math.Min(a, w.V2[1]);}
 			return a;
 		}
 
-		internal static float MaxY(Mesh ww)
+		internal static float MaxY(Mesh mesh)
 		{
 			float a = 0;
-			if (ww.Triangles.Any()) {a = ww.Triangles.First().V0[1];}
-			foreach (Triangle w in ww.Triangles) {a = Math.Max(a, w.V0[1]);}
-			foreach (Triangle w in ww.Triangles) {a = Math.Max(a, w.V1[1]);}
-			foreach (Triangle w in ww.Triangles) {a = Math.Max(a, w.V2[1]);}
+			if (mesh.Triangles.Any()) {a = mesh.Triangles.First().V0[1];}
+			foreach (Triangle w in mesh.Triangles) {a = Math.Max(a, w.V0[1]);}
+			foreach (Triangle w in mesh.Triangles) {a = Math.Max(a, w.V1[1]);}
+			foreach (Triangle w in mesh.Triangles) {a = Math.Max(a, w.V2[1]);}
 			return a;
 		}
 
-		internal static float MinZ(Mesh ww)
+		internal static float MinZ(Mesh mesh)
 		{
 			float a = 0;
-			if (ww.Triangles.Any()) {a = ww.Triangles.First().V0[2];}
-			foreach (Triangle w in ww.Triangles) {a = Math.Min(a, w.V0[2]);}
-			foreach (Triangle w in ww.Triangles) {a = Math.Min(a, w.V1[2]);}
-			foreach (Triangle w in ww.Triangles) {a = Math.Min(a, w.V2[2]);}
+			if (mesh.Triangles.Any()) {a = mesh.Triangles.First().V0[2];}
+			foreach (Triangle w in mesh.Triangles) {a = Math.Min(a, w.V0[2]);}
+			foreach (Triangle w in mesh.Triangles) {a = Math.Min(a, w.V1[2]);}
+			foreach (Triangle w in mesh.Triangles) {a = Math.Min(a, w.V2[2]);}
 			return a;
 		}
 
-		internal static float MaxZ(Mesh ww)
+		internal static float MaxZ(Mesh mesh)
 		{
 			float a = 0;
-			if (ww.Triangles.Any()) {a = ww.Triangles.First().V0[2];}
-			foreach (Triangle w in ww.Triangles) {a = Math.Max(a, w.V0[2]);}
-			foreach (Triangle w in ww.Triangles) {a = Math.Max(a, w.V1[2]);}
-			foreach (Triangle w in ww.Triangles) {a = Math.Max(a, w.V2[2]);}
+			if (mesh.Triangles.Any()) {a = mesh.Triangles.First().V0[2];}
+			foreach (Triangle w in mesh.Triangles) {a = Math.Max(a, w.V0[2]);}
+			foreach (Triangle w in mesh.Triangles) {a = Math.Max(a, w.V1[2]);}
+			foreach (Triangle w in mesh.Triangles) {a = Math.Max(a, w.V2[2]);}
 			return a;
 		}
 
