@@ -2319,14 +2319,14 @@ namespace BeldeNiaApp
             //We create a base font of size 1 that we will stretch afterwards
             //Create a private font to load the icons
             using var pfc = new PrivateFontCollection();
-            pfc.AddFontFile(AppDomain.CurrentDomain.BaseDirectory + "RSC/icons.txt");
+            pfc.AddFontFile(AppDomain.CurrentDomain.BaseDirectory + "RSC/icons.ttf");
             using var baseFont = new Font(pfc.Families[0], 1);
 
             var bmp = new Bitmap(size, size);
             using var g = Graphics.FromImage(bmp);
 
             var d = g.MeasureString(s, baseFont);
-            using var font = new Font(baseFont.FontFamily, (float)(size) / (float)Math.Max(d.Height, d.Width));
+            using var font = new Font(baseFont.FontFamily, size / Math.Max(d.Height, d.Width));
 
             g.TextRenderingHint = TextRenderingHint.AntiAlias;
 
