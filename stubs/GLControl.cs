@@ -1,8 +1,8 @@
 /*
  * Stand-in for OpenTK.GLControl: a small working replacement written from the project's calls
- * (Job3D). It creates an OpenGL context on its own X11 window under Mono, as shared/NOTES.md
- * describes, and makes that context current before it raises Load, Resize and Paint, so several
- * views in one process each draw into their own window.
+ * (Job3D). It creates an OpenGL context on its own X11 window under Mono and makes that context
+ * current before it raises Load, Resize and Paint, so several views in one process each draw into
+ * their own window.
  */
 using System;
 using System.Reflection;

@@ -117,7 +117,7 @@ namespace BeldeNiaApp
       this.toolDBComboBox = new RibbonComboBox();
       this.ribbonSeparator9 = new RibbonSeparator();
       this.ribbonItemGroup11 = new RibbonItemGroup();
-      this.addToolDBBButton = new RibbonButton();
+      this.addToolDBButton = new RibbonButton();
       this.delToolDBButton = new RibbonButton();
       this.ribbonItemGroup12 = new RibbonItemGroup();
       this.importToolDBButton = new RibbonButton();
@@ -179,7 +179,7 @@ namespace BeldeNiaApp
       this.ribbonItemGroup9.Items.AddRange(new RibbonItem[] { this.addMachButton, this.delMachButton });
       this.ribbonItemGroup10.Items.AddRange(new RibbonItem[] { this.exportMachButton, this.importMachButton });
       this.machPanel.Items.AddRange(new RibbonItem[] { this.machComboBox, this.ribbonSeparator8, this.ribbonItemGroup9, this.ribbonItemGroup10 });
-      this.ribbonItemGroup11.Items.AddRange(new RibbonItem[] { this.addToolDBBButton, this.delToolDBButton });
+      this.ribbonItemGroup11.Items.AddRange(new RibbonItem[] { this.addToolDBButton, this.delToolDBButton });
       this.ribbonItemGroup12.Items.AddRange(new RibbonItem[] { this.importToolDBButton, this.exportToolDBButton });
       this.toolDBPanel.Items.AddRange(new RibbonItem[] { this.toolDBComboBox, this.ribbonSeparator9, this.ribbonItemGroup11,
         this.ribbonItemGroup12, this.ribbonSeparator10, this.toolsEditButton });

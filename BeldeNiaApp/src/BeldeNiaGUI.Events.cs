@@ -199,7 +199,7 @@ namespace BeldeNiaApp
     /// <summary>
     /// True while a job is being parsed or computed: new jobs then wait in the queue.
     /// </summary>
-    private bool IsProcessQueued()
+    private bool IsAnyJobProcessing()
     {
       return jobs.Any(x => x.jobNc.State == ncJob.LoadState.PARSING || x.jobNc.State == ncJob.LoadState.COMPUTING);
     }

@@ -57,7 +57,7 @@ namespace BeldeNiaApp
           ToolDbChange();
         }
       };
-      addToolDBBButton.Click += (s, ea) =>
+      addToolDBButton.Click += (s, ea) =>
       {
         AddToolDb(new List<ncTool>());
         MessageBox.Show(this, language.Items["NEW_TOOLDB"] + ": " + toolDBComboBox.SelectedItem, Text);
@@ -174,12 +174,12 @@ namespace BeldeNiaApp
     }
 
     /// <summary>
-    /// The id that a job's machine or tool database keeps when the one with id is deleted: the
+    /// The id that a job's machine or tool database (current) keeps when the one with id deleted is deleted: the
     /// ones after it move down, and the deleted one's jobs take the one before it.
     /// </summary>
-    private static int DeletedId(int jobid, int id)
+    private static int DeletedId(int current, int deleted)
     {
-      return jobid > id || (jobid == id && id > 0) ? jobid - 1 : jobid;
+      return current > deleted || (current == deleted && deleted > 0) ? current - 1 : current;
     }
 
     private void AddMachine(ncMachine machine)

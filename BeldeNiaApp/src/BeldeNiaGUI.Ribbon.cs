@@ -57,7 +57,7 @@ namespace BeldeNiaApp
         (showRefButton, language.Items["REF"], "ref"), (showAxisButton, language.Items["AXIS"], "axis"),
         (showStockButton, language.Items["STOCK"], "material"), (addMachButton, language.Items["ADD"], "machinenew"),
         (delMachButton, language.Items["REMOVE"], "machineremove"), (exportMachButton, language.Items["EXPORT"], "machineexport"),
-        (importMachButton, language.Items["IMPORT"], "machineimport"), (addToolDBBButton, language.Items["ADD"], "box-add"),
+        (importMachButton, language.Items["IMPORT"], "machineimport"), (addToolDBButton, language.Items["ADD"], "box-add"),
         (delToolDBButton, language.Items["REMOVE"], "box-remove"), (importToolDBButton, language.Items["IMPORT"], "download"),
         (exportToolDBButton, language.Items["EXPORT"], "upload") })
       {

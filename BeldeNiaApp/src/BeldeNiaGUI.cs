@@ -181,7 +181,7 @@ namespace BeldeNiaApp
     private RibbonComboBox toolDBComboBox;
     private RibbonSeparator ribbonSeparator9;
     private RibbonItemGroup ribbonItemGroup11;
-    private RibbonButton addToolDBBButton;
+    private RibbonButton addToolDBButton;
     private RibbonButton delToolDBButton;
     private RibbonItemGroup ribbonItemGroup12;
     private RibbonButton importToolDBButton;
@@ -242,27 +242,27 @@ namespace BeldeNiaApp
       //Manejo de preferencias, siempre debe existir máquina y herramenta
       if (!machines.Any())
       {
-        ncMachine.WizardParams wtemp = new ncMachine.WizardParams();
-        wtemp.Name = "ISO_GCODE";
-        machines.Add(new ncMachine(wtemp));
+        ncMachine.WizardParams wizardParams = new ncMachine.WizardParams();
+        wizardParams.Name = "ISO_GCODE";
+        machines.Add(new ncMachine(wizardParams));
         machid = 0;
       }
       if (!toolDbs.Any())
       {
         Random rnd = new Random();
-        List<ncTool> dbt0 = new List<ncTool>();
+        List<ncTool> defaultTools = new List<ncTool>();
         double[] diams = { 0.5, 1, 1.5, 2, 3, 4, 5, 6, 8, 10, 12, 14, 16, 20, 30, 40 };
         foreach (double dia in diams)
         {
-          dbt0.Add(new ncTool("CYL_MILL_D" + dia.ToString(), -1, System.Drawing.Color.FromArgb(rnd.Next(100, 255),
+          defaultTools.Add(new ncTool("CYL_MILL_D" + dia.ToString(), -1, System.Drawing.Color.FromArgb(rnd.Next(100, 255),
           rnd.Next(100, 255), rnd.Next(100, 255)), dia * 2 * 6, 0, dia * 6, dia * 6, dia, dia / 2, 0, 0, 0, dia, dia * 2 * 6, null));
         }
         foreach (double dia in diams)
         {
-          dbt0.Add(new ncTool("BALL_MILL_D" + dia.ToString(), -1, System.Drawing.Color.FromArgb(rnd.Next(100, 255),
+          defaultTools.Add(new ncTool("BALL_MILL_D" + dia.ToString(), -1, System.Drawing.Color.FromArgb(rnd.Next(100, 255),
           rnd.Next(100, 255), rnd.Next(100, 255)), dia * 2 * 6, 0, dia * 6, dia * 6, dia, 0, dia / 2, 0, 0, dia, dia * 2 * 6, null));
         }
-        toolDbs.Add(dbt0);
+        toolDbs.Add(defaultTools);
         dbtid = 0;
       }
       //3D view y eventos
@@ -430,7 +430,7 @@ namespace BeldeNiaApp
           if (!styling)
           {
             styling = true;
-            SetCarret();
+            SetCaret();
             SetMargins();
             if (!jgui.jobEdit.customExtension)
             {
@@ -478,7 +478,7 @@ namespace BeldeNiaApp
       //
       JobListReport(jgui.jobNc.FileName, new string[] { string.Empty, ncJob.LoadState.QUEUE.ToString().ToUpper(),
         string.Empty, machines[jgui.machId].Name});
-      if (!IsProcessQueued())
+      if (!IsAnyJobProcessing())
       {
         jgui.jobNc.ProcessAsync(machines[jgui.machId]);
       }
@@ -518,10 +518,10 @@ namespace BeldeNiaApp
 
     private void RemoveJob(int id)
     {
-      bool retrieve = false;
+      bool wasCurrent = false;
       if (jobId == id)
       {
-        retrieve = true;
+        wasCurrent = true;
       }
       int oldMachId = curJob.machId;
       jobList.RemoveJob(jobs[id].jobNc.FileName);
@@ -545,7 +545,7 @@ namespace BeldeNiaApp
           AddJob(new ncJob());
           jobId = jobs.Count() - 1;
         }
-        if (retrieve)
+        if (wasCurrent)
         {
           if (curJob.machId != oldMachId)
           {
@@ -712,9 +712,9 @@ namespace BeldeNiaApp
     }
 
     //Scintilla
-    private void SetCarret()
+    private void SetCaret()
     {
-      //Update line carret
+      //Update line caret
       curJob.jobEdit.scintilla.MarkerDeleteAll(5);
       curJob.jobEdit.scintilla.Lines[curJob.jobEdit.scintilla.CurrentLine - 1].MarkerAdd(5);
       curJob.jobEdit.scintilla.Lines[curJob.jobEdit.scintilla.CurrentLine].MarkerAdd(5);

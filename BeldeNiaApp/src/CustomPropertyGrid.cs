@@ -100,7 +100,7 @@ namespace BeldeNiaApp
 		/// <summary>
 		/// The table names, inactive ones included, are the choices of ActiveOffset.
 		/// </summary>
-		public static void OffstetsEditUpdateAttributes (OffsetsEdit edit, ncMove.MachiningMode mode, ncMove.CoordDefinition coordDef, List<string> names) {
+		public static void OffsetsEditUpdateAttributes (OffsetsEdit edit, ncMove.MachiningMode mode, ncMove.CoordDefinition coordDef, List<string> names) {
 			edit.names = names;
 		}
 		#endregion
@@ -112,8 +112,8 @@ namespace BeldeNiaApp
 		/// </summary>
 		public abstract class DefEdit : CustomPropertyGrid
 		{
-			protected ncMachineDef d;
-			protected DefEdit (ncMachineDef def) { d = def.Clone(); }
+			protected ncMachineDef copy;
+			protected DefEdit (ncMachineDef def) { copy = def.Clone(); }
 			public ncMachineDef ncMachineDefConvert (ncMachineDef def) {
 				ncMachineDef result = def.Clone();
 				Write(result);
@@ -125,56 +125,56 @@ namespace BeldeNiaApp
 		public class MainEdit : DefEdit
 		{
 			public MainEdit (ncMachineDef def) : base(def) { }
-			public ncMove.MachiningMode Mode { get { return d.Mode; } set { d.Mode = value; } }
-			public ncMove.CoordDefinition CoordDef { get { return d.CoordDef; } set { d.CoordDef = value; } }
-			public ncMove.ArcType IJKType { get { return d.IJKType; } set { d.IJKType = value; } }
-			public bool IJKModeAutoDetect { get { return d.IJKModeAutoDetect; } set { d.IJKModeAutoDetect = value; } }
-			public bool XYZRelative { get { return d.XYZRelative; } set { d.XYZRelative = value; } }
-			public double RapidFeed { get { return d.RapidFeed; } set { d.RapidFeed = value; } }
-			public double a { get { return d.a; } set { d.a = value; } }
-			protected override void Update () { SetBrowsable("a", d.Mode == ncMove.MachiningMode.Bevel); }
+			public ncMove.MachiningMode Mode { get { return copy.Mode; } set { copy.Mode = value; } }
+			public ncMove.CoordDefinition CoordDef { get { return copy.CoordDef; } set { copy.CoordDef = value; } }
+			public ncMove.ArcType IJKType { get { return copy.IJKType; } set { copy.IJKType = value; } }
+			public bool IJKModeAutoDetect { get { return copy.IJKModeAutoDetect; } set { copy.IJKModeAutoDetect = value; } }
+			public bool XYZRelative { get { return copy.XYZRelative; } set { copy.XYZRelative = value; } }
+			public double RapidFeed { get { return copy.RapidFeed; } set { copy.RapidFeed = value; } }
+			public double a { get { return copy.a; } set { copy.a = value; } }
+			protected override void Update () { SetBrowsable("a", copy.Mode == ncMove.MachiningMode.Bevel); }
 			protected override void Write (ncMachineDef def) {
-				def.Mode = d.Mode;
-				def.CoordDef = d.CoordDef;
-				def.IJKType = d.IJKType;
-				def.IJKModeAutoDetect = d.IJKModeAutoDetect;
-				def.XYZRelative = d.XYZRelative;
-				def.RapidFeed = d.RapidFeed;
-				def.a = d.a;
+				def.Mode = copy.Mode;
+				def.CoordDef = copy.CoordDef;
+				def.IJKType = copy.IJKType;
+				def.IJKModeAutoDetect = copy.IJKModeAutoDetect;
+				def.XYZRelative = copy.XYZRelative;
+				def.RapidFeed = copy.RapidFeed;
+				def.a = copy.a;
 			}
 		}
 
 		public class HomeEdit : DefEdit
 		{
 			public HomeEdit (ncMachineDef def) : base(def) { }
-			public double X { get { return d.HomePosXYZ.X; } set { d.HomePosXYZ.X = value; } }
-			public double Y { get { return d.HomePosXYZ.Y; } set { d.HomePosXYZ.Y = value; } }
-			public double Z { get { return d.HomePosXYZ.Z; } set { d.HomePosXYZ.Z = value; } }
-			protected override void Write (ncMachineDef def) { def.HomePosXYZ = d.HomePosXYZ.Clone(); }
+			public double X { get { return copy.HomePosXYZ.X; } set { copy.HomePosXYZ.X = value; } }
+			public double Y { get { return copy.HomePosXYZ.Y; } set { copy.HomePosXYZ.Y = value; } }
+			public double Z { get { return copy.HomePosXYZ.Z; } set { copy.HomePosXYZ.Z = value; } }
+			protected override void Write (ncMachineDef def) { def.HomePosXYZ = copy.HomePosXYZ.Clone(); }
 		}
 
 		public class StockEdit : DefEdit
 		{
 			public StockEdit (ncMachineDef def) : base(def) { }
-			public ncStock.StockType Type { get { return d.DefaultStock.Type; } set { d.DefaultStock.Type = value; } }
-			[Category("Min")] public double MinX { get { return d.DefaultStock.Min.X; } set { d.DefaultStock.Min.X = value; } }
-			[Category("Min")] public double MinY { get { return d.DefaultStock.Min.Y; } set { d.DefaultStock.Min.Y = value; } }
-			[Category("Min")] public double MinZ { get { return d.DefaultStock.Min.Z; } set { d.DefaultStock.Min.Z = value; } }
-			[Category("Max")] public double MaxX { get { return d.DefaultStock.Max.X; } set { d.DefaultStock.Max.X = value; } }
-			[Category("Max")] public double MaxY { get { return d.DefaultStock.Max.Y; } set { d.DefaultStock.Max.Y = value; } }
-			[Category("Max")] public double MaxZ { get { return d.DefaultStock.Max.Z; } set { d.DefaultStock.Max.Z = value; } }
-			protected override void Write (ncMachineDef def) { def.DefaultStock = d.DefaultStock.Clone(); }
+			public ncStock.StockType Type { get { return copy.DefaultStock.Type; } set { copy.DefaultStock.Type = value; } }
+			[Category("Min")] public double MinX { get { return copy.DefaultStock.Min.X; } set { copy.DefaultStock.Min.X = value; } }
+			[Category("Min")] public double MinY { get { return copy.DefaultStock.Min.Y; } set { copy.DefaultStock.Min.Y = value; } }
+			[Category("Min")] public double MinZ { get { return copy.DefaultStock.Min.Z; } set { copy.DefaultStock.Min.Z = value; } }
+			[Category("Max")] public double MaxX { get { return copy.DefaultStock.Max.X; } set { copy.DefaultStock.Max.X = value; } }
+			[Category("Max")] public double MaxY { get { return copy.DefaultStock.Max.Y; } set { copy.DefaultStock.Max.Y = value; } }
+			[Category("Max")] public double MaxZ { get { return copy.DefaultStock.Max.Z; } set { copy.DefaultStock.Max.Z = value; } }
+			protected override void Write (ncMachineDef def) { def.DefaultStock = copy.DefaultStock.Clone(); }
 		}
 
 		/// <summary>
 		/// The offset values are rows that DefGUI adds and writes itself; this edit holds which
-		/// table is active (shown), one of the names that OffstetsEditUpdateAttributes gives.
+		/// table is active (shown), one of the names that OffsetsEditUpdateAttributes gives.
 		/// </summary>
 		public class OffsetsEdit : DefEdit
 		{
 			internal List<string> names = new List<string>();
 			public OffsetsEdit (ncMachineDef def) : base(def) {
-				ActiveOffset = d.OffsetTables.Where(x => x.Active).Select(x => x.Name).FirstOrDefault() ?? string.Empty;
+				ActiveOffset = copy.OffsetTables.Where(x => x.Active).Select(x => x.Name).FirstOrDefault() ?? string.Empty;
 			}
 			[TypeConverter(typeof(NameConverter))]
 			public string ActiveOffset { get; set; }
@@ -194,44 +194,44 @@ namespace BeldeNiaApp
 		public class ConversionsEdit : DefEdit
 		{
 			public ConversionsEdit (ncMachineDef def) : base(def) { }
-			public double ConversionFactorX { get { return d.ConversionFactorX; } set { d.ConversionFactorX = value; } }
-			public double ConversionFactorY { get { return d.ConversionFactorY; } set { d.ConversionFactorY = value; } }
-			public double ConversionFactorZ { get { return d.ConversionFactorZ; } set { d.ConversionFactorZ = value; } }
-			public double ConversionFactorI { get { return d.ConversionFactorI; } set { d.ConversionFactorI = value; } }
-			public double ConversionFactorJ { get { return d.ConversionFactorJ; } set { d.ConversionFactorJ = value; } }
-			public double ConversionFactorK { get { return d.ConversionFactorK; } set { d.ConversionFactorK = value; } }
-			public double ConversionFactorAngle { get { return d.ConversionFactorAngle; } set { d.ConversionFactorAngle = value; } }
-			public double ConversionFactorR { get { return d.ConversionFactorR; } set { d.ConversionFactorR = value; } }
-			public double ConversionFactorF { get { return d.ConversionFactorF; } set { d.ConversionFactorF = value; } }
+			public double ConversionFactorX { get { return copy.ConversionFactorX; } set { copy.ConversionFactorX = value; } }
+			public double ConversionFactorY { get { return copy.ConversionFactorY; } set { copy.ConversionFactorY = value; } }
+			public double ConversionFactorZ { get { return copy.ConversionFactorZ; } set { copy.ConversionFactorZ = value; } }
+			public double ConversionFactorI { get { return copy.ConversionFactorI; } set { copy.ConversionFactorI = value; } }
+			public double ConversionFactorJ { get { return copy.ConversionFactorJ; } set { copy.ConversionFactorJ = value; } }
+			public double ConversionFactorK { get { return copy.ConversionFactorK; } set { copy.ConversionFactorK = value; } }
+			public double ConversionFactorAngle { get { return copy.ConversionFactorAngle; } set { copy.ConversionFactorAngle = value; } }
+			public double ConversionFactorR { get { return copy.ConversionFactorR; } set { copy.ConversionFactorR = value; } }
+			public double ConversionFactorF { get { return copy.ConversionFactorF; } set { copy.ConversionFactorF = value; } }
 			protected override void Write (ncMachineDef def) {
-				def.ConversionFactorX = d.ConversionFactorX;
-				def.ConversionFactorY = d.ConversionFactorY;
-				def.ConversionFactorZ = d.ConversionFactorZ;
-				def.ConversionFactorI = d.ConversionFactorI;
-				def.ConversionFactorJ = d.ConversionFactorJ;
-				def.ConversionFactorK = d.ConversionFactorK;
-				def.ConversionFactorAngle = d.ConversionFactorAngle;
-				def.ConversionFactorR = d.ConversionFactorR;
-				def.ConversionFactorF = d.ConversionFactorF;
+				def.ConversionFactorX = copy.ConversionFactorX;
+				def.ConversionFactorY = copy.ConversionFactorY;
+				def.ConversionFactorZ = copy.ConversionFactorZ;
+				def.ConversionFactorI = copy.ConversionFactorI;
+				def.ConversionFactorJ = copy.ConversionFactorJ;
+				def.ConversionFactorK = copy.ConversionFactorK;
+				def.ConversionFactorAngle = copy.ConversionFactorAngle;
+				def.ConversionFactorR = copy.ConversionFactorR;
+				def.ConversionFactorF = copy.ConversionFactorF;
 			}
 		}
 
 		public class PartEdit : DefEdit
 		{
 			public PartEdit (ncMachineDef def) : base(def) { }
-			[Category("Scale")] public double ScaleX { get { return d.PartPositioning.Scale.X; } set { d.PartPositioning.Scale.X = value; } }
-			[Category("Scale")] public double ScaleY { get { return d.PartPositioning.Scale.Y; } set { d.PartPositioning.Scale.Y = value; } }
-			[Category("Scale")] public double ScaleZ { get { return d.PartPositioning.Scale.Z; } set { d.PartPositioning.Scale.Z = value; } }
-			[Category("Rotation")] public double RotationX { get { return d.PartPositioning.Rotation.X; } set { d.PartPositioning.Rotation.X = value; } }
-			[Category("Rotation")] public double RotationY { get { return d.PartPositioning.Rotation.Y; } set { d.PartPositioning.Rotation.Y = value; } }
-			[Category("Rotation")] public double RotationZ { get { return d.PartPositioning.Rotation.Z; } set { d.PartPositioning.Rotation.Z = value; } }
-			[Category("Translation")] public double TranslationX { get { return d.PartPositioning.Translation.X; } set { d.PartPositioning.Translation.X = value; } }
-			[Category("Translation")] public double TranslationY { get { return d.PartPositioning.Translation.Y; } set { d.PartPositioning.Translation.Y = value; } }
-			[Category("Translation")] public double TranslationZ { get { return d.PartPositioning.Translation.Z; } set { d.PartPositioning.Translation.Z = value; } }
-			[Category("Centering")] public ncPartPos.CenteringType CenteringTypeX { get { return d.PartPositioning.CenteringTypeX; } set { d.PartPositioning.CenteringTypeX = value; } }
-			[Category("Centering")] public ncPartPos.CenteringType CenteringTypeY { get { return d.PartPositioning.CenteringTypeY; } set { d.PartPositioning.CenteringTypeY = value; } }
-			[Category("Centering")] public ncPartPos.CenteringType CenteringTypeZ { get { return d.PartPositioning.CenteringTypeZ; } set { d.PartPositioning.CenteringTypeZ = value; } }
-			protected override void Write (ncMachineDef def) { def.PartPositioning = d.PartPositioning.Clone(); }
+			[Category("Scale")] public double ScaleX { get { return copy.PartPositioning.Scale.X; } set { copy.PartPositioning.Scale.X = value; } }
+			[Category("Scale")] public double ScaleY { get { return copy.PartPositioning.Scale.Y; } set { copy.PartPositioning.Scale.Y = value; } }
+			[Category("Scale")] public double ScaleZ { get { return copy.PartPositioning.Scale.Z; } set { copy.PartPositioning.Scale.Z = value; } }
+			[Category("Rotation")] public double RotationX { get { return copy.PartPositioning.Rotation.X; } set { copy.PartPositioning.Rotation.X = value; } }
+			[Category("Rotation")] public double RotationY { get { return copy.PartPositioning.Rotation.Y; } set { copy.PartPositioning.Rotation.Y = value; } }
+			[Category("Rotation")] public double RotationZ { get { return copy.PartPositioning.Rotation.Z; } set { copy.PartPositioning.Rotation.Z = value; } }
+			[Category("Translation")] public double TranslationX { get { return copy.PartPositioning.Translation.X; } set { copy.PartPositioning.Translation.X = value; } }
+			[Category("Translation")] public double TranslationY { get { return copy.PartPositioning.Translation.Y; } set { copy.PartPositioning.Translation.Y = value; } }
+			[Category("Translation")] public double TranslationZ { get { return copy.PartPositioning.Translation.Z; } set { copy.PartPositioning.Translation.Z = value; } }
+			[Category("Centering")] public ncPartPos.CenteringType CenteringTypeX { get { return copy.PartPositioning.CenteringTypeX; } set { copy.PartPositioning.CenteringTypeX = value; } }
+			[Category("Centering")] public ncPartPos.CenteringType CenteringTypeY { get { return copy.PartPositioning.CenteringTypeY; } set { copy.PartPositioning.CenteringTypeY = value; } }
+			[Category("Centering")] public ncPartPos.CenteringType CenteringTypeZ { get { return copy.PartPositioning.CenteringTypeZ; } set { copy.PartPositioning.CenteringTypeZ = value; } }
+			protected override void Write (ncMachineDef def) { def.PartPositioning = copy.PartPositioning.Clone(); }
 		}
 		#endregion
 
@@ -242,23 +242,23 @@ namespace BeldeNiaApp
 		/// </summary>
 		public class KinEdit : CustomPropertyGrid
 		{
-			private Kinematics k;
-			public KinEdit (Kinematics kin) { k = kin; }
-			[Category("Rot1")] public double Rot1X { get { return k.Rot[0].X; } set { k.Rot[0].X = value; } }
-			[Category("Rot1")] public double Rot1Y { get { return k.Rot[0].Y; } set { k.Rot[0].Y = value; } }
-			[Category("Rot1")] public double Rot1Z { get { return k.Rot[0].Z; } set { k.Rot[0].Z = value; } }
-			[Category("Rot2")] public double Rot2X { get { return k.Rot[1].X; } set { k.Rot[1].X = value; } }
-			[Category("Rot2")] public double Rot2Y { get { return k.Rot[1].Y; } set { k.Rot[1].Y = value; } }
-			[Category("Rot2")] public double Rot2Z { get { return k.Rot[1].Z; } set { k.Rot[1].Z = value; } }
-			[Category("Ori1")] public double Ori1X { get { return k.Ori[0].X; } set { k.Ori[0].X = value; } }
-			[Category("Ori1")] public double Ori1Y { get { return k.Ori[0].Y; } set { k.Ori[0].Y = value; } }
-			[Category("Ori1")] public double Ori1Z { get { return k.Ori[0].Z; } set { k.Ori[0].Z = value; } }
-			[Category("Ori2")] public double Ori2X { get { return k.Ori[1].X; } set { k.Ori[1].X = value; } }
-			[Category("Ori2")] public double Ori2Y { get { return k.Ori[1].Y; } set { k.Ori[1].Y = value; } }
-			[Category("Ori2")] public double Ori2Z { get { return k.Ori[1].Z; } set { k.Ori[1].Z = value; } }
-			[Category("Table")] public bool TableX { get { return k.TableX; } set { k.TableX = value; } }
-			[Category("Table")] public bool TableY { get { return k.TableY; } set { k.TableY = value; } }
-			[Category("Table")] public bool TableZ { get { return k.TableZ; } set { k.TableZ = value; } }
+			private Kinematics kin;
+			public KinEdit (Kinematics kin) { this.kin = kin; }
+			[Category("Rot1")] public double Rot1X { get { return kin.Rot[0].X; } set { kin.Rot[0].X = value; } }
+			[Category("Rot1")] public double Rot1Y { get { return kin.Rot[0].Y; } set { kin.Rot[0].Y = value; } }
+			[Category("Rot1")] public double Rot1Z { get { return kin.Rot[0].Z; } set { kin.Rot[0].Z = value; } }
+			[Category("Rot2")] public double Rot2X { get { return kin.Rot[1].X; } set { kin.Rot[1].X = value; } }
+			[Category("Rot2")] public double Rot2Y { get { return kin.Rot[1].Y; } set { kin.Rot[1].Y = value; } }
+			[Category("Rot2")] public double Rot2Z { get { return kin.Rot[1].Z; } set { kin.Rot[1].Z = value; } }
+			[Category("Ori1")] public double Ori1X { get { return kin.Ori[0].X; } set { kin.Ori[0].X = value; } }
+			[Category("Ori1")] public double Ori1Y { get { return kin.Ori[0].Y; } set { kin.Ori[0].Y = value; } }
+			[Category("Ori1")] public double Ori1Z { get { return kin.Ori[0].Z; } set { kin.Ori[0].Z = value; } }
+			[Category("Ori2")] public double Ori2X { get { return kin.Ori[1].X; } set { kin.Ori[1].X = value; } }
+			[Category("Ori2")] public double Ori2Y { get { return kin.Ori[1].Y; } set { kin.Ori[1].Y = value; } }
+			[Category("Ori2")] public double Ori2Z { get { return kin.Ori[1].Z; } set { kin.Ori[1].Z = value; } }
+			[Category("Table")] public bool TableX { get { return kin.TableX; } set { kin.TableX = value; } }
+			[Category("Table")] public bool TableY { get { return kin.TableY; } set { kin.TableY = value; } }
+			[Category("Table")] public bool TableZ { get { return kin.TableZ; } set { kin.TableZ = value; } }
 		}
 
 		/// <summary>
@@ -266,13 +266,13 @@ namespace BeldeNiaApp
 		/// </summary>
 		public class ElementEdit : CustomPropertyGrid
 		{
-			private ncKinElement e;
-			public ElementEdit (ncKinElement element) { e = element; }
-			public ncKinElement.ElementType Type { get { return e.Type; } set { e.Type = value; } }
+			private ncKinElement element;
+			public ElementEdit (ncKinElement element) { this.element = element; }
+			public ncKinElement.ElementType Type { get { return element.Type; } set { element.Type = value; } }
 			[Editor(typeof(System.Windows.Forms.Design.FileNameEditor), typeof(UITypeEditor))]
-			public string StlFileName { get { return e.Part.StlFileName; } set { e.Part.StlFileName = value; } }
-			public Color Color { get { return e.Part.Color; } set { e.Part.Color = value; } }
-			public bool Transparent { get { return e.Part.Transparent; } set { e.Part.Transparent = value; } }
+			public string StlFileName { get { return element.Part.StlFileName; } set { element.Part.StlFileName = value; } }
+			public Color Color { get { return element.Part.Color; } set { element.Part.Color = value; } }
+			public bool Transparent { get { return element.Part.Transparent; } set { element.Part.Transparent = value; } }
 		}
 		#endregion
 
@@ -311,8 +311,8 @@ namespace BeldeNiaApp
 		{
 			/// <summary>The tool has no holder; the holder rows are hidden.</summary>
 			public bool nullHolder;
-			private double[] p;
-			private double[] h;
+			private double[] toolParams;
+			private double[] holderParams;
 
 			public ToolEdit (ncTool tool) {
 				Name = tool.Name;
@@ -321,14 +321,14 @@ namespace BeldeNiaApp
 				Type = tool.Type;
 				Axis = tool.Axis;
 				StlFileName = tool.StlFileName;
-				p = new[] { tool.HeightComp, tool.MountAngle }.Concat(tool.Parameters).Concat(new double[11]).Take(11).ToArray();
+				toolParams = new[] { tool.HeightComp, tool.MountAngle }.Concat(tool.Parameters).Concat(new double[11]).Take(11).ToArray();
 				nullHolder = tool.Holder == null;
 				ncHolder holder = tool.Holder ?? new ncHolder();
 				HolderType = holder.Type;
 				HolderColor = holder.Color;
 				HolderHeightCompensation = holder.HeightComp;
 				HolderStlFileName = holder.StlFileName;
-				h = holder.Parameters.Concat(new double[7]).Take(7).ToArray();
+				holderParams = holder.Parameters.Concat(new double[7]).Take(7).ToArray();
 			}
 
 			public string Name { get; set; }
@@ -336,29 +336,29 @@ namespace BeldeNiaApp
 			public Color Color { get; set; }
 			public ncTool.ToolType Type { get; set; }
 			public ncTool.ToolAxis Axis { get; set; }
-			public double HeightComp { get { return p[0]; } set { p[0] = value; } }
-			public double MountAngle { get { return p[1]; } set { p[1] = value; } }
+			public double HeightComp { get { return toolParams[0]; } set { toolParams[0] = value; } }
+			public double MountAngle { get { return toolParams[1]; } set { toolParams[1] = value; } }
 			public string StlFileName { get; set; }
-			public double CuttingLength { get { return p[2]; } set { p[2] = value; } }
-			public double NeckLength { get { return p[3]; } set { p[3] = value; } }
-			public double Diameter { get { return p[4]; } set { p[4] = value; } }
-			public double FlatRadius { get { return p[5]; } set { p[5] = value; } }
-			public double CornerRadius { get { return p[6]; } set { p[6] = value; } }
-			public double TaperAngle { get { return p[7]; } set { p[7] = value; } }
-			public double NeckAngle { get { return p[8]; } set { p[8] = value; } }
-			public double ShaftDiameter { get { return p[9]; } set { p[9] = value; } }
-			public double ShaftLength { get { return p[10]; } set { p[10] = value; } }
+			public double CuttingLength { get { return toolParams[2]; } set { toolParams[2] = value; } }
+			public double NeckLength { get { return toolParams[3]; } set { toolParams[3] = value; } }
+			public double Diameter { get { return toolParams[4]; } set { toolParams[4] = value; } }
+			public double FlatRadius { get { return toolParams[5]; } set { toolParams[5] = value; } }
+			public double CornerRadius { get { return toolParams[6]; } set { toolParams[6] = value; } }
+			public double TaperAngle { get { return toolParams[7]; } set { toolParams[7] = value; } }
+			public double NeckAngle { get { return toolParams[8]; } set { toolParams[8] = value; } }
+			public double ShaftDiameter { get { return toolParams[9]; } set { toolParams[9] = value; } }
+			public double ShaftLength { get { return toolParams[10]; } set { toolParams[10] = value; } }
 			[Category("Holder")] public ncHolder.HolderType HolderType { get; set; }
 			[Category("Holder")] public Color HolderColor { get; set; }
 			[Category("Holder")] public double HolderHeightCompensation { get; set; }
 			[Category("Holder")] public string HolderStlFileName { get; set; }
-			[Category("Holder")] public double D1 { get { return h[0]; } set { h[0] = value; } }
-			[Category("Holder")] public double D2 { get { return h[1]; } set { h[1] = value; } }
-			[Category("Holder")] public double D3 { get { return h[2]; } set { h[2] = value; } }
-			[Category("Holder")] public double D4 { get { return h[3]; } set { h[3] = value; } }
-			[Category("Holder")] public double F1 { get { return h[4]; } set { h[4] = value; } }
-			[Category("Holder")] public double F2 { get { return h[5]; } set { h[5] = value; } }
-			[Category("Holder")] public double TAPPER { get { return h[6]; } set { h[6] = value; } }
+			[Category("Holder")] public double D1 { get { return holderParams[0]; } set { holderParams[0] = value; } }
+			[Category("Holder")] public double D2 { get { return holderParams[1]; } set { holderParams[1] = value; } }
+			[Category("Holder")] public double D3 { get { return holderParams[2]; } set { holderParams[2] = value; } }
+			[Category("Holder")] public double D4 { get { return holderParams[3]; } set { holderParams[3] = value; } }
+			[Category("Holder")] public double F1 { get { return holderParams[4]; } set { holderParams[4] = value; } }
+			[Category("Holder")] public double F2 { get { return holderParams[5]; } set { holderParams[5] = value; } }
+			[Category("Holder")] public double TAPPER { get { return holderParams[6]; } set { holderParams[6] = value; } }
 
 			internal static readonly string[] MillRows = { "CuttingLength", "NeckLength", "Diameter", "FlatRadius", "CornerRadius", "TaperAngle", "NeckAngle", "ShaftDiameter", "ShaftLength" };
 			private static readonly string[] HolderRows = { "D1", "D2", "D3", "D4", "F1", "F2", "TAPPER" };
@@ -377,15 +377,15 @@ namespace BeldeNiaApp
 
 			public ncTool ncToolConvert () {
 				ncTool tool;
-				if (Type == ncTool.ToolType.LATHE) tool = new ncTool(Name, Nb, Color, p[0], p[1], StlFileName);
-				else if (IsMill) tool = new ncTool(Name, Nb, Color, p[0], p[1], p[2], p[3], p[4], p[5], p[6], p[7], p[8], p[9], p[10]);
+				if (Type == ncTool.ToolType.LATHE) tool = new ncTool(Name, Nb, Color, toolParams[0], toolParams[1], StlFileName);
+				else if (IsMill) tool = new ncTool(Name, Nb, Color, toolParams[0], toolParams[1], toolParams[2], toolParams[3], toolParams[4], toolParams[5], toolParams[6], toolParams[7], toolParams[8], toolParams[9], toolParams[10]);
 				else tool = new ncTool(Name, Nb, Color);
 				tool.Type = Type;
 				tool.Axis = Axis;
 				if (!nullHolder)
 				{
 					if (HolderType == ncHolder.HolderType.STL) tool.Holder = new ncHolder(HolderColor, HolderHeightCompensation, HolderStlFileName);
-					else tool.Holder = new ncHolder(HolderColor, h[0], h[1], h[2], h[3], h[4], h[5], h[6]);
+					else tool.Holder = new ncHolder(HolderColor, holderParams[0], holderParams[1], holderParams[2], holderParams[3], holderParams[4], holderParams[5], holderParams[6]);
 				}
 				return tool;
 			}
@@ -457,21 +457,21 @@ namespace BeldeNiaApp
 
 		internal class Descriptor : PropertyDescriptor
 		{
-			private CustomProperty p;
+			private CustomProperty property;
 			private bool readOnly;
-			public Descriptor (CustomProperty p, bool readOnly) : base(p.Name, null) {
-				this.p = p;
+			public Descriptor (CustomProperty property, bool readOnly) : base(property.Name, null) {
+				this.property = property;
 				this.readOnly = readOnly;
 			}
-			public override string Category { get { return p.Category; } }
-			public override string DisplayName { get { return p.DisplayName; } }
+			public override string Category { get { return property.Category; } }
+			public override string DisplayName { get { return property.DisplayName; } }
 			public override Type ComponentType { get { return typeof(CustomPropertyGrid); } }
 			public override bool IsReadOnly { get { return readOnly; } }
-			public override Type PropertyType { get { return p.Value.GetType(); } }
+			public override Type PropertyType { get { return property.Value.GetType(); } }
 			public override bool CanResetValue (object component) { return false; }
-			public override object GetValue (object component) { return p.Value; }
+			public override object GetValue (object component) { return property.Value; }
 			public override void SetValue (object component, object value) {
-				p.Value = value;
+				property.Value = value;
 				OnValueChanged(component, EventArgs.Empty);
 			}
 			public override void ResetValue (object component) { }

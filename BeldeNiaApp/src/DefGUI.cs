@@ -58,9 +58,9 @@ namespace BeldeNiaApp
 
 			//Actualizamos idioma
 			this.Text = language.Items["MACHINE"];
-			applyButton.Image       = (Image)Icons.GetBitmap("checkmark",		22, Color.Green);
+			applyButton.Image       = Icons.GetBitmap("checkmark",		22, Color.Green);
 			applyButton.Text		= language.Items["APPLY"];
-			cancelButton.Image      = (Image)Icons.GetBitmap("cross",			22, Color.Red);
+			cancelButton.Image      = Icons.GetBitmap("cross",			22, Color.Red);
 			cancelButton.Text 		= language.Items["CANCEL"];
 			mainButton.Text			= language.Items["MAIN"];
 			homeButton.Text			= language.Items["HOME"];
@@ -251,7 +251,7 @@ namespace BeldeNiaApp
 			
 			// Receives every table name, including inactive ones, along with mode and coordinate
 			// definition.
-			CustomPropertyGrid.OffstetsEditUpdateAttributes(offsetsEdit, def.Mode, def.CoordDef, def.OffsetTables.Select(x => x.Name).ToList());
+			CustomPropertyGrid.OffsetsEditUpdateAttributes(offsetsEdit, def.Mode, def.CoordDef, def.OffsetTables.Select(x => x.Name).ToList());
 
 			CustomPropertyGrid.UpdateRotAttributes(offsetsEdit, def.Mode, def.CoordDef);
 			CustomPropertyGrid.UpdateAttributes(offsetsEdit);

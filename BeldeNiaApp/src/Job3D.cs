@@ -17,7 +17,7 @@ using OpenTK;
 namespace BeldeNiaApp
 {
 	/// <summary>
-	/// Sirve de contenedor para el OpenGLControl que permite visualizar el control numérico
+	/// Sirve de contenedor para el GLControl de OpenTK que permite visualizar el control numérico
 	/// </summary>
 	public class Job3D : DockContent
 	{	

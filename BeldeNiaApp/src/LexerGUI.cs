@@ -5,7 +5,7 @@
  * what the selected item matches. The selection is held in entryID and linkID, which only the
  * tree's AfterSelect handler sets. Every toolbar handler reads them and edits the lexer list and
  * the tree nodes at the same indices, so node positions keep matching list positions. StyleVisible
- * and HightLight redraw the visible lines after edits and on every Scintilla UI update, and the
+ * and Highlight redraw the visible lines after edits and on every Scintilla UI update, and the
  * caller reads the result through GetLexer.
  */
 namespace BeldeNiaApp {
@@ -191,9 +191,9 @@ namespace BeldeNiaApp {
             Text = language.Items["LEXER"];
             // Replaces the designer image with a 22-pixel green checkmark; the cancel button gets
             // a red cross the same way two lines below.
-            applyButton.Image = (System.Drawing.Image)Icons.GetBitmap("checkmark", 22, System.Drawing.Color.Green);
+            applyButton.Image = Icons.GetBitmap("checkmark", 22, System.Drawing.Color.Green);
             applyButton.Text = language.Items["APPLY"];
-            cancelButton.Image = (System.Drawing.Image)Icons.GetBitmap("cross", 22, System.Drawing.Color.Red);
+            cancelButton.Image = Icons.GetBitmap("cross", 22, System.Drawing.Color.Red);
             cancelButton.Text = language.Items["CANCEL"];
             moveUpButton.Text = language.Items["MOVE_UP"];
             moveDownButton.Text = language.Items["MOVE_DOWN"];
@@ -240,7 +240,7 @@ namespace BeldeNiaApp {
             // Events are wired only after all three panels exist, because the handlers use
             // lexerTree, lexerProperties and lexerEdit.
             IniEventsForm();
-            // Building the tree selects nothing, so entryID and linkID stay -1 and HightLight
+            // Building the tree selects nothing, so entryID and linkID stay -1 and Highlight
             // draws nothing until the user clicks a node.
             LoadLexer();
             // The sample text is loaded before the first StyleVisible so that the preview opens
@@ -313,7 +313,7 @@ namespace BeldeNiaApp {
                 }
                 // Redraws the boxes for the new selection; the property grid has already been
                 // loaded by SelectEntry or SelectLink.
-                HightLight();
+                Highlight();
             };
             //Propertygrid
             lexerProperties.propertyGrid.PropertyValueChanged += (s, ea) => {
@@ -349,7 +349,7 @@ namespace BeldeNiaApp {
                 // Runs on every Scintilla UI update, such as a caret move or a scroll, because
                 // both methods only process the lines on screen.
                 StyleVisible();
-                HightLight();
+                Highlight();
             };
             //Movements and its reverse
             moveUpButton.Click += (s, ea) => {
@@ -415,13 +415,13 @@ namespace BeldeNiaApp {
                     lexer.LexerEntries.RemoveAt(entryID);
                     lexerTree.treeView.Nodes.RemoveAt(entryID);
                     // When the last entry goes, the grid is emptied, the tree is rebuilt empty and
-                    // the preview recoloured. The selection is reset last, so HightLight still
+                    // the preview recoloured. The selection is reset last, so Highlight still
                     // sees the old entryID and clears the existing boxes.
                     if (lexer.LexerEntries.Count == 0) {
                         SelectEntry(null);
                         LoadLexer();
                         StyleVisible();
-                        HightLight();
+                        Highlight();
                         entryID = -1;
                         linkID = -1;
                     };
@@ -488,13 +488,13 @@ namespace BeldeNiaApp {
             };
             clearButton.Click += (s, ea) => {
                 // Clears the lexer and resets everything in the same order as removing the last
-                // entry: HightLight still sees the old entryID and clears the boxes before the
+                // entry: Highlight still sees the old entryID and clears the boxes before the
                 // selection is set to -1.
                 lexer.LexerEntries.Clear();
                 SelectEntry(null);
                 LoadLexer();
                 StyleVisible();
-                HightLight();
+                Highlight();
                 entryID = -1;
                 linkID = -1;
             };
@@ -576,11 +576,11 @@ namespace BeldeNiaApp {
                 // and in column 2 the matching entry index, or a negative value when no entry
                 // matched.
                 int[,] styleTable = lexer.GetLineStyleTable(lexerEdit.scintilla.Lines[linePos].Text);
-                for (int linkID = 0; linkID < styleTable.GetLength(0); linkID++) {
+                for (int row = 0; row < styleTable.GetLength(0); row++) {
                     // Matched spans get the entry style and the rest get style 32: rows {0,4,1}
                     // and {4,3,-1} style 4 characters with 51, then 3 with 32.
-                    if (styleTable[linkID, 2] >= 0) lexerEdit.scintilla.SetStyling(styleTable[linkID, 1], 50 + styleTable[linkID, 2]);
-                    else lexerEdit.scintilla.SetStyling(styleTable[linkID, 1], 32);
+                    if (styleTable[row, 2] >= 0) lexerEdit.scintilla.SetStyling(styleTable[row, 1], 50 + styleTable[row, 2]);
+                    else lexerEdit.scintilla.SetStyling(styleTable[row, 1], 32);
                 }
             }
         }
@@ -588,41 +588,41 @@ namespace BeldeNiaApp {
         /// <summary>
         /// Apply entry highlight to text (if -1, entry is selected, otherwise link)
         /// </summary>
-        private void HightLight() {
+        private void Highlight() {
             // With nothing selected the method returns before clearing, so any earlier boxes
             // remain.
             if (entryID == -1) return;
-            int id = 10;
+            int indicator = 10;
             // Clears indicators across the document before drawing boxes on the visible lines.
             lexerEdit.scintilla.IndicatorClearRange(0, lexerEdit.scintilla.TextLength);
             // Indicator 10 is drawn as a black box; IndicatorCurrent must be set before
             // IndicatorFillRange, which fills with the current indicator.
-            lexerEdit.scintilla.Indicators[id].Style = ScintillaNET.IndicatorStyle.Box;
-            lexerEdit.scintilla.Indicators[id].ForeColor = System.Drawing.Color.Black;
-            lexerEdit.scintilla.IndicatorCurrent = id;
+            lexerEdit.scintilla.Indicators[indicator].Style = ScintillaNET.IndicatorStyle.Box;
+            lexerEdit.scintilla.Indicators[indicator].ForeColor = System.Drawing.Color.Black;
+            lexerEdit.scintilla.IndicatorCurrent = indicator;
             int firstLine = lexerEdit.scintilla.FirstVisibleLine;
             int lastLine = firstLine + lexerEdit.scintilla.LinesOnScreen;
             // The style table is recomputed from each line's text rather than read back from
             // Scintilla's styling.
             for (int linePos = firstLine; linePos <= lastLine; linePos++) {
                 int[,] styleTable = lexer.GetLineStyleTable(lexerEdit.scintilla.Lines[linePos].Text);
-                for (int styleTableLinePos = 0; styleTableLinePos < styleTable.GetLength(0); styleTableLinePos++) {
+                for (int row = 0; row < styleTable.GetLength(0); row++) {
                     // Only spans that the selected entry styled are considered.
-                    if (styleTable[styleTableLinePos, 2] == entryID) {
+                    if (styleTable[row, 2] == entryID) {
                         if (linkID == -1) {
                             // With an entry selected, the whole span is boxed at the line's
                             // document position plus the column offset.
-                            lexerEdit.scintilla.IndicatorFillRange(lexerEdit.scintilla.Lines[linePos].Position + styleTable[styleTableLinePos, 0], styleTable[styleTableLinePos, 1]);
+                            lexerEdit.scintilla.IndicatorFillRange(lexerEdit.scintilla.Lines[linePos].Position + styleTable[row, 0], styleTable[row, 1]);
                         }
                         else {
                             // With a link selected, the link is matched only inside the text of
                             // the entry's span, and GetMatch returns the offset and length within
                             // that substring.
-                            string backRef = lexerEdit.scintilla.Lines[linePos].Text.Substring(styleTable[styleTableLinePos, 0], styleTable[styleTableLinePos, 1]);
-                            int[] match = lexer.LexerEntries[entryID].Links[linkID].GetMatch(backRef);
+                            string spanText = lexerEdit.scintilla.Lines[linePos].Text.Substring(styleTable[row, 0], styleTable[row, 1]);
+                            int[] match = lexer.LexerEntries[entryID].Links[linkID].GetMatch(spanText);
                             // A span at column 4 with match {2,3} boxes 3 characters from column
                             // 6; a zero-length match draws nothing.
-                            if (match[1] > 0) lexerEdit.scintilla.IndicatorFillRange(lexerEdit.scintilla.Lines[linePos].Position + styleTable[styleTableLinePos, 0] + match[0], match[1]);
+                            if (match[1] > 0) lexerEdit.scintilla.IndicatorFillRange(lexerEdit.scintilla.Lines[linePos].Position + styleTable[row, 0] + match[0], match[1]);
                         }
                     }
                 }
@@ -663,15 +663,15 @@ namespace BeldeNiaApp {
         /// <summary>
         /// Draws bitmap with given background color
         /// </summary>
-        private System.Drawing.Bitmap DrawColorSquare(System.Drawing.Color BackColor, int Size, double MarginRatio) {
+        private System.Drawing.Bitmap DrawColorSquare(System.Drawing.Color color, int size, double marginRatio) {
             // The bitmap stays transparent outside the filled square, which leaves a margin round
             // the colour.
-            System.Drawing.Bitmap bitmap = new System.Drawing.Bitmap(Size, Size);
+            System.Drawing.Bitmap bitmap = new System.Drawing.Bitmap(size, size);
             using (System.Drawing.Graphics graphics = System.Drawing.Graphics.FromImage(bitmap)) {
                 // A width of 16 with ratio 0.15 gives a margin of 2, so a 12 by 12 square is
                 // filled at (2,2).
-                int margin = (int)(MarginRatio * bitmap.Width);
-                using (System.Drawing.SolidBrush solidBrush = new System.Drawing.SolidBrush(BackColor))
+                int margin = (int)(marginRatio * bitmap.Width);
+                using (System.Drawing.SolidBrush solidBrush = new System.Drawing.SolidBrush(color))
                     graphics.FillRectangle(solidBrush, margin, margin, bitmap.Width - 2 * margin, bitmap.Height - 2 * margin);
             }
             return bitmap;

@@ -17,7 +17,7 @@ namespace BeldeNiaApp
 		/// <summary>
 		/// Shows the tool alone; null clears the view.
 		/// </summary>
-		public void PLotTool(ncTool tool)
+		public void PlotTool(ncTool tool)
 		{
 			view.LoadTool(tool);
 		}

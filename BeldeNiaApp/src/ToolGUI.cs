@@ -60,9 +60,9 @@ namespace BeldeNiaApp
             // Cloning each tool keeps edits away from the caller's list.
             this.tools = new List<ncTool>();
 
-            foreach(ncTool _ in tools)
+            foreach(ncTool source in tools)
             {
-                this.tools.Add(_.Clone());
+                this.tools.Add(source.Clone());
             }
 
             // Kept by reference and read once, when the number strip is built on Load.
@@ -243,12 +243,12 @@ namespace BeldeNiaApp
                                     {
                                         if (lwi.Name == i.ToString())
                                         {
-                                            var nb_ = String.Empty;
+                                            var nbText = String.Empty;
                                             if (tools[i].Nb >= 0)
                                             {
-                                                nb_ = tools[i].Nb.ToString();
+                                                nbText = tools[i].Nb.ToString();
                                             }
-                                            lwi.SubItems[0].Text = nb_;
+                                            lwi.SubItems[0].Text = nbText;
                                             lwi.SubItems[1].BackColor = tools[i].Color;
                                             lwi.SubItems[2].Text = tools[i].Name;
                                         }
@@ -285,43 +285,43 @@ namespace BeldeNiaApp
                 if (ea.ChangedItem.Value.GetType() == typeof(ncTool.ToolType))
                 {
                     ncTool.ToolType t = (ncTool.ToolType)ea.ChangedItem.Value;
-                    ncTool _;
+                    ncTool newTool;
 
                     switch (t)
                     {
                         case (ncTool.ToolType.BALLNOSE):
-                            _ = new ncTool(toolEdit.Name, toolEdit.Nb, toolEdit.Color);
+                            newTool = new ncTool(toolEdit.Name, toolEdit.Nb, toolEdit.Color);
                             break;
                         case (ncTool.ToolType.LATHE):
-                            _ = new ncTool(toolEdit.Name, toolEdit.Nb, toolEdit.Color, 60.0, 0.0, "Probe.stl");
+                            newTool = new ncTool(toolEdit.Name, toolEdit.Nb, toolEdit.Color, 60.0, 0.0, "Probe.stl");
                             break;
                         case (ncTool.ToolType.CHAMFER):
-                            _ = new ncTool(toolEdit.Name, toolEdit.Nb, toolEdit.Color, 80.0, 2.5, 40.0, 40.0, 5.0, 2.5, 0.0, 0.0, 0.0, 6.0, 80.0);
+                            newTool = new ncTool(toolEdit.Name, toolEdit.Nb, toolEdit.Color, 80.0, 2.5, 40.0, 40.0, 5.0, 2.5, 0.0, 0.0, 0.0, 6.0, 80.0);
                             break;
                         case (ncTool.ToolType.CONE):
-                            _ = new ncTool(toolEdit.Name, toolEdit.Nb, toolEdit.Color, 80.0, 0.0, 40.0, 40.0, 5.0, 0.0, 2.5, 0.0, 0.0, 6.0, 80.0);
+                            newTool = new ncTool(toolEdit.Name, toolEdit.Nb, toolEdit.Color, 80.0, 0.0, 40.0, 40.0, 5.0, 0.0, 2.5, 0.0, 0.0, 6.0, 80.0);
                             break;
                         case (ncTool.ToolType.ENDMILL):
-                            _ = new ncTool(toolEdit.Name, toolEdit.Nb, toolEdit.Color, 80.0, 2.5, 40.0, 40.0, 5.0, 1.5, 1.0, 0.0, 0.0, 6.0, 80.0);
+                            newTool = new ncTool(toolEdit.Name, toolEdit.Nb, toolEdit.Color, 80.0, 2.5, 40.0, 40.0, 5.0, 1.5, 1.0, 0.0, 0.0, 6.0, 80.0);
                             break;
                         case (ncTool.ToolType.EMERALD):
-                            _ = new ncTool(toolEdit.Name, toolEdit.Nb, toolEdit.Color, 80.0, 1.25, 5.0, 20.0, 2.5, 1.25, 0.0, 0.0, 15.0, 6.0, 80.0);
+                            newTool = new ncTool(toolEdit.Name, toolEdit.Nb, toolEdit.Color, 80.0, 1.25, 5.0, 20.0, 2.5, 1.25, 0.0, 0.0, 15.0, 6.0, 80.0);
                             break;
                         case (ncTool.ToolType.EMERALDCHAMFER):
-                            _ = new ncTool(toolEdit.Name, toolEdit.Nb, toolEdit.Color, 80.0, 0.0, 5.0, 20.0, 2.5, 0.0, 1.25, 0.0, 15.0, 6.0, 80.0);
+                            newTool = new ncTool(toolEdit.Name, toolEdit.Nb, toolEdit.Color, 80.0, 0.0, 5.0, 20.0, 2.5, 0.0, 1.25, 0.0, 15.0, 6.0, 80.0);
                             break;
                         case (ncTool.ToolType.ENGRAVING):
-                            _ = new ncTool(toolEdit.Name, toolEdit.Nb, toolEdit.Color, 80.0, 0.0, 40.0, 40.0, 5.0, 0.0, 5.0, 0.0, 0.0, 6.0, 80.0);
+                            newTool = new ncTool(toolEdit.Name, toolEdit.Nb, toolEdit.Color, 80.0, 0.0, 40.0, 40.0, 5.0, 0.0, 5.0, 0.0, 0.0, 6.0, 80.0);
                             break;
                         case (ncTool.ToolType.LENSCUTTER):
-                            _ = new ncTool(toolEdit.Name, toolEdit.Nb, toolEdit.Color, 80.0, 0.0, 40.0, 40.0, 5.0, 2.5, 2.5, 45.0, 0.0, 6.0, 80.0);
+                            newTool = new ncTool(toolEdit.Name, toolEdit.Nb, toolEdit.Color, 80.0, 0.0, 40.0, 40.0, 5.0, 2.5, 2.5, 45.0, 0.0, 6.0, 80.0);
                             break;
                         default:
-                            _ = new ncTool(toolEdit.Name, toolEdit.Nb, toolEdit.Color);
+                            newTool = new ncTool(toolEdit.Name, toolEdit.Nb, toolEdit.Color);
                             break;
                     }
                     // The constructors give only PROBE, LATHE or ENDMILL, so the chosen type is set.
-                    _.Type = t;
+                    newTool.Type = t;
 
                     // The holder is rebuilt on the new tool from the edit fields, as an STL or a
                     // parametric holder, unless the edit has no holder.
@@ -329,17 +329,17 @@ namespace BeldeNiaApp
                     {
                         if (toolEdit.HolderType == ncHolder.HolderType.STL)
                         {
-                            _.Holder = new ncHolder(toolEdit.HolderColor, toolEdit.HolderHeightCompensation, toolEdit.HolderStlFileName);
+                            newTool.Holder = new ncHolder(toolEdit.HolderColor, toolEdit.HolderHeightCompensation, toolEdit.HolderStlFileName);
                         }
                         else
                         {
-                            _.Holder = new ncHolder(toolEdit.HolderColor, toolEdit.D1, toolEdit.D2, toolEdit.D3, toolEdit.D4, toolEdit.F1, toolEdit.F2, toolEdit.TAPPER);
+                            newTool.Holder = new ncHolder(toolEdit.HolderColor, toolEdit.D1, toolEdit.D2, toolEdit.D3, toolEdit.D4, toolEdit.F1, toolEdit.F2, toolEdit.TAPPER);
                         }
                     }
 
                     // Rebuilding the edit from the new tool makes the grid show the new type's
                     // parameters.
-                    toolEdit = new CustomPropertyGrid.ToolEdit(_);
+                    toolEdit = new CustomPropertyGrid.ToolEdit(newTool);
                 }
                 else if (ea.ChangedItem.Value.GetType() == typeof(ncHolder.HolderType))
                 {
@@ -347,19 +347,19 @@ namespace BeldeNiaApp
 
                     // Switching holder type keeps the color and, for STL, the height compensation;
                     // the other holder values restart at defaults.
-                    ncTool _ = toolEdit.ncToolConvert();
+                    ncTool newTool = toolEdit.ncToolConvert();
 
                     if (t == ncHolder.HolderType.STL)
                     {
-                        _.Holder = new ncHolder(_.Holder.Color, _.Holder.HeightComp, "Holder.stl");
+                        newTool.Holder = new ncHolder(newTool.Holder.Color, newTool.Holder.HeightComp, "Holder.stl");
                     }
                     else
                     {
-                        // These are the same values the add-holder button gives when d = 8.
-                        _.Holder = new ncHolder(_.Holder.Color, 20, 40, 30, 20, 40, 10, 8);
+                        // These are the same values the add-holder button gives when diameter = 8.
+                        newTool.Holder = new ncHolder(newTool.Holder.Color, 20, 40, 30, 20, 40, 10, 8);
                     }
 
-                    toolEdit = new CustomPropertyGrid.ToolEdit(_);
+                    toolEdit = new CustomPropertyGrid.ToolEdit(newTool);
                 }
 
                 // Every edit, type changes included, is written back as a fresh tool replacing the
@@ -367,7 +367,7 @@ namespace BeldeNiaApp
                 tool = toolEdit.ncToolConvert();
                 tools[selID] = tool;
                 SelectTool(tools[selID]);
-                tool3D.PLotTool(tools[selID]);
+                tool3D.PlotTool(tools[selID]);
                           
                 // Same uniqueness rule as the number buttons: a number typed into the grid is
                 // taken away from any other tool.
@@ -389,14 +389,14 @@ namespace BeldeNiaApp
                     {
                         if (lwi.Name == i.ToString())
                         {
-                            var nb_ = String.Empty;
+                            var nbText = String.Empty;
                             
                             if (tools[i].Nb >= 0)
                             {
-                                nb_ = tools[i].Nb.ToString();
+                                nbText = tools[i].Nb.ToString();
                             }
                             
-                            lwi.SubItems[0].Text = nb_;
+                            lwi.SubItems[0].Text = nbText;
                             lwi.SubItems[1].BackColor = tools[i].Color;
                             lwi.SubItems[2].Text = tools[i].Name;
                         }
@@ -440,17 +440,17 @@ namespace BeldeNiaApp
                     lwi.SubItems[2].BackColor = this.toolList.listView.BackColor;
                 }
 
-                int nb;
+                int index;
                 // Name holds the tool index set by LoadFileTools.
-                if(int.TryParse(ea.Item.Name, out nb))
+                if(int.TryParse(ea.Item.Name, out index))
                 {
                     // Only a change of index reloads the grid and the 3D view, so re-entering this
                     // handler for the same row does no work.
-                    if (selID != nb)
+                    if (selID != index)
                     {
-                        selID = nb;
+                        selID = index;
                         SelectTool(tools[selID]);
-                        tool3D.PLotTool(tools[selID]);
+                        tool3D.PlotTool(tools[selID]);
                     }
                 }
                 
@@ -497,7 +497,7 @@ namespace BeldeNiaApp
                     {
                         selID = -1;
                         SelectTool(null);
-                        tool3D.PLotTool(null);
+                        tool3D.PlotTool(null);
                     }
                 }
             };
@@ -532,7 +532,7 @@ namespace BeldeNiaApp
                 tools[selID].Nb = nb;
                 this.toolList.listView.Items[selID.ToString()].SubItems[2].Text = tools[selID].Name;
                 SelectTool(tools[selID]);
-                tool3D.PLotTool(tools[selID]);
+                tool3D.PlotTool(tools[selID]);
             };
 
             addHolderButton.Click += (object s, EventArgs ea) =>
@@ -542,19 +542,19 @@ namespace BeldeNiaApp
                     return;
                 }
 
-                // d scales the default holder: it is 8 for lathe, ball-nose and probe tools, and
+                // diameter scales the default holder: it is 8 for lathe, ball-nose and probe tools, and
                 // Parameters[2] of the tool otherwise.
-                double d = 8.0;
+                double diameter = 8.0;
                 if ((tools[selID].Type != ncTool.ToolType.LATHE) && (tools[selID].Type != ncTool.ToolType.BALLNOSE) && (tools[selID].Type != ncTool.ToolType.PROBE))
                 {
-                    d = tools[selID].Parameters[2];
+                    diameter = tools[selID].Parameters[2];
                 }
                                 
-                // Each holder size is scaled by d/8: d = 16 gives 40, 80, 60, 40, 80 and 20, while
+                // Each holder size is scaled by diameter/8: diameter = 16 gives 40, 80, 60, 40, 80 and 20, while
                 // the last value stays 8.
-                tools[selID].Holder = new ncHolder(Color.Lime, 20.0 * d / 8.0, 40.0 * d / 8.0, 30.0 * d / 8.0, 20.0 * d / 8.0, 40.0 * d / 8.0, 10.0 * d / 8.0, 8.0);
+                tools[selID].Holder = new ncHolder(Color.Lime, 20.0 * diameter / 8.0, 40.0 * diameter / 8.0, 30.0 * diameter / 8.0, 20.0 * diameter / 8.0, 40.0 * diameter / 8.0, 10.0 * diameter / 8.0, 8.0);
                 SelectTool(tools[selID]);
-                tool3D.PLotTool(tools[selID]);
+                tool3D.PlotTool(tools[selID]);
             };
 
             removeHolderButton.Click += (object s, EventArgs ea) =>
@@ -564,7 +564,7 @@ namespace BeldeNiaApp
                     // The grid and the preview are reloaded so the holder disappears from both.
                     tools[selID].Holder = null;
                     SelectTool(tools[selID]);
-                    tool3D.PLotTool(tools[selID]);
+                    tool3D.PlotTool(tools[selID]);
                 }
             };
 
@@ -593,7 +593,7 @@ namespace BeldeNiaApp
                 // are reloaded.
                 tools[selID].Holder = copyHolder;
                 SelectTool(tools[selID]);
-                tool3D.PLotTool(tools[selID]);
+                tool3D.PlotTool(tools[selID]);
             };
         }
 
