@@ -17,167 +17,167 @@ namespace Lookup {
     internal class ToolpathBuilder {
         /// <summary>
         /// Returns one AxesModel per visible tool part, all stamped with the tool's Nb so they can
-        /// be grouped later. A point tool gives a single axis-cross model colored from g. Any other
+        /// be grouped later. A point tool gives a single axis-cross model colored from pointColor. Any other
         /// tool gives a cutter model, then a grey shaft model unless the cutter came from an STL
         /// file. A holder model is appended in both cases when the tool has a holder. The list is
         /// never empty: for a point tool without a holder it holds one entry; for a profile tool
         /// with a holder it holds three, in the order cutter, shaft, holder.
         /// </summary>
-        internal static System.Collections.Generic.List<ToolpathBuilder.AxesModel> BuildToolModels(BeldeNia.ncTool f, System.Drawing.Color g) {
-            System.Collections.Generic.List<ToolpathBuilder.AxesModel> h = new System.Collections.Generic.List<ToolpathBuilder.AxesModel>();
-            global::Lookup.MeshTools.Mesh i;
-            // Passed as both step arguments to every revolve call in this method; CutterModel,
+        internal static System.Collections.Generic.List<ToolpathBuilder.AxesModel> BuildToolModels(BeldeNia.ncTool tool, System.Drawing.Color pointColor) {
+            System.Collections.Generic.List<ToolpathBuilder.AxesModel> models = new System.Collections.Generic.List<ToolpathBuilder.AxesModel>();
+            global::Lookup.MeshTools.Mesh mesh;
+            // Passed as both step arguments to every revolve call in this method; TripodModel,
             // StockModel and ArrowModel each declare their own copy of the same literal, so
             // editing one leaves the others unchanged.
-            float j = 0.09817477f;
-            BeldeNia.ncHolder k;
+            float sectorRadian = 0.09817477f;
+            BeldeNia.ncHolder holder;
             // A point tool has no solid geometry, so only the crossed axis lines are built, and
             // tint and color both come from the caller's color rather than the tool's own Color.
-            if (f.Type == BeldeNia.ncTool.ToolType.PROBE) {
-                ToolpathBuilder.AxesModel l = new ToolpathBuilder.AxesModel();
-                l.IsVisible = true;
-                l.ToolNumber = f.Nb;
+            if (tool.Type == BeldeNia.ncTool.ToolType.PROBE) {
+                ToolpathBuilder.AxesModel pointModel = new ToolpathBuilder.AxesModel();
+                pointModel.IsVisible = true;
+                pointModel.ToolNumber = tool.Nb;
                 // Each 0..255 byte channel is divided by 255 to give a 0..1 float, so R = 255
                 // becomes 1.0 and R = 51 becomes 0.2.
-                l.Tint = new OpenTK.Vector3(((float) g.R) / 255f, ((float) g.G) / 255f, ((float) g.B) / 255f);
-                l.Color = new OpenTK.Vector3(((float) g.R) / 255f, ((float) g.G) / 255f, ((float) g.B) / 255f);
+                pointModel.Tint = new OpenTK.Vector3(((float) pointColor.R) / 255f, ((float) pointColor.G) / 255f, ((float) pointColor.B) / 255f);
+                pointModel.Color = new OpenTK.Vector3(((float) pointColor.R) / 255f, ((float) pointColor.G) / 255f, ((float) pointColor.B) / 255f);
                 // Far extent 1E+06 and near extent 1 make each axis reach far out in both
                 // directions, with a separate central piece from -1 to 1.
-                l.AddAxisLines(1E+06f, 1f);
-                h.Add(l);
+                pointModel.AddAxisLines(1E+06f, 1f);
+                models.Add(pointModel);
             } else {
-                ToolpathBuilder.AxesModel m = new ToolpathBuilder.AxesModel();
-                m.IsVisible = true;
-                m.ToolNumber = f.Nb;
-                // A fresh mesh is needed because the revolve calls below write into i by reference
+                ToolpathBuilder.AxesModel cutterModel = new ToolpathBuilder.AxesModel();
+                cutterModel.IsVisible = true;
+                cutterModel.ToolNumber = tool.Nb;
+                // A fresh mesh is needed because the revolve calls below write into mesh by reference
                 // and would otherwise add to older content.
-                i = new global::Lookup.MeshTools.Mesh();
+                mesh = new global::Lookup.MeshTools.Mesh();
                 // An STL cutter is loaded as is with a default part position and prepared; every
-                // other type is built from its cutter profile. The STL path replaces i entirely,
+                // other type is built from its cutter profile. The STL path replaces mesh entirely,
                 // so the mesh created just above is dropped.
-                if (f.Type == BeldeNia.ncTool.ToolType.LATHE) {
-                    i = global::Lookup.MeshTools.LoadModel(f.StlFileName, new BeldeNia.ncPartPos());
-                    i.Prepare();
+                if (tool.Type == BeldeNia.ncTool.ToolType.LATHE) {
+                    mesh = global::Lookup.MeshTools.LoadModel(tool.StlFileName, new BeldeNia.ncPartPos());
+                    mesh.Prepare();
                 } else {
-                    // Surface and segment revolves both write into the same mesh, so i ends up
+                    // Surface and segment revolves both write into the same mesh, so mesh ends up
                     // holding triangles for shading and segments for the outline; AddGeometry
                     // later copies both kinds.
-                    global::Lookup.MeshTools.RevolveProfileSurface(f.CutterGeo, ref i, 2, j, j);
-                    global::Lookup.MeshTools.RevolveProfileSegments(f.CutterGeo, ref i, 2, j);
+                    global::Lookup.MeshTools.RevolveProfileSurface(tool.CutterGeo, ref mesh, 2, sectorRadian, sectorRadian);
+                    global::Lookup.MeshTools.RevolveProfileSegments(tool.CutterGeo, ref mesh, 2, sectorRadian);
                 }
                 // The mount-angle rotation is applied before any axis swap or mirror, so the angle
                 // is always measured in the tool's own frame; reordering these calls would spin
                 // the part about a different axis once it has been swapped.
-                global::Lookup.MeshTools.Rotate(ref i, 0f, 0f, (float) f.MountAngle);
+                global::Lookup.MeshTools.Rotate(ref mesh, 0f, 0f, (float) tool.MountAngle);
                 // Each axis value triggers at most one of the following five calls, since they all
                 // compare the same enum field. kTAX swaps X with Z, kTAY swaps Y with Z, kTAXN
                 // mirrors Z, kTAYN mirrors Y and kTAZN mirrors X. Any other axis value leaves the
                 // mesh as built. The same five-way chain is repeated for the shaft and the holder
                 // so that all parts stay aligned.
-                if (f.Axis == BeldeNia.ncTool.ToolAxis.kTAX) {
-                    global::Lookup.MeshTools.SwapXZAxes(ref i);
+                if (tool.Axis == BeldeNia.ncTool.ToolAxis.kTAX) {
+                    global::Lookup.MeshTools.SwapXZAxes(ref mesh);
                 }
-                if (f.Axis == BeldeNia.ncTool.ToolAxis.kTAY) {
-                    global::Lookup.MeshTools.SwapYZAxes(ref i);
+                if (tool.Axis == BeldeNia.ncTool.ToolAxis.kTAY) {
+                    global::Lookup.MeshTools.SwapYZAxes(ref mesh);
                 }
-                if (f.Axis == BeldeNia.ncTool.ToolAxis.kTAXN) {
-                    global::Lookup.MeshTools.MirrorZ(ref i);
+                if (tool.Axis == BeldeNia.ncTool.ToolAxis.kTAXN) {
+                    global::Lookup.MeshTools.MirrorZ(ref mesh);
                 }
-                if (f.Axis == BeldeNia.ncTool.ToolAxis.kTAYN) {
-                    global::Lookup.MeshTools.MirrorY(ref i);
+                if (tool.Axis == BeldeNia.ncTool.ToolAxis.kTAYN) {
+                    global::Lookup.MeshTools.MirrorY(ref mesh);
                 }
-                if (f.Axis == BeldeNia.ncTool.ToolAxis.kTAZN) {
-                    global::Lookup.MeshTools.MirrorX(ref i);
+                if (tool.Axis == BeldeNia.ncTool.ToolAxis.kTAZN) {
+                    global::Lookup.MeshTools.MirrorX(ref mesh);
                 }
                 // Copies the mesh's triangles and segments into flat lists with sequential
                 // indices; it is called once on this fresh model, which keeps one index per
                 // vertex.
-                m.AddGeometry(i);
+                cutterModel.AddGeometry(mesh);
                 // Solid parts get a zero tint and take their shading color from the tool's own
                 // Color, unlike the point tool, which uses the caller's color for both.
-                m.Tint = new OpenTK.Vector3(0f, 0f, 0f);
-                m.Color = new OpenTK.Vector3(((float) f.Color.R) / 255f, ((float) f.Color.G) / 255f, ((float) f.Color.B) / 255f);
-                h.Add(m);
+                cutterModel.Tint = new OpenTK.Vector3(0f, 0f, 0f);
+                cutterModel.Color = new OpenTK.Vector3(((float) tool.Color.R) / 255f, ((float) tool.Color.G) / 255f, ((float) tool.Color.B) / 255f);
+                models.Add(cutterModel);
                 // STL cutters are taken as complete, so only profile-built tools get a separate
                 // shaft mesh from ShaftGeo.
-                if (!(f.Type == BeldeNia.ncTool.ToolType.LATHE)) {
-                    ToolpathBuilder.AxesModel n = new ToolpathBuilder.AxesModel();
-                    n.IsVisible = true;
-                    n.ToolNumber = f.Nb;
+                if (!(tool.Type == BeldeNia.ncTool.ToolType.LATHE)) {
+                    ToolpathBuilder.AxesModel shaftModel = new ToolpathBuilder.AxesModel();
+                    shaftModel.IsVisible = true;
+                    shaftModel.ToolNumber = tool.Nb;
                     // Reset again so the shaft mesh does not inherit the cutter's triangles, which
-                    // are still in i at this point.
-                    i = new global::Lookup.MeshTools.Mesh();
-                    global::Lookup.MeshTools.RevolveProfileSurface(f.ShaftGeo, ref i, 2, j, j);
-                    global::Lookup.MeshTools.RevolveProfileSegments(f.ShaftGeo, ref i, 2, j);
-                    global::Lookup.MeshTools.Rotate(ref i, 0f, 0f, (float) f.MountAngle);
-                    if (f.Axis == BeldeNia.ncTool.ToolAxis.kTAX) {
-                        global::Lookup.MeshTools.SwapXZAxes(ref i);
+                    // are still in mesh at this point.
+                    mesh = new global::Lookup.MeshTools.Mesh();
+                    global::Lookup.MeshTools.RevolveProfileSurface(tool.ShaftGeo, ref mesh, 2, sectorRadian, sectorRadian);
+                    global::Lookup.MeshTools.RevolveProfileSegments(tool.ShaftGeo, ref mesh, 2, sectorRadian);
+                    global::Lookup.MeshTools.Rotate(ref mesh, 0f, 0f, (float) tool.MountAngle);
+                    if (tool.Axis == BeldeNia.ncTool.ToolAxis.kTAX) {
+                        global::Lookup.MeshTools.SwapXZAxes(ref mesh);
                     }
-                    if (f.Axis == BeldeNia.ncTool.ToolAxis.kTAY) {
-                        global::Lookup.MeshTools.SwapYZAxes(ref i);
+                    if (tool.Axis == BeldeNia.ncTool.ToolAxis.kTAY) {
+                        global::Lookup.MeshTools.SwapYZAxes(ref mesh);
                     }
-                    if (f.Axis == BeldeNia.ncTool.ToolAxis.kTAXN) {
-                        global::Lookup.MeshTools.MirrorZ(ref i);
+                    if (tool.Axis == BeldeNia.ncTool.ToolAxis.kTAXN) {
+                        global::Lookup.MeshTools.MirrorZ(ref mesh);
                     }
-                    if (f.Axis == BeldeNia.ncTool.ToolAxis.kTAYN) {
-                        global::Lookup.MeshTools.MirrorY(ref i);
+                    if (tool.Axis == BeldeNia.ncTool.ToolAxis.kTAYN) {
+                        global::Lookup.MeshTools.MirrorY(ref mesh);
                     }
-                    if (f.Axis == BeldeNia.ncTool.ToolAxis.kTAZN) {
-                        global::Lookup.MeshTools.MirrorX(ref i);
+                    if (tool.Axis == BeldeNia.ncTool.ToolAxis.kTAZN) {
+                        global::Lookup.MeshTools.MirrorX(ref mesh);
                     }
-                    n.AddGeometry(i);
-                    n.Tint = new OpenTK.Vector3(0f, 0f, 0f);
+                    shaftModel.AddGeometry(mesh);
+                    shaftModel.Tint = new OpenTK.Vector3(0f, 0f, 0f);
                     // The shaft always gets a fixed light grey of 0.8 on each channel, regardless
                     // of the tool or holder color.
-                    n.Color = new OpenTK.Vector3(0.8f, 0.8f, 0.8f);
-                    h.Add(n);
+                    shaftModel.Color = new OpenTK.Vector3(0.8f, 0.8f, 0.8f);
+                    models.Add(shaftModel);
                 }
             }
             // The holder is optional and is checked for point tools as well, so a point tool with
             // a holder yields two models.
-            if (null != (k = f.Holder)) {
-                ToolpathBuilder.AxesModel o = new ToolpathBuilder.AxesModel();
-                o.IsVisible = true;
-                o.ToolNumber = f.Nb;
-                i = new global::Lookup.MeshTools.Mesh();
+            if (null != (holder = tool.Holder)) {
+                ToolpathBuilder.AxesModel holderModel = new ToolpathBuilder.AxesModel();
+                holderModel.IsVisible = true;
+                holderModel.ToolNumber = tool.Nb;
+                mesh = new global::Lookup.MeshTools.Mesh();
                 // Only an exactly empty file name falls back to the HolderGeo profile; any other
                 // string is handed to LoadModel as a path.
-                if (k.StlFileName != string.Empty) {
-                    i = global::Lookup.MeshTools.LoadModel(k.StlFileName, new BeldeNia.ncPartPos());
-                    i.Prepare();
+                if (holder.StlFileName != string.Empty) {
+                    mesh = global::Lookup.MeshTools.LoadModel(holder.StlFileName, new BeldeNia.ncPartPos());
+                    mesh.Prepare();
                 } else {
-                    global::Lookup.MeshTools.RevolveProfileSurface(k.HolderGeo, ref i, 2, j, j);
-                    global::Lookup.MeshTools.RevolveProfileSegments(k.HolderGeo, ref i, 2, j);
+                    global::Lookup.MeshTools.RevolveProfileSurface(holder.HolderGeo, ref mesh, 2, sectorRadian, sectorRadian);
+                    global::Lookup.MeshTools.RevolveProfileSegments(holder.HolderGeo, ref mesh, 2, sectorRadian);
                 }
                 // The HeightComp shift along Z happens before the rotation and axis changes, so
                 // the holder sits HeightComp above the tool's own origin and moves together with
                 // the cutter when the axis is swapped or mirrored. For example, HeightComp = 50
                 // with axis kTAX places the holder 50 along X once the XZ swap has run.
-                global::Lookup.MeshTools.Translate(ref i, 0f, 0f, (float) f.HeightComp);
-                global::Lookup.MeshTools.Rotate(ref i, 0f, 0f, (float) f.MountAngle);
-                if (f.Axis == BeldeNia.ncTool.ToolAxis.kTAX) {
-                    global::Lookup.MeshTools.SwapXZAxes(ref i);
+                global::Lookup.MeshTools.Translate(ref mesh, 0f, 0f, (float) tool.HeightComp);
+                global::Lookup.MeshTools.Rotate(ref mesh, 0f, 0f, (float) tool.MountAngle);
+                if (tool.Axis == BeldeNia.ncTool.ToolAxis.kTAX) {
+                    global::Lookup.MeshTools.SwapXZAxes(ref mesh);
                 }
-                if (f.Axis == BeldeNia.ncTool.ToolAxis.kTAY) {
-                    global::Lookup.MeshTools.SwapYZAxes(ref i);
+                if (tool.Axis == BeldeNia.ncTool.ToolAxis.kTAY) {
+                    global::Lookup.MeshTools.SwapYZAxes(ref mesh);
                 }
-                if (f.Axis == BeldeNia.ncTool.ToolAxis.kTAXN) {
-                    global::Lookup.MeshTools.MirrorZ(ref i);
+                if (tool.Axis == BeldeNia.ncTool.ToolAxis.kTAXN) {
+                    global::Lookup.MeshTools.MirrorZ(ref mesh);
                 }
-                if (f.Axis == BeldeNia.ncTool.ToolAxis.kTAYN) {
-                    global::Lookup.MeshTools.MirrorY(ref i);
+                if (tool.Axis == BeldeNia.ncTool.ToolAxis.kTAYN) {
+                    global::Lookup.MeshTools.MirrorY(ref mesh);
                 }
-                if (f.Axis == BeldeNia.ncTool.ToolAxis.kTAZN) {
-                    global::Lookup.MeshTools.MirrorX(ref i);
+                if (tool.Axis == BeldeNia.ncTool.ToolAxis.kTAZN) {
+                    global::Lookup.MeshTools.MirrorX(ref mesh);
                 }
-                o.AddGeometry(i);
-                o.Tint = new OpenTK.Vector3(0f, 0f, 0f);
+                holderModel.AddGeometry(mesh);
+                holderModel.Tint = new OpenTK.Vector3(0f, 0f, 0f);
                 // The holder's color comes from the holder object, not the tool, so a tool and its
                 // holder can be shaded differently.
-                o.Color = new OpenTK.Vector3(((float) k.Color.R) / 255f, ((float) k.Color.G) / 255f, ((float) k.Color.B) / 255f);
-                h.Add(o);
+                holderModel.Color = new OpenTK.Vector3(((float) holder.Color.R) / 255f, ((float) holder.Color.G) / 255f, ((float) holder.Color.B) / 255f);
+                models.Add(holderModel);
             }
-            return h;
+            return models;
         }
         public ToolpathBuilder() {
         }
@@ -199,31 +199,31 @@ namespace Lookup {
             /// Creates an empty path that carries only its key; Color keeps its default zero value
             /// and no geometry is added, so the bounds methods return their start values.
             /// </summary>
-            internal LinePath(string f) {
+            internal LinePath(string moveKey) {
                 this.IndexCount = 0;
                 this.VertexCount = 0;
                 this.Spare = 0;
                 this.Indices = new System.Collections.Generic.List<System.Int32>();
                 this.Vertices = new System.Collections.Generic.List<OpenTK.Vector3>();
                 this.Mesh = null;
-                this.MoveKey = f;
+                this.MoveKey = moveKey;
             }
             /// <summary>
             /// When the move list is empty, nothing is set: Color stays zero, MoveKey stays null
             /// and both lists stay empty. Otherwise the key is the first move's MoveGuid and the
             /// geometry is built at once.
             /// </summary>
-            internal LinePath(System.Collections.Generic.List<BeldeNia.ncMove> f, System.Drawing.Color g) {
+            internal LinePath(System.Collections.Generic.List<BeldeNia.ncMove> moves, System.Drawing.Color color) {
                 this.IndexCount = 0;
                 this.VertexCount = 0;
                 this.Spare = 0;
                 this.Indices = new System.Collections.Generic.List<System.Int32>();
                 this.Vertices = new System.Collections.Generic.List<OpenTK.Vector3>();
                 this.Mesh = null;
-                if (System.Linq.Enumerable.Any<BeldeNia.ncMove>(f)) {
-                    this.Color = new OpenTK.Vector3(((float) g.R) / 255f, ((float) g.G) / 255f, ((float) g.B) / 255f);
-                    this.MoveKey = System.Linq.Enumerable.First<BeldeNia.ncMove>(f).MoveGuid;
-                    this.BuildGeometry(f);
+                if (System.Linq.Enumerable.Any<BeldeNia.ncMove>(moves)) {
+                    this.Color = new OpenTK.Vector3(((float) color.R) / 255f, ((float) color.G) / 255f, ((float) color.B) / 255f);
+                    this.MoveKey = System.Linq.Enumerable.First<BeldeNia.ncMove>(moves).MoveGuid;
+                    this.BuildGeometry(moves);
                 }
             }
             /// <summary>
@@ -232,15 +232,15 @@ namespace Lookup {
             /// index list is 0,1, 1,2, 2,3. The indices start at 0 and do not allow for vertices
             /// already in the list, so this runs only once, from the constructor, on empty lists.
             /// </summary>
-            private void BuildGeometry(System.Collections.Generic.List<BeldeNia.ncMove> f) {
+            private void BuildGeometry(System.Collections.Generic.List<BeldeNia.ncMove> moves) {
                 int h;
                 // Only the first move's start point is used; each later move is assumed to start
                 // where the one before ended, so the path is drawn as one connected line.
-                this.Vertices.Add(new OpenTK.Vector3((float) System.Linq.Enumerable.First<BeldeNia.ncMove>(f).P0.X, (float) System.Linq.Enumerable.First<BeldeNia.ncMove>(f).P0.Y, (float) System.Linq.Enumerable.First<BeldeNia.ncMove>(f).P0.Z));
+                this.Vertices.Add(new OpenTK.Vector3((float) System.Linq.Enumerable.First<BeldeNia.ncMove>(moves).P0.X, (float) System.Linq.Enumerable.First<BeldeNia.ncMove>(moves).P0.Y, (float) System.Linq.Enumerable.First<BeldeNia.ncMove>(moves).P0.Z));
                 this.VertexCount++;
                 h = 0;
-                while (h < System.Linq.Enumerable.Count<BeldeNia.ncMove>(f)) {
-                    this.Vertices.Add(new OpenTK.Vector3((float) f[h].P.X, (float) f[h].P.Y, (float) f[h].P.Z));
+                while (h < System.Linq.Enumerable.Count<BeldeNia.ncMove>(moves)) {
+                    this.Vertices.Add(new OpenTK.Vector3((float) moves[h].P.X, (float) moves[h].P.Y, (float) moves[h].P.Z));
                     this.VertexCount++;
                     // Move h runs from vertex h to vertex h + 1, because vertex 0 is the extra
                     // start point.
@@ -296,12 +296,12 @@ namespace Lookup {
                 return f;
             }
             /// <summary>
-            /// Returns a copy of the first IndexCount indices with f added to each, so the path can
+            /// Returns a copy of the first IndexCount indices with offset added to each, so the path can
             /// be appended to a shared vertex buffer. If this path's vertices start at position 100
-            /// in that buffer, f = 100 turns index pair 0,1 into 100,101. An empty path returns a
+            /// in that buffer, offset = 100 turns index pair 0,1 into 100,101. An empty path returns a
             /// zero-length array.
             /// </summary>
-            internal int[] GetIndices(int f = 0) {
+            internal int[] GetIndices(int offset = 0) {
                 int[] g;
                 if (this.IndexCount < 1) {
                     return new int[0];
@@ -309,7 +309,7 @@ namespace Lookup {
                 g = new int[this.IndexCount];
                 int h = 0;
                 while (h < this.IndexCount) {
-                    g[h] = this.Indices[h] + f;
+                    g[h] = this.Indices[h] + offset;
                     h += 1;
                 }
                 return g;
@@ -341,7 +341,7 @@ namespace Lookup {
             /// other geometry in one buffer; a strip that has no triangles returns a zero-length
             /// array.
             /// </summary>
-            internal int[] GetIndices(int f = 0) {
+            internal int[] GetIndices(int offset = 0) {
                 int[] g;
                 if (this.IndexCount < 1) {
                     return new int[0];
@@ -349,7 +349,7 @@ namespace Lookup {
                 g = new int[this.IndexCount];
                 int h = 0;
                 while (h < this.IndexCount) {
-                    g[h] = this.Indices[h] + f;
+                    g[h] = this.Indices[h] + offset;
                     h += 1;
                 }
                 return g;
@@ -360,24 +360,24 @@ namespace Lookup {
             /// run once on a fresh instance. An empty list throws from First before anything is
             /// added.
             /// </summary>
-            internal void BuildGeometry(System.Collections.Generic.List<BeldeNia.ncMove> f) {
+            internal void BuildGeometry(System.Collections.Generic.List<BeldeNia.ncMove> moves) {
                 int h;
                 OpenTK.Vector3 i;
                 OpenTK.Vector3 j;
                 OpenTK.Vector3 n;
                 // If the first move is a rapid, the whole run gets no strip, even when later moves
                 // in the list are not rapids.
-                if (System.Linq.Enumerable.First<BeldeNia.ncMove>(f).Type == BeldeNia.ncMove.MoveType.Rapid) {
+                if (System.Linq.Enumerable.First<BeldeNia.ncMove>(moves).Type == BeldeNia.ncMove.MoveType.Rapid) {
                     return;
                 }
                 // Vertex 0 is the start point and vertex 1 lies 20 below it; every later pair
                 // follows the same top-then-bottom order, which both loops below depend on.
-                this.Vertices.Add(new OpenTK.Vector3((float) (System.Linq.Enumerable.First<BeldeNia.ncMove>(f).P0.X + 0.0), (float) (System.Linq.Enumerable.First<BeldeNia.ncMove>(f).P0.Y + 0.0), (float) (System.Linq.Enumerable.First<BeldeNia.ncMove>(f).P0.Z + 0.0)));
+                this.Vertices.Add(new OpenTK.Vector3((float) (System.Linq.Enumerable.First<BeldeNia.ncMove>(moves).P0.X + 0.0), (float) (System.Linq.Enumerable.First<BeldeNia.ncMove>(moves).P0.Y + 0.0), (float) (System.Linq.Enumerable.First<BeldeNia.ncMove>(moves).P0.Z + 0.0)));
                 this.VertexCount++;
-                this.Vertices.Add(new OpenTK.Vector3((float) (System.Linq.Enumerable.First<BeldeNia.ncMove>(f).P0.X + 0.0), (float) (System.Linq.Enumerable.First<BeldeNia.ncMove>(f).P0.Y + 0.0), (float) (System.Linq.Enumerable.First<BeldeNia.ncMove>(f).P0.Z - 20.0)));
+                this.Vertices.Add(new OpenTK.Vector3((float) (System.Linq.Enumerable.First<BeldeNia.ncMove>(moves).P0.X + 0.0), (float) (System.Linq.Enumerable.First<BeldeNia.ncMove>(moves).P0.Y + 0.0), (float) (System.Linq.Enumerable.First<BeldeNia.ncMove>(moves).P0.Z - 20.0)));
                 this.VertexCount++;
                 // Pairs for move k land at positions 2k + 2 (top) and 2k + 3 (bottom).
-                foreach (BeldeNia.ncMove m in f) {
+                foreach (BeldeNia.ncMove m in moves) {
                     this.Vertices.Add(new OpenTK.Vector3((float) (m.P.X + 0.0), (float) (m.P.Y + 0.0), (float) (m.P.Z + 0.0)));
                     this.VertexCount++;
                     this.Vertices.Add(new OpenTK.Vector3((float) (m.P.X + 0.0), (float) (m.P.Y + 0.0), (float) (m.P.Z - 20.0)));
@@ -388,12 +388,12 @@ namespace Lookup {
                 // pair's top vertex: one goes to its own bottom vertex and one goes to the next
                 // top vertex.
                 h = 0;
-                while (h < 2 * System.Linq.Enumerable.Count<BeldeNia.ncMove>(f) + 2) {
+                while (h < 2 * System.Linq.Enumerable.Count<BeldeNia.ncMove>(moves) + 2) {
                     // The last pair has no next top vertex, so it reuses the previous pair
                     // instead: the edges run from the previous top to the previous bottom and from
                     // the previous top to this top. For n = 2 this happens at h = 4, which reads
                     // vertices 2, 3 and 4.
-                    if (h == 2 * System.Linq.Enumerable.Count<BeldeNia.ncMove>(f)) {
+                    if (h == 2 * System.Linq.Enumerable.Count<BeldeNia.ncMove>(moves)) {
                         i = this.Vertices[h - 1] - this.Vertices[h - 2];
                         j = this.Vertices[h] - this.Vertices[h - 2];
                     } else {
@@ -401,8 +401,8 @@ namespace Lookup {
                         j = this.Vertices[h + 2] - this.Vertices[h];
                     }
                     // The first edge is always (0, 0, -20), so the normal is horizontal and at
-                    // right angles to the step in XY. A step of (10, 0, 0) gives (0, -20, 0) ×
-                    // (10, 0, 0)… worked out, (0,0,-20) × (10,0,0) = (0, -200, 0), which
+                    // right angles to the step in XY. A step of (10, 0, 0) gives
+                    // (0,0,-20) × (10,0,0) = (0, -200, 0), which
                     // normalizes to (0, -1, 0). A step with no XY change gives a zero cross
                     // product, and normalizing it gives no finite direction.
                     n = OpenTK.Vector3.Cross(i, j);
@@ -415,7 +415,7 @@ namespace Lookup {
                 // h-3..h. For n = 2 the loop runs h = 3 and h = 5 and emits (0,1,2), (3,2,1),
                 // (2,3,4) and (5,4,3).
                 h = 3;
-                while (h < 2 * System.Linq.Enumerable.Count<BeldeNia.ncMove>(f) + 2) {
+                while (h < 2 * System.Linq.Enumerable.Count<BeldeNia.ncMove>(moves) + 2) {
                     this.Indices.Add(h - 3);
                     this.Indices.Add(h - 2);
                     this.Indices.Add(h - 1);
@@ -483,13 +483,13 @@ namespace Lookup {
                 this.EdgeVertices = new System.Collections.Generic.List<OpenTK.Vector3>();
             }
             /// <summary>
-            /// Returns the smallest world-space X, Y and Z over triangle vertices (when f is true)
-            /// and edge vertices (when g is true). Each vertex is reached through its index list
+            /// Returns the smallest world-space X, Y and Z over triangle vertices (when includeTriangles is true)
+            /// and edge vertices (when includeEdges is true). Each vertex is reached through its index list
             /// and transformed by WorldTransform with w = 1. The first point found seeds the
             /// result, so no sentinel value leaks out. Example: with an identity transform and
             /// vertices (1,2,3) and (-1,5,0), the result is (-1,2,0).
             /// </summary>
-            internal OpenTK.Vector3 ComputeMinimum(bool f = true, bool g = true) {
+            internal OpenTK.Vector3 ComputeMinimum(bool includeTriangles = true, bool includeEdges = true) {
                 bool h;
                 OpenTK.Vector3[] v;
                 OpenTK.Vector3 i;
@@ -501,7 +501,7 @@ namespace Lookup {
                 // result and the zero vector is returned, so an empty model reports its minimum at
                 // the origin.
                 i = default(OpenTK.Vector3);
-                if (f) {
+                if (includeTriangles) {
                     v = this.TriangleVertices.ToArray();
                     n = System.Linq.Enumerable.ToArray<System.Int32>(this.GetTriangleIndices(0));
                     k = 0;
@@ -522,7 +522,7 @@ namespace Lookup {
                 }
                 // The seed flag carries over from the triangle pass, so the edge points extend the
                 // same running minimum instead of starting a new one.
-                if (g) {
+                if (includeEdges) {
                     v = this.EdgeVertices.ToArray();
                     n = System.Linq.Enumerable.ToArray<System.Int32>(this.GetEdgeIndices(0));
                     k = 0;
@@ -544,7 +544,7 @@ namespace Lookup {
             /// Same two-pass scan as ComputeMinimum with Max in place of Min, including the
             /// zero-vector result when no point is visited and w being dropped.
             /// </summary>
-            internal OpenTK.Vector3 ComputeMaximum(bool f = true, bool g = true) {
+            internal OpenTK.Vector3 ComputeMaximum(bool includeTriangles = true, bool includeEdges = true) {
                 bool h;
                 OpenTK.Vector3[] v;
                 OpenTK.Vector3 i;
@@ -553,7 +553,7 @@ namespace Lookup {
                 int k;
                 h = false;
                 i = default(OpenTK.Vector3);
-                if (f) {
+                if (includeTriangles) {
                     v = this.TriangleVertices.ToArray();
                     n = System.Linq.Enumerable.ToArray<System.Int32>(this.GetTriangleIndices(0));
                     k = 0;
@@ -569,7 +569,7 @@ namespace Lookup {
                         k += 1;
                     }
                 }
-                if (g) {
+                if (includeEdges) {
                     v = this.EdgeVertices.ToArray();
                     n = System.Linq.Enumerable.ToArray<System.Int32>(this.GetEdgeIndices(0));
                     k = 0;
@@ -588,10 +588,10 @@ namespace Lookup {
                 return i;
             }
             /// <summary>
-            /// Copies the first TriangleIndexCount indices with f added to each, so several models
+            /// Copies the first TriangleIndexCount indices with offset added to each, so several models
             /// can share one vertex buffer; a model with no triangles gets a zero-length array.
             /// </summary>
-            internal int[] GetTriangleIndices(int f = 0) {
+            internal int[] GetTriangleIndices(int offset = 0) {
                 int[] g;
                 if (this.TriangleIndexCount < 1) {
                     return new int[0];
@@ -599,7 +599,7 @@ namespace Lookup {
                 g = new int[this.TriangleIndexCount];
                 int h = 0;
                 while (h < this.TriangleIndexCount) {
-                    g[h] = this.TriangleIndices[h] + f;
+                    g[h] = this.TriangleIndices[h] + offset;
                     h += 1;
                 }
                 return g;
@@ -608,7 +608,7 @@ namespace Lookup {
             /// Edge counterpart of GetTriangleIndices, bounded by EdgeIndexCount; the offset must
             /// be counted in edge vertices, not triangle vertices.
             /// </summary>
-            internal int[] GetEdgeIndices(int f = 0) {
+            internal int[] GetEdgeIndices(int offset = 0) {
                 int[] g;
                 if (this.EdgeIndexCount < 1) {
                     return new int[0];
@@ -616,17 +616,17 @@ namespace Lookup {
                 g = new int[this.EdgeIndexCount];
                 int h = 0;
                 while (h < this.EdgeIndexCount) {
-                    g[h] = this.EdgeIndices[h] + f;
+                    g[h] = this.EdgeIndices[h] + offset;
                     h += 1;
                 }
                 return g;
             }
             /// <summary>
-            /// With OpenTK's row-vector order, WorldTransform * f applies this model's world
-            /// transform first and then f; CutterModel and FixtureModel override this to ignore f.
+            /// With OpenTK's row-vector order, WorldTransform * parent applies this model's world
+            /// transform first and then parent; TripodModel and AxisLetterModel override this to ignore parent.
             /// </summary>
-            internal virtual OpenTK.Matrix4 MultiplyTransform(OpenTK.Matrix4 f) {
-                return this.WorldTransform * f;
+            internal virtual OpenTK.Matrix4 MultiplyTransform(OpenTK.Matrix4 parent) {
+                return this.WorldTransform * parent;
             }
             /// <summary>
             /// Returns the stored local matrix as is; SetMatrix and the subclass UpdateScale
@@ -638,21 +638,21 @@ namespace Lookup {
             /// <summary>
             /// Passes the matrix through unchanged; no subclass here overrides it.
             /// </summary>
-            internal virtual OpenTK.Matrix4 ApplyTransform(OpenTK.Matrix4 f) {
-                return f;
+            internal virtual OpenTK.Matrix4 ApplyTransform(OpenTK.Matrix4 matrix) {
+                return matrix;
             }
             /// <summary>
-            /// The base version just stores f and ignores the three floats; CutterModel and
-            /// FixtureModel use them to place themselves.
+            /// The base version just stores rotation and ignores the three floats; TripodModel and
+            /// AxisLetterModel use them to place themselves.
             /// </summary>
-            internal virtual void SetMatrix(OpenTK.Matrix4 f, float g = 0f, float h = 0f, float i = 0f) {
-                this.LocalTransform = f;
+            internal virtual void SetMatrix(OpenTK.Matrix4 rotation, float scale = 0f, float width = 0f, float height = 0f) {
+                this.LocalTransform = rotation;
             }
             /// <summary>
             /// Does nothing in the base class, so plain models keep their w scale at 1 whatever the
             /// view passes in.
             /// </summary>
-            internal virtual void UpdateScale(OpenTK.Matrix4 f, float g = 0f, float h = 0f, float i = 0f) {
+            internal virtual void UpdateScale(OpenTK.Matrix4 rotation, float scale = 0f, float width = 0f, float height = 0f) {
             }
         }
         /// <summary>
@@ -661,25 +661,25 @@ namespace Lookup {
         /// drawn from its Min and Max corners, or a revolved outline for the three cylinder types.
         /// </summary>
         internal class StockModel : ToolpathBuilder.RenderableModel {
-            internal StockModel(System.Drawing.Color f, BeldeNia.ncStock g) {
+            internal StockModel(System.Drawing.Color color, BeldeNia.ncStock stock) {
                 float h = 0.09817477f;
                 // Only Tint is set; Color keeps its default zero for stock models.
-                this.Tint = new OpenTK.Vector3(((float) f.R) / 255f, ((float) f.G) / 255f, ((float) f.B) / 255f);
+                this.Tint = new OpenTK.Vector3(((float) color.R) / 255f, ((float) color.G) / 255f, ((float) color.B) / 255f);
                 // None leaves every list empty, so the model draws nothing and its bounds come
                 // back as the zero vector.
-                if (g.Type == BeldeNia.ncStock.StockType.None) {
+                if (stock.Type == BeldeNia.ncStock.StockType.None) {
                     return;
-                } else if (g.Type == BeldeNia.ncStock.StockType.Block) {
+                } else if (stock.Type == BeldeNia.ncStock.StockType.Block) {
                     // Corners 0–3 go round the bottom face at Min.Z, and 4–7 repeat the same XY
                     // order on the top face at Max.Z; the index pairs below rely on this order.
-                    this.EdgeVertices.Add(new OpenTK.Vector3((float) g.Min.X, (float) g.Min.Y, (float) g.Min.Z));
-                    this.EdgeVertices.Add(new OpenTK.Vector3((float) g.Max.X, (float) g.Min.Y, (float) g.Min.Z));
-                    this.EdgeVertices.Add(new OpenTK.Vector3((float) g.Max.X, (float) g.Max.Y, (float) g.Min.Z));
-                    this.EdgeVertices.Add(new OpenTK.Vector3((float) g.Min.X, (float) g.Max.Y, (float) g.Min.Z));
-                    this.EdgeVertices.Add(new OpenTK.Vector3((float) g.Min.X, (float) g.Min.Y, (float) g.Max.Z));
-                    this.EdgeVertices.Add(new OpenTK.Vector3((float) g.Max.X, (float) g.Min.Y, (float) g.Max.Z));
-                    this.EdgeVertices.Add(new OpenTK.Vector3((float) g.Max.X, (float) g.Max.Y, (float) g.Max.Z));
-                    this.EdgeVertices.Add(new OpenTK.Vector3((float) g.Min.X, (float) g.Max.Y, (float) g.Max.Z));
+                    this.EdgeVertices.Add(new OpenTK.Vector3((float) stock.Min.X, (float) stock.Min.Y, (float) stock.Min.Z));
+                    this.EdgeVertices.Add(new OpenTK.Vector3((float) stock.Max.X, (float) stock.Min.Y, (float) stock.Min.Z));
+                    this.EdgeVertices.Add(new OpenTK.Vector3((float) stock.Max.X, (float) stock.Max.Y, (float) stock.Min.Z));
+                    this.EdgeVertices.Add(new OpenTK.Vector3((float) stock.Min.X, (float) stock.Max.Y, (float) stock.Min.Z));
+                    this.EdgeVertices.Add(new OpenTK.Vector3((float) stock.Min.X, (float) stock.Min.Y, (float) stock.Max.Z));
+                    this.EdgeVertices.Add(new OpenTK.Vector3((float) stock.Max.X, (float) stock.Min.Y, (float) stock.Max.Z));
+                    this.EdgeVertices.Add(new OpenTK.Vector3((float) stock.Max.X, (float) stock.Max.Y, (float) stock.Max.Z));
+                    this.EdgeVertices.Add(new OpenTK.Vector3((float) stock.Min.X, (float) stock.Max.Y, (float) stock.Max.Z));
                     this.LineVertexCount += 8;
                     // Twelve pairs give the twelve box edges: pairs 0–3 close the bottom loop,
                     // pairs 4–7 close the top loop, and pairs 8–11 join each bottom corner to the
@@ -719,23 +719,23 @@ namespace Lookup {
                 // two LineTo entries. In every case the first entry's second value is Min.X. For
                 // CylinderX the other entries are (Max.Z, Min.X) and (Max.Z, Max.X), and axis
                 // argument 0 is passed.
-                if (g.Type == BeldeNia.ncStock.StockType.CylinderX) {
+                if (stock.Type == BeldeNia.ncStock.StockType.CylinderX) {
                     BeldeNia.ncProfile[] k = new BeldeNia.ncProfile[3];
-                    k[0] = new BeldeNia.ncProfile(BeldeNia.ncProfile.ProfileType.MoveTo, new BeldeNia.ncCoord2d(0.0, (double) g.Min.X), new BeldeNia.ncCoord2d(0.0, 0.0));
-                    k[1] = new BeldeNia.ncProfile(BeldeNia.ncProfile.ProfileType.LineTo, new BeldeNia.ncCoord2d((double) g.Max.Z, (double) g.Min.X), new BeldeNia.ncCoord2d(0.0, 0.0));
-                    k[2] = new BeldeNia.ncProfile(BeldeNia.ncProfile.ProfileType.LineTo, new BeldeNia.ncCoord2d((double) g.Max.Z, (double) g.Max.X), new BeldeNia.ncCoord2d(0.0, 0.0));
+                    k[0] = new BeldeNia.ncProfile(BeldeNia.ncProfile.ProfileType.MoveTo, new BeldeNia.ncCoord2d(0.0, (double) stock.Min.X), new BeldeNia.ncCoord2d(0.0, 0.0));
+                    k[1] = new BeldeNia.ncProfile(BeldeNia.ncProfile.ProfileType.LineTo, new BeldeNia.ncCoord2d((double) stock.Max.Z, (double) stock.Min.X), new BeldeNia.ncCoord2d(0.0, 0.0));
+                    k[2] = new BeldeNia.ncProfile(BeldeNia.ncProfile.ProfileType.LineTo, new BeldeNia.ncCoord2d((double) stock.Max.Z, (double) stock.Max.X), new BeldeNia.ncCoord2d(0.0, 0.0));
                     global::Lookup.MeshTools.RevolveProfileSegments(new System.Collections.Generic.List<BeldeNia.ncProfile>(k), ref j, 0, h);
-                } else if (g.Type == BeldeNia.ncStock.StockType.CylinderY) {
+                } else if (stock.Type == BeldeNia.ncStock.StockType.CylinderY) {
                     BeldeNia.ncProfile[] m = new BeldeNia.ncProfile[3];
-                    m[0] = new BeldeNia.ncProfile(BeldeNia.ncProfile.ProfileType.MoveTo, new BeldeNia.ncCoord2d(0.0, (double) g.Min.X), new BeldeNia.ncCoord2d(0.0, 0.0));
-                    m[1] = new BeldeNia.ncProfile(BeldeNia.ncProfile.ProfileType.LineTo, new BeldeNia.ncCoord2d((double) g.Max.Z, (double) g.Min.Y), new BeldeNia.ncCoord2d(0.0, 0.0));
-                    m[2] = new BeldeNia.ncProfile(BeldeNia.ncProfile.ProfileType.LineTo, new BeldeNia.ncCoord2d((double) g.Max.Z, (double) g.Max.Y), new BeldeNia.ncCoord2d(0.0, 0.0));
+                    m[0] = new BeldeNia.ncProfile(BeldeNia.ncProfile.ProfileType.MoveTo, new BeldeNia.ncCoord2d(0.0, (double) stock.Min.X), new BeldeNia.ncCoord2d(0.0, 0.0));
+                    m[1] = new BeldeNia.ncProfile(BeldeNia.ncProfile.ProfileType.LineTo, new BeldeNia.ncCoord2d((double) stock.Max.Z, (double) stock.Min.Y), new BeldeNia.ncCoord2d(0.0, 0.0));
+                    m[2] = new BeldeNia.ncProfile(BeldeNia.ncProfile.ProfileType.LineTo, new BeldeNia.ncCoord2d((double) stock.Max.Z, (double) stock.Max.Y), new BeldeNia.ncCoord2d(0.0, 0.0));
                     global::Lookup.MeshTools.RevolveProfileSegments(new System.Collections.Generic.List<BeldeNia.ncProfile>(m), ref j, 1, h);
-                } else if (g.Type == BeldeNia.ncStock.StockType.CylinderZ) {
+                } else if (stock.Type == BeldeNia.ncStock.StockType.CylinderZ) {
                     BeldeNia.ncProfile[] n = new BeldeNia.ncProfile[3];
-                    n[0] = new BeldeNia.ncProfile(BeldeNia.ncProfile.ProfileType.MoveTo, new BeldeNia.ncCoord2d(0.0, (double) g.Min.X), new BeldeNia.ncCoord2d(0.0, 0.0));
-                    n[1] = new BeldeNia.ncProfile(BeldeNia.ncProfile.ProfileType.LineTo, new BeldeNia.ncCoord2d((double) g.Max.X, (double) g.Min.Z), new BeldeNia.ncCoord2d(0.0, 0.0));
-                    n[2] = new BeldeNia.ncProfile(BeldeNia.ncProfile.ProfileType.LineTo, new BeldeNia.ncCoord2d((double) g.Max.X, (double) g.Max.Z), new BeldeNia.ncCoord2d(0.0, 0.0));
+                    n[0] = new BeldeNia.ncProfile(BeldeNia.ncProfile.ProfileType.MoveTo, new BeldeNia.ncCoord2d(0.0, (double) stock.Min.X), new BeldeNia.ncCoord2d(0.0, 0.0));
+                    n[1] = new BeldeNia.ncProfile(BeldeNia.ncProfile.ProfileType.LineTo, new BeldeNia.ncCoord2d((double) stock.Max.X, (double) stock.Min.Z), new BeldeNia.ncCoord2d(0.0, 0.0));
+                    n[2] = new BeldeNia.ncProfile(BeldeNia.ncProfile.ProfileType.LineTo, new BeldeNia.ncCoord2d((double) stock.Max.X, (double) stock.Max.Z), new BeldeNia.ncCoord2d(0.0, 0.0));
                     global::Lookup.MeshTools.RevolveProfileSegments(new System.Collections.Generic.List<BeldeNia.ncProfile>(n), ref j, 2, h);
                 }
                 // Each segment becomes its own pair of edge vertices, so neighboring segments
@@ -773,15 +773,15 @@ namespace Lookup {
         /// surface revolved from a profile sized by h. Both forms produce unindexed triangle lists
         /// with one normal per vertex.
         /// </summary>
-        internal class CutterModel : ToolpathBuilder.RenderableModel {
-            internal CutterModel(OpenTK.Vector3 f, int g, float h = 1f) {
+        internal class TripodModel : ToolpathBuilder.RenderableModel {
+            internal TripodModel(OpenTK.Vector3 color, int axis, float size = 1f) {
                 global::Lookup.MeshTools.Mesh j = new global::Lookup.MeshTools.Mesh();
                 float i = 0.09817477f;
-                this.Color = f;
+                this.Color = color;
                 this.Tint = new OpenTK.Vector3(0f, 0f, 0f);
-                // A negative g picks the built-in table; zero or positive g is both the selector
+                // A negative axis picks the built-in table; zero or positive axis is both the selector
                 // and the axis argument for the revolve in the other branch.
-                if (g < 0) {
+                if (axis < 0) {
                     // The table is read in threes, one triangle per three entries, and its normals
                     // are added below in the same order, one value repeated three times per
                     // triangle. Any added or removed vertex must be matched by a normal group, or
@@ -1068,7 +1068,7 @@ namespace Lookup {
                     int x = 0;
                     while (x < this.VertexCount) {
                         // Scales the table by 5, so coordinates in -0.5..0.5 become -2.5..2.5; the
-                        // size argument h has no effect on this branch.
+                        // size argument has no effect on this branch.
                         this.TriangleVertices[x] = this.TriangleVertices[x] * 5f;
                         x += 1;
                     }
@@ -1174,21 +1174,21 @@ namespace Lookup {
                         y += 1;
                     }
                 } else {
-                    // Profile sizes scale with h. With h = 1 the outline runs (0,0) → (0.4,0) →
+                    // Profile sizes scale with size. With size = 1 the outline runs (0,0) → (0.4,0) →
                     // (0.4,5) → (0.8,5) → (0,8), using the two numbers passed to each ncCoord2d.
-                    float p = h * 0.4f;
-                    float q = h * 5f;
-                    float r = h * 0.8f;
-                    float s = h * 3f;
+                    float p = size * 0.4f;
+                    float q = size * 5f;
+                    float r = size * 0.8f;
+                    float s = size * 3f;
                     BeldeNia.ncProfile[] t = new BeldeNia.ncProfile[5];
                     t[0] = new BeldeNia.ncProfile(BeldeNia.ncProfile.ProfileType.MoveTo, new BeldeNia.ncCoord2d(0.0, 0.0), new BeldeNia.ncCoord2d(0.0, 0.0));
                     t[1] = new BeldeNia.ncProfile(BeldeNia.ncProfile.ProfileType.LineTo, new BeldeNia.ncCoord2d((double) p, 0.0), new BeldeNia.ncCoord2d(0.0, 0.0));
                     t[2] = new BeldeNia.ncProfile(BeldeNia.ncProfile.ProfileType.LineTo, new BeldeNia.ncCoord2d((double) p, (double) q), new BeldeNia.ncCoord2d(0.0, 0.0));
                     t[3] = new BeldeNia.ncProfile(BeldeNia.ncProfile.ProfileType.LineTo, new BeldeNia.ncCoord2d((double) r, (double) q), new BeldeNia.ncCoord2d(0.0, 0.0));
                     t[4] = new BeldeNia.ncProfile(BeldeNia.ncProfile.ProfileType.LineTo, new BeldeNia.ncCoord2d(0.0, (double) (q + s)), new BeldeNia.ncCoord2d(0.0, 0.0));
-                    // g is passed through as the axis argument, and the same step literal is used
+                    // axis is passed through as the axis argument, and the same step literal is used
                     // for both step arguments.
-                    global::Lookup.MeshTools.RevolveProfileSurface(new System.Collections.Generic.List<BeldeNia.ncProfile>(t), ref j, g, i, i);
+                    global::Lookup.MeshTools.RevolveProfileSurface(new System.Collections.Generic.List<BeldeNia.ncProfile>(t), ref j, axis, i, i);
                     // Each revolved triangle adds three vertices and its face normal three times,
                     // so normals stay matched to vertices.
                     foreach (global::Lookup.MeshTools.Triangle v in j.Triangles) {
@@ -1210,27 +1210,27 @@ namespace Lookup {
             /// Returns only this marker's world transform, so whatever parent matrix the caller
             /// passes has no effect on where it is drawn.
             /// </summary>
-            internal override OpenTK.Matrix4 MultiplyTransform(OpenTK.Matrix4 f) {
+            internal override OpenTK.Matrix4 MultiplyTransform(OpenTK.Matrix4 parent) {
                 return this.WorldTransform;
             }
             /// <summary>
-            /// Keeps f's rotation part but overwrites the translation row with values from the
-            /// floats: X = g·(0.3 − h/i), Y = −0.7·g and Z = 0. Example: g = 10, h = 4, i = 2 gives
-            /// X = −17 and Y = −7. With the default arguments i is 0, so h/i is not finite; callers
-            /// pass a non-zero i.
+            /// Keeps rotation's rotation part but overwrites the translation row with values from the
+            /// floats: X = scale·(0.3 − width/height), Y = −0.7·scale and Z = 0. Example: scale = 10, width = 4, height = 2 gives
+            /// X = −17 and Y = −7. With the default arguments height is 0, so width/height is not finite; callers
+            /// pass a non-zero height.
             /// </summary>
-            internal override void SetMatrix(OpenTK.Matrix4 f, float g = 0f, float h = 0f, float i = 0f) {
-                this.LocalTransform = f;
-                this.LocalTransform[3, 0] = -1f * (h / i) * g + 0.3f * g;
-                this.LocalTransform[3, 1] = -1f * g + 0.3f * g;
+            internal override void SetMatrix(OpenTK.Matrix4 rotation, float scale = 0f, float width = 0f, float height = 0f) {
+                this.LocalTransform = rotation;
+                this.LocalTransform[3, 0] = -1f * (width / height) * scale + 0.3f * scale;
+                this.LocalTransform[3, 1] = -1f * scale + 0.3f * scale;
                 this.LocalTransform[3, 2] = 0f;
             }
             /// <summary>
-            /// Sets the w scale to 30/g and leaves the rest of WorldTransform alone; g = 60 gives
-            /// 0.5, g = 15 gives 2, and g = 0 gives float infinity.
+            /// Sets the w scale to 30/scale and leaves the rest of WorldTransform alone; scale = 60 gives
+            /// 0.5, scale = 15 gives 2, and scale = 0 gives float infinity.
             /// </summary>
-            internal override void UpdateScale(OpenTK.Matrix4 f, float g = 0f, float h = 0f, float i = 0f) {
-                this.WorldTransform[3, 3] = 30f / g;
+            internal override void UpdateScale(OpenTK.Matrix4 rotation, float scale = 0f, float width = 0f, float height = 0f) {
+                this.WorldTransform[3, 3] = 30f / scale;
             }
         }
         /// <summary>
@@ -1240,16 +1240,16 @@ namespace Lookup {
         /// </summary>
         internal class StlModel : ToolpathBuilder.RenderableModel {
             internal string FilePath;
-            internal StlModel(string f, OpenTK.Vector3 g, bool h, BeldeNia.ncPartPos i) {
-                this.FilePath = f;
-                this.IsFromFile = h;
-                // The part position i is handed to LoadModel together with the path, so any
+            internal StlModel(string fileName, OpenTK.Vector3 color, bool isFromFile, BeldeNia.ncPartPos position) {
+                this.FilePath = fileName;
+                this.IsFromFile = isFromFile;
+                // The part position is handed to LoadModel together with the path, so any
                 // placement it holds is applied by the loader; this class applies no transform of
                 // its own.
-                global::Lookup.MeshTools.Mesh j = global::Lookup.MeshTools.LoadModel(f, i);
+                global::Lookup.MeshTools.Mesh j = global::Lookup.MeshTools.LoadModel(fileName, position);
                 // The color is copied component by component and Tint is set to zero, so only
                 // Color shades this model.
-                this.Color = new OpenTK.Vector3(g.X, g.Y, g.Z);
+                this.Color = new OpenTK.Vector3(color.X, color.Y, color.Z);
                 this.Tint = default(OpenTK.Vector3);
                 // Each triangle gives three separate vertices and its face normal three times,
                 // keeping Normals aligned one-to-one with TriangleVertices.
@@ -1287,84 +1287,84 @@ namespace Lookup {
         /// UpdateScale. The placement is a fixed corner anchor plus a short step along the chosen
         /// axis's direction, which is read from the view matrix.
         /// </summary>
-        internal class FixtureModel : ToolpathBuilder.RenderableModel {
-            internal FixtureModel.AxisKind Orientation;
+        internal class AxisLetterModel : ToolpathBuilder.RenderableModel {
+            internal AxisLetterModel.AxisKind Orientation;
             internal OpenTK.Vector3 Offset;
             /// <summary>
             /// Offset starts at zero and the letter is drawn from the origin. Its color goes into
             /// Tint, through the Add method for that letter.
             /// </summary>
-            internal FixtureModel(FixtureModel.AxisKind f, OpenTK.Vector3 g, float h = 1f) {
+            internal AxisLetterModel(AxisLetterModel.AxisKind axis, OpenTK.Vector3 color, float size = 1f) {
                 this.Offset = new OpenTK.Vector3(0f, 0f, 0f);
-                if (f == FixtureModel.AxisKind.X) {
-                    this.Orientation = FixtureModel.AxisKind.X;
-                    this.AddLetterX(g, default(OpenTK.Vector3), h);
-                } else if (f == FixtureModel.AxisKind.Y) {
-                    this.Orientation = FixtureModel.AxisKind.Y;
-                    this.AddLetterY(g, default(OpenTK.Vector3), h);
-                } else if (f == FixtureModel.AxisKind.Z) {
-                    this.Orientation = FixtureModel.AxisKind.Z;
-                    this.AddLetterZ(g, default(OpenTK.Vector3), h);
+                if (axis == AxisLetterModel.AxisKind.X) {
+                    this.Orientation = AxisLetterModel.AxisKind.X;
+                    this.AddLetterX(color, default(OpenTK.Vector3), size);
+                } else if (axis == AxisLetterModel.AxisKind.Y) {
+                    this.Orientation = AxisLetterModel.AxisKind.Y;
+                    this.AddLetterY(color, default(OpenTK.Vector3), size);
+                } else if (axis == AxisLetterModel.AxisKind.Z) {
+                    this.Orientation = AxisLetterModel.AxisKind.Z;
+                    this.AddLetterZ(color, default(OpenTK.Vector3), size);
                 } else {
                     // Reached only for a value outside the three named members; it draws the Y
                     // letter but leaves Orientation at its default, X, so UpdateScale places it as
                     // the X letter.
-                    this.AddLetterY(g, default(OpenTK.Vector3), h);
+                    this.AddLetterY(color, default(OpenTK.Vector3), size);
                 }
             }
             /// <summary>
-            /// Like CutterModel, returns its own world transform only, so parent matrices do not
+            /// Like TripodModel, returns its own world transform only, so parent matrices do not
             /// move the letter.
             /// </summary>
-            internal override OpenTK.Matrix4 MultiplyTransform(OpenTK.Matrix4 f) {
+            internal override OpenTK.Matrix4 MultiplyTransform(OpenTK.Matrix4 parent) {
                 return this.WorldTransform;
             }
             /// <summary>
             /// Resets the local matrix to identity and ignores every argument; any offset from an
             /// earlier UpdateScale is lost, so UpdateScale has to run after this call.
             /// </summary>
-            internal override void SetMatrix(OpenTK.Matrix4 f, float g = 0f, float h = 0f, float i = 0f) {
+            internal override void SetMatrix(OpenTK.Matrix4 rotation, float scale = 0f, float width = 0f, float height = 0f) {
                 this.LocalTransform = OpenTK.Matrix4.Identity;
             }
             /// <summary>
-            /// Computes the same corner anchor as CutterModel.SetMatrix: X = g·(0.3 − h/i) and Y =
-            /// −0.7·g. It then steps 0.24·g along the chosen axis's row of f, using only that row's
-            /// first two entries. Example: g = 10, h = 4, i = 2, f = identity and the X letter give
-            /// an anchor of (−17, −7), then a step of (2.4, 0), ending at (−14.6, −7). i must be
-            /// non-zero for the same reason as in CutterModel.
+            /// Computes the same corner anchor as TripodModel.SetMatrix: X = scale·(0.3 − width/height) and Y =
+            /// −0.7·scale. It then steps 0.24·scale along the chosen axis's row of rotation, using only that row's
+            /// first two entries. Example: scale = 10, width = 4, height = 2, rotation = identity and the X letter give
+            /// an anchor of (−17, −7), then a step of (2.4, 0), ending at (−14.6, −7). height must be
+            /// non-zero for the same reason as in TripodModel.
             /// </summary>
-            internal override void UpdateScale(OpenTK.Matrix4 f, float g = 0f, float h = 0f, float i = 0f) {
-                this.Offset.X = -1f * (h / i) * g + 0.3f * g;
-                this.Offset.Y = -1f * g + 0.3f * g;
-                if (this.Orientation == FixtureModel.AxisKind.X) {
-                    this.Offset.X += (0.24f * f[0, 0]) * g;
-                    this.Offset.Y += (0.24f * f[0, 1]) * g;
-                } else if (this.Orientation == FixtureModel.AxisKind.Y) {
-                    this.Offset.X += (0.24f * f[1, 0]) * g;
-                    this.Offset.Y += (0.24f * f[1, 1]) * g;
-                } else if (this.Orientation == FixtureModel.AxisKind.Z) {
-                    this.Offset.X += (0.24f * f[2, 0]) * g;
-                    this.Offset.Y += (0.24f * f[2, 1]) * g;
+            internal override void UpdateScale(OpenTK.Matrix4 rotation, float scale = 0f, float width = 0f, float height = 0f) {
+                this.Offset.X = -1f * (width / height) * scale + 0.3f * scale;
+                this.Offset.Y = -1f * scale + 0.3f * scale;
+                if (this.Orientation == AxisLetterModel.AxisKind.X) {
+                    this.Offset.X += (0.24f * rotation[0, 0]) * scale;
+                    this.Offset.Y += (0.24f * rotation[0, 1]) * scale;
+                } else if (this.Orientation == AxisLetterModel.AxisKind.Y) {
+                    this.Offset.X += (0.24f * rotation[1, 0]) * scale;
+                    this.Offset.Y += (0.24f * rotation[1, 1]) * scale;
+                } else if (this.Orientation == AxisLetterModel.AxisKind.Z) {
+                    this.Offset.X += (0.24f * rotation[2, 0]) * scale;
+                    this.Offset.Y += (0.24f * rotation[2, 1]) * scale;
                 }
                 // Only the X and Y translation and the w entry of the local matrix are written;
                 // their Z translation and rotation stay as SetMatrix left them.
                 this.LocalTransform[3, 0] = this.Offset.X;
                 this.LocalTransform[3, 1] = this.Offset.Y;
-                // The local w entry copies f's [3,3], while the world w entry is set independently
-                // to 30/g, so both play a part in the final scale.
-                this.LocalTransform[3, 3] = f[3, 3];
-                this.WorldTransform[3, 3] = 30f / g;
+                // The local w entry copies rotation's [3,3], while the world w entry is set independently
+                // to 30/scale, so both play a part in the final scale.
+                this.LocalTransform[3, 3] = rotation[3, 3];
+                this.WorldTransform[3, 3] = 30f / scale;
             }
             /// <summary>
-            /// Two crossing diagonals through the unit square scaled by h: pairs (0,1) and (2,3)
-            /// run from (0,0) to (h,h) and from (h,0) to (0,h), offset by g.
+            /// Two crossing diagonals through the unit square scaled by size: pairs (0,1) and (2,3)
+            /// run from (0,0) to (size,size) and from (size,0) to (0,size), offset by origin.
             /// </summary>
-            private void AddLetterX(OpenTK.Vector3 f, OpenTK.Vector3 g, float h) {
-                this.Tint = f;
-                this.EdgeVertices.Add(new OpenTK.Vector3(g.X, g.Y, g.Z));
-                this.EdgeVertices.Add(new OpenTK.Vector3(g.X + h, g.Y + h, g.Z));
-                this.EdgeVertices.Add(new OpenTK.Vector3(g.X + h, g.Y, g.Z));
-                this.EdgeVertices.Add(new OpenTK.Vector3(g.X, g.Y + h, g.Z));
+            private void AddLetterX(OpenTK.Vector3 color, OpenTK.Vector3 origin, float size) {
+                this.Tint = color;
+                this.EdgeVertices.Add(new OpenTK.Vector3(origin.X, origin.Y, origin.Z));
+                this.EdgeVertices.Add(new OpenTK.Vector3(origin.X + size, origin.Y + size, origin.Z));
+                this.EdgeVertices.Add(new OpenTK.Vector3(origin.X + size, origin.Y, origin.Z));
+                this.EdgeVertices.Add(new OpenTK.Vector3(origin.X, origin.Y + size, origin.Z));
                 this.LineVertexCount += 4;
                 this.EdgeIndices.Add(0);
                 this.EdgeIndices.Add(1);
@@ -1373,20 +1373,20 @@ namespace Lookup {
                 this.EdgeIndexCount += 4;
             }
             /// <summary>
-            /// Two three-segment strokes. The first runs (0,h) → (0,0.25h) → (0.25h,0) → (h,0); the
-            /// second runs (h,h) → (h,−0.35h) → (0.75h,−0.6h) → (0.25h,−0.6h). Vertices 3 and 4 are
-            /// not joined, which keeps the strokes apart. All points are offset by g.
+            /// Two three-segment strokes. The first runs (0,size) → (0,0.25·size) → (0.25·size,0) → (size,0); the
+            /// second runs (size,size) → (size,−0.35·size) → (0.75·size,−0.6·size) → (0.25·size,−0.6·size). Vertices 3 and 4 are
+            /// not joined, which keeps the strokes apart. All points are offset by origin.
             /// </summary>
-            private void AddLetterY(OpenTK.Vector3 f, OpenTK.Vector3 g, float h) {
-                this.Tint = f;
-                this.EdgeVertices.Add(new OpenTK.Vector3(g.X, g.Y + h, g.Z));
-                this.EdgeVertices.Add(new OpenTK.Vector3(g.X, g.Y + 0.25f * h, g.Z));
-                this.EdgeVertices.Add(new OpenTK.Vector3(g.X + 0.25f * h, g.Y, g.Z));
-                this.EdgeVertices.Add(new OpenTK.Vector3(g.X + h, g.Y, g.Z));
-                this.EdgeVertices.Add(new OpenTK.Vector3(g.X + h, g.Y + h, g.Z));
-                this.EdgeVertices.Add(new OpenTK.Vector3(g.X + h, g.Y - 0.35000002f * h, g.Z));
-                this.EdgeVertices.Add(new OpenTK.Vector3(g.X + 0.75f * h, g.Y - 0.6f * h, g.Z));
-                this.EdgeVertices.Add(new OpenTK.Vector3(g.X + 0.25f * h, g.Y - 0.6f * h, g.Z));
+            private void AddLetterY(OpenTK.Vector3 color, OpenTK.Vector3 origin, float size) {
+                this.Tint = color;
+                this.EdgeVertices.Add(new OpenTK.Vector3(origin.X, origin.Y + size, origin.Z));
+                this.EdgeVertices.Add(new OpenTK.Vector3(origin.X, origin.Y + 0.25f * size, origin.Z));
+                this.EdgeVertices.Add(new OpenTK.Vector3(origin.X + 0.25f * size, origin.Y, origin.Z));
+                this.EdgeVertices.Add(new OpenTK.Vector3(origin.X + size, origin.Y, origin.Z));
+                this.EdgeVertices.Add(new OpenTK.Vector3(origin.X + size, origin.Y + size, origin.Z));
+                this.EdgeVertices.Add(new OpenTK.Vector3(origin.X + size, origin.Y - 0.35000002f * size, origin.Z));
+                this.EdgeVertices.Add(new OpenTK.Vector3(origin.X + 0.75f * size, origin.Y - 0.6f * size, origin.Z));
+                this.EdgeVertices.Add(new OpenTK.Vector3(origin.X + 0.25f * size, origin.Y - 0.6f * size, origin.Z));
                 this.LineVertexCount += 8;
                 this.EdgeIndices.Add(0);
                 this.EdgeIndices.Add(1);
@@ -1403,15 +1403,15 @@ namespace Lookup {
                 this.EdgeIndexCount += 12;
             }
             /// <summary>
-            /// Three connected segments over four corners: top edge (0,h) → (h,h), diagonal back to
-            /// (0,0), then bottom edge to (h,0), so six indices describe three lines.
+            /// Three connected segments over four corners: top edge (0,size) → (size,size), diagonal back to
+            /// (0,0), then bottom edge to (size,0), so six indices describe three lines.
             /// </summary>
-            private void AddLetterZ(OpenTK.Vector3 f, OpenTK.Vector3 g, float h) {
-                this.Tint = f;
-                this.EdgeVertices.Add(new OpenTK.Vector3(g.X, g.Y + h, g.Z));
-                this.EdgeVertices.Add(new OpenTK.Vector3(g.X + h, g.Y + h, g.Z));
-                this.EdgeVertices.Add(new OpenTK.Vector3(g.X, g.Y, g.Z));
-                this.EdgeVertices.Add(new OpenTK.Vector3(g.X + h, g.Y, g.Z));
+            private void AddLetterZ(OpenTK.Vector3 color, OpenTK.Vector3 origin, float size) {
+                this.Tint = color;
+                this.EdgeVertices.Add(new OpenTK.Vector3(origin.X, origin.Y + size, origin.Z));
+                this.EdgeVertices.Add(new OpenTK.Vector3(origin.X + size, origin.Y + size, origin.Z));
+                this.EdgeVertices.Add(new OpenTK.Vector3(origin.X, origin.Y, origin.Z));
+                this.EdgeVertices.Add(new OpenTK.Vector3(origin.X + size, origin.Y, origin.Z));
                 this.LineVertexCount += 4;
                 this.EdgeIndices.Add(0);
                 this.EdgeIndices.Add(1);
@@ -1422,7 +1422,7 @@ namespace Lookup {
                 this.EdgeIndexCount += 6;
             }
             /// <summary>
-            /// The member order sets the default: a new FixtureModel whose Orientation is never
+            /// The member order sets the default: a new AxisLetterModel whose Orientation is never
             /// assigned reads as X.
             /// </summary>
             internal enum AxisKind {
@@ -1445,30 +1445,30 @@ namespace Lookup {
             internal AxesModel() {
             }
             /// <summary>
-            /// Adds three line pieces per axis as pairs: −f to −g, g to f, and −g to g. With the
+            /// Adds three line pieces per axis as pairs: −farExtent to −nearExtent, nearExtent to farExtent, and −nearExtent to nearExtent. With the
             /// defaults that is −1E+06..−1, 1..1E+06 and −1..1 on each of X, Y and Z, for 18
             /// vertices in total. The indices are the fixed values 0..17, so this assumes the edge
             /// lists are still empty.
             /// </summary>
-            internal void AddAxisLines(float f = 1E+06f, float g = 1f) {
-                this.EdgeVertices.Add(new OpenTK.Vector3(-f, 0f, 0f));
-                this.EdgeVertices.Add(new OpenTK.Vector3(-g, 0f, 0f));
-                this.EdgeVertices.Add(new OpenTK.Vector3(g, 0f, 0f));
-                this.EdgeVertices.Add(new OpenTK.Vector3(f, 0f, 0f));
-                this.EdgeVertices.Add(new OpenTK.Vector3(-g, 0f, 0f));
-                this.EdgeVertices.Add(new OpenTK.Vector3(g, 0f, 0f));
-                this.EdgeVertices.Add(new OpenTK.Vector3(0f, -f, 0f));
-                this.EdgeVertices.Add(new OpenTK.Vector3(0f, -g, 0f));
-                this.EdgeVertices.Add(new OpenTK.Vector3(0f, g, 0f));
-                this.EdgeVertices.Add(new OpenTK.Vector3(0f, f, 0f));
-                this.EdgeVertices.Add(new OpenTK.Vector3(0f, -g, 0f));
-                this.EdgeVertices.Add(new OpenTK.Vector3(0f, g, 0f));
-                this.EdgeVertices.Add(new OpenTK.Vector3(0f, 0f, -f));
-                this.EdgeVertices.Add(new OpenTK.Vector3(0f, 0f, -g));
-                this.EdgeVertices.Add(new OpenTK.Vector3(0f, 0f, g));
-                this.EdgeVertices.Add(new OpenTK.Vector3(0f, 0f, f));
-                this.EdgeVertices.Add(new OpenTK.Vector3(0f, 0f, -g));
-                this.EdgeVertices.Add(new OpenTK.Vector3(0f, 0f, g));
+            internal void AddAxisLines(float farExtent = 1E+06f, float nearExtent = 1f) {
+                this.EdgeVertices.Add(new OpenTK.Vector3(-farExtent, 0f, 0f));
+                this.EdgeVertices.Add(new OpenTK.Vector3(-nearExtent, 0f, 0f));
+                this.EdgeVertices.Add(new OpenTK.Vector3(nearExtent, 0f, 0f));
+                this.EdgeVertices.Add(new OpenTK.Vector3(farExtent, 0f, 0f));
+                this.EdgeVertices.Add(new OpenTK.Vector3(-nearExtent, 0f, 0f));
+                this.EdgeVertices.Add(new OpenTK.Vector3(nearExtent, 0f, 0f));
+                this.EdgeVertices.Add(new OpenTK.Vector3(0f, -farExtent, 0f));
+                this.EdgeVertices.Add(new OpenTK.Vector3(0f, -nearExtent, 0f));
+                this.EdgeVertices.Add(new OpenTK.Vector3(0f, nearExtent, 0f));
+                this.EdgeVertices.Add(new OpenTK.Vector3(0f, farExtent, 0f));
+                this.EdgeVertices.Add(new OpenTK.Vector3(0f, -nearExtent, 0f));
+                this.EdgeVertices.Add(new OpenTK.Vector3(0f, nearExtent, 0f));
+                this.EdgeVertices.Add(new OpenTK.Vector3(0f, 0f, -farExtent));
+                this.EdgeVertices.Add(new OpenTK.Vector3(0f, 0f, -nearExtent));
+                this.EdgeVertices.Add(new OpenTK.Vector3(0f, 0f, nearExtent));
+                this.EdgeVertices.Add(new OpenTK.Vector3(0f, 0f, farExtent));
+                this.EdgeVertices.Add(new OpenTK.Vector3(0f, 0f, -nearExtent));
+                this.EdgeVertices.Add(new OpenTK.Vector3(0f, 0f, nearExtent));
                 // Indices equal positions here because every segment has its own two vertices.
                 int k = 0;
                 while (k < 18) {
@@ -1484,8 +1484,8 @@ namespace Lookup {
             /// loops count from 0 up to the running totals, so a second call would add indices for
             /// the first mesh again; BuildToolModels calls it once per new model.
             /// </summary>
-            internal void AddGeometry(global::Lookup.MeshTools.Mesh f) {
-                foreach (global::Lookup.MeshTools.Triangle t in f.Triangles) {
+            internal void AddGeometry(global::Lookup.MeshTools.Mesh mesh) {
+                foreach (global::Lookup.MeshTools.Triangle t in mesh.Triangles) {
                     this.Normals.AddRange(System.Linq.Enumerable.Repeat<OpenTK.Vector3>(new OpenTK.Vector3((float) t.Normal[0], (float) t.Normal[1], (float) t.Normal[2]), 3));
                     this.TriangleVertices.Add(new OpenTK.Vector3((float) t.V0[0], (float) t.V0[1], (float) t.V0[2]));
                     this.TriangleVertices.Add(new OpenTK.Vector3((float) t.V1[0], (float) t.V1[1], (float) t.V1[2]));
@@ -1500,7 +1500,7 @@ namespace Lookup {
                     this.TriangleIndexCount += 1;
                     k += 1;
                 }
-                foreach (global::Lookup.MeshTools.Segment s in f.Segments) {
+                foreach (global::Lookup.MeshTools.Segment s in mesh.Segments) {
                     this.EdgeVertices.Add(new OpenTK.Vector3((float) s.Start[0], (float) s.Start[1], (float) s.Start[2]));
                     this.EdgeVertices.Add(new OpenTK.Vector3((float) s.End[0], (float) s.End[1], (float) s.End[2]));
                     this.LineVertexCount += 2;
@@ -1529,7 +1529,7 @@ namespace Lookup {
             internal OpenTK.Vector3 Anchor;
             internal OpenTK.Vector3 RotationAxis;
             internal float RotationAngle;
-            internal ArrowModel(float f = 1f) {
+            internal ArrowModel(float size = 1f) {
                 this.Translation = default(OpenTK.Vector3);
                 this.Anchor = default(OpenTK.Vector3);
                 this.RotationAxis = default(OpenTK.Vector3);
@@ -1537,10 +1537,10 @@ namespace Lookup {
                 this.Color = new OpenTK.Vector3(1f, 0f, 0f);
                 this.Tint = new OpenTK.Vector3(1f, 0f, 0f);
                 global::Lookup.MeshTools.Mesh g = new global::Lookup.MeshTools.Mesh();
-                // With f = 1 the profile runs (0, −1.5) → (0.8, −1.5) → (0, 1.5): it is 3 units
+                // With size = 1 the profile runs (0, −1.5) → (0.8, −1.5) → (0, 1.5): it is 3 units
                 // long and centered on zero along its second coordinate.
-                float h = f * 0.8f;
-                float i = f * 3f;
+                float h = size * 0.8f;
+                float i = size * 3f;
                 float j = 0.09817477f;
                 System.Collections.Generic.List<BeldeNia.ncProfile> k = new System.Collections.Generic.List<BeldeNia.ncProfile>();
                 k.Add(new BeldeNia.ncProfile(BeldeNia.ncProfile.ProfileType.MoveTo, new BeldeNia.ncCoord2d(0.0, ((double) (-i / 2f))), new BeldeNia.ncCoord2d(0.0, 0.0)));
@@ -1565,13 +1565,13 @@ namespace Lookup {
             }
             /// <summary>
             /// Rebuilds WorldTransform from the stored axis and angle, discarding earlier contents,
-            /// then sets w to 40/g. The translation row is multiplied by that same w, so dividing
-            /// by w later gives back Translation unchanged while the shape itself scales by g/40.
+            /// then sets w to 40/scale. The translation row is multiplied by that same w, so dividing
+            /// by w later gives back Translation unchanged while the shape itself scales by scale/40.
             /// </summary>
-            internal override void UpdateScale(OpenTK.Matrix4 f, float g = 0f, float h = 0f, float i = 0f) {
+            internal override void UpdateScale(OpenTK.Matrix4 rotation, float scale = 0f, float width = 0f, float height = 0f) {
                 this.WorldTransform = OpenTK.Matrix4.CreateFromAxisAngle(this.RotationAxis, this.RotationAngle);
-                this.WorldTransform[3, 3] = 40f / g;
-                // Example: g = 80 gives w = 0.5; a Translation of (10, 0, 0) is stored as (5, 0,
+                this.WorldTransform[3, 3] = 40f / scale;
+                // Example: scale = 80 gives w = 0.5; a Translation of (10, 0, 0) is stored as (5, 0,
                 // 0), and dividing by w gives back 10.
                 this.WorldTransform[3, 0] = (this.Translation.X * this.WorldTransform[3, 3]);
                 this.WorldTransform[3, 1] = (this.Translation.Y * this.WorldTransform[3, 3]);
@@ -1588,15 +1588,15 @@ namespace Lookup {
             internal OpenTK.Matrix4 Transform { get; set; }
             internal OpenTK.Matrix4 Pivot { get; set; }
             /// <summary>
-            /// Stores the arguments as given: f is the index, g the transform and h the pivot. The
+            /// Stores the arguments as given. The
             /// matrices are value types, so later changes to the caller's copies do not reach this
             /// object.
             /// </summary>
-            internal FrameState(int f, OpenTK.Matrix4 g, OpenTK.Matrix4 h) {
+            internal FrameState(int index, OpenTK.Matrix4 transform, OpenTK.Matrix4 pivot) {
                 this.Step = 0;
-                this.Index = f;
-                this.Transform = g;
-                this.Pivot = h;
+                this.Index = index;
+                this.Transform = transform;
+                this.Pivot = pivot;
             }
         }
     }
