@@ -8,16 +8,16 @@ namespace BeldeNia.Tests
 {
     public class ParserTests
     {
-        static SubprogramExpander Parse(ncMachine.WizardIsoType iso, string text, List<int> progress = null)
+        static ProgramModel Parse(ncMachine.WizardIsoType iso, string text, List<int> progress = null)
         {
             var lexer = new ncMachine(new ncMachine.WizardParams { IsoType = iso }).Lexer;
-            var parser = new Calculator.BevelAngles();
+            var parser = new Calculator.ProgramParser();
             if (progress != null) parser.AddProgress((s, e) => progress.Add(e.Percent));
             parser.ParseText(text, lexer);
             return parser.programModel;
         }
 
-        static List<T> Of<T>(TreeNode<SubprogramDef> scope) => scope.Data().links.OfType<T>().ToList();
+        static List<T> Of<T>(TreeNode<Scope> scope) => scope.Data().links.OfType<T>().ToList();
 
         [Fact]
         public void MovesKeepKindCoordinatesAndRows()
@@ -43,11 +43,11 @@ namespace BeldeNia.Tests
             string text = "G0 X0\nM98 P1000 L2\n#1 = 0\nWHILE [#1 LT 3] DO1\nG1 X#1\n#1 = #1 + 1\nEND1\nIF [#1 EQ 3] THEN #2 = 5\nM30\nO1000\nG1 X1\nM99";
             var root = Parse(ncMachine.WizardIsoType.GCODE_BMACROS, text).Scopes;
 
-            var call = Of<LabelInstruction>(root).Single();
-            Assert.Equal("1000", call.labelText);
+            var call = Of<CallInstruction>(root).Single();
+            Assert.Equal("1000", call.subName);
             Assert.Equal(2, call.count.value);
             var sub = root.Children().Single(c => c.Data().name == "1000");
-            Assert.Equal(Instruction.InstructionKind.SubEnd, sub.Data().links.Last().nsLinkType);
+            Assert.Equal(Instruction.InstructionKind.SubEnd, sub.Data().links.Last().kind);
 
             var controls = Of<ConditionalCallInstruction>(root);
             Assert.Equal(new[] { ConditionalCallInstruction.CallMode.While, ConditionalCallInstruction.CallMode.EndWhile, ConditionalCallInstruction.CallMode.If },
@@ -65,7 +65,7 @@ namespace BeldeNia.Tests
         public void MainWithOnlySubprogramsCallsTheFirst()
         {
             var root = Parse(ncMachine.WizardIsoType.GCODE_BMACROS, "%\nO1\nG0 X1\nM30\nO2\nG0 X2\nM99").Scopes;
-            Assert.Equal("1", Of<LabelInstruction>(root).Single().labelText);
+            Assert.Equal("1", Of<CallInstruction>(root).Single().subName);
             Assert.Equal(2, root.Children().Count);
         }
 
@@ -78,7 +78,7 @@ namespace BeldeNia.Tests
             Assert.Equal(new[] { ncMove.MoveType.Rapid, ncMove.MoveType.Linear, ncMove.MoveType.CircularAPT }, moves.Select(m => m.moveType).ToArray());
             Assert.Equal(new[] { 20.0, 20.0, 0.0 }, new[] { moves[2].currentPosition.X, moves[2].currentPosition.Y, moves[2].currentPosition.Z });
             Assert.Equal(new[] { 10.0, 20.0 }, new[] { moves[2].arcCenter.X, moves[2].arcCenter.Y });
-            Assert.Equal(1, Of<ProgramNumberInstruction>(root).Single().number);
+            Assert.Equal(1, Of<ToolCallInstruction>(root).Single().number);
         }
     }
 }

@@ -201,8 +201,8 @@ namespace BeldeNia
                         else if (beta_alpha < -Math.PI) beta_alpha += 2 * Math.PI;
                         newmove.ff.angleB = move.fe.angleB + i * beta_alpha / niter;
                     }
-                    newmove.fe = prev_ff.A();
-                    prev_ff = newmove.ff.A();
+                    newmove.fe = prev_ff.Clone();
+                    prev_ff = newmove.ff.Clone();
                 }
 
                 newmove.P0 = prev_P.Clone();

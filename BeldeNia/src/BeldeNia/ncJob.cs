@@ -65,7 +65,7 @@ namespace BeldeNia
                 int last = -1;
                 try
                 {
-                    Calculator.BevelAngles parser = new Calculator.BevelAngles();
+                    Calculator.ProgramParser parser = new Calculator.ProgramParser();
                     parser.AddProgress((s, e) => Report(ReportProgressParsing, e.Percent, ref last));
                     // the parser splits lines on Environment.NewLine
                     parser.ParseText(Text.Replace("\r\n", "\n").Replace("\n", Environment.NewLine), machine.Lexer);

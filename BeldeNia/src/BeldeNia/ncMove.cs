@@ -106,8 +106,8 @@ namespace BeldeNia
             clone.A = A.Clone();
             clone.a = a.Clone();
             clone.lrcp = lrcp.Clone();
-            clone.fe = fe.A();
-            clone.ff = ff.A();
+            clone.fe = fe.Clone();
+            clone.ff = ff.Clone();
             return clone;
         }
     }

@@ -1,5 +1,5 @@
 /*
- * Runs the program model that the parser (Calculator.BevelAngles) builds with a machine's
+ * Runs the program model that the parser (Calculator.ProgramParser) builds with a machine's
  * definition and gives the tool moves: the modal state (positions, modes, offsets, scale and
  * rotation, feed, tool, bevel angles) and the program flow (calls, returns, jumps, conditions,
  * loops, variables) as the instructions set them. Angles of the moves are in radians.
@@ -24,7 +24,7 @@ namespace Calculator
         readonly Dictionary<string, double> vars = new Dictionary<string, double>();
         readonly List<ncMove> moves = new List<ncMove>();
         readonly double[] xyzFactor, ijkFactor, angFactor;
-        TreeNode<SubprogramDef> root;
+        TreeNode<Scope> root;
 
         /// <summary>
         /// The stock: the definition's default one with the dimensions that the program gives.
@@ -82,7 +82,7 @@ namespace Calculator
         /// <summary>
         /// Runs the program from its main scope and gives its moves, with their cumulative times.
         /// </summary>
-        internal List<ncMove> Convert(SubprogramExpander program)
+        internal List<ncMove> Convert(ProgramModel program)
         {
             root = program.Scopes;
             Run(root, 0);
@@ -97,7 +97,7 @@ namespace Calculator
         }
 
         #region Program flow
-        void Run(TreeNode<SubprogramDef> scope, int depth)
+        void Run(TreeNode<Scope> scope, int depth)
         {
             List<Instruction> links = scope.Data().links;
             if (depth > MaxDepth)
@@ -123,15 +123,15 @@ namespace Calculator
         void Execute(List<Instruction> links, int i, int depth)
         {
             Instruction ins = links[i];
-            switch (ins.nsLinkType)
+            switch (ins.kind)
             {
                 case Instruction.InstructionKind.Move: Move((MotionInstruction)ins); break;
                 case Instruction.InstructionKind.Home: Home((HomeInstruction)ins); break;
                 case Instruction.InstructionKind.Reference: Reference((ZeroShiftInstruction)ins); break;
                 case Instruction.InstructionKind.WorkOffset:
-                    TableOffsetInstruction wo = (TableOffsetInstruction)ins;
-                    local = Target(wo.tableShift, local, false, xyzFactor);
-                    localAng = Target(wo.tableAngle, localAng, false, angFactor);
+                    LocalOffsetInstruction wo = (LocalOffsetInstruction)ins;
+                    local = Target(wo.localShift, local, false, xyzFactor);
+                    localAng = Target(wo.localAngle, localAng, false, angFactor);
                     Sync();
                     break;
                 case Instruction.InstructionKind.OffsetSelect: SelectTable(((OffsetSelectInstruction)ins).offsetIndex); break;
@@ -143,33 +143,33 @@ namespace Calculator
                     Sync();
                     break;
                 case Instruction.InstructionKind.Rotation:
-                    DwellInstruction ro = (DwellInstruction)ins;
-                    double angle = Value(ro.dwellTime) * angFactor[0];
+                    RotationInstruction ro = (RotationInstruction)ins;
+                    double angle = Value(ro.rotationAngle) * angFactor[0];
                     // without an angle (G69) there is no rotation
                     rotation = double.IsNaN(angle) ? 0 : angle;
-                    rotCenter = Target(ro.dwellPosition, prog, false, xyzFactor);
+                    rotCenter = Target(ro.rotationCenter, prog, false, xyzFactor);
                     rotAxis = Normal(plane);
                     Sync();
                     break;
                 case Instruction.InstructionKind.StockDim:
-                    WorkAreaInstruction wa = (WorkAreaInstruction)ins;
-                    Stock.Min = C3(Target(wa.workAreaMin, Arr(Stock.Min), false, xyzFactor));
-                    Stock.Max = C3(Target(wa.workAreaMax, Arr(Stock.Max), false, xyzFactor));
+                    StockDimInstruction wa = (StockDimInstruction)ins;
+                    Stock.Min = C3(Target(wa.stockMin, Arr(Stock.Min), false, xyzFactor));
+                    Stock.Max = C3(Target(wa.stockMax, Arr(Stock.Max), false, xyzFactor));
                     if (Stock.Type == ncStock.StockType.None)
                         Stock.Type = ncStock.StockType.Block;
                     break;
                 case Instruction.InstructionKind.Bevel:
-                    AngleInstruction be = (AngleInstruction)ins;
-                    if (!double.IsNaN(be.startAngle))
-                        bevel.angleA = be.startAngle * angFactor[0];
-                    if (!double.IsNaN(be.endAngle))
-                        bevel.angleB = be.endAngle * angFactor[0];
+                    BevelInstruction be = (BevelInstruction)ins;
+                    if (!double.IsNaN(be.angleA))
+                        bevel.angleA = be.angleA * angFactor[0];
+                    if (!double.IsNaN(be.angleB))
+                        bevel.angleB = be.angleB * angFactor[0];
                     SetBevelMode(be.angleMode);
                     break;
-                case Instruction.InstructionKind.BevelSequence: BevelSequence((AngleSweepInstruction)ins, depth); break;
+                case Instruction.InstructionKind.BevelSequence: BevelSequence((BevelSequenceInstruction)ins, depth); break;
                 case Instruction.InstructionKind.Call:
-                    LabelInstruction call = (LabelInstruction)ins;
-                    TreeNode<SubprogramDef> sub = Find(call.labelText);
+                    CallInstruction call = (CallInstruction)ins;
+                    TreeNode<Scope> sub = Find(call.subName);
                     for (int n = (int)Value(call.count); n > 0 && sub != null && !ended && jump < 0 && Loop(); n--)
                         Call(sub, depth);
                     break;
@@ -180,15 +180,15 @@ namespace Calculator
                     else
                         ended = true;
                     break;
-                case Instruction.InstructionKind.Goto: jump = ((LoopCountInstruction)ins).targetBlock; break;
-                case Instruction.InstructionKind.ToolCall: tool = ((ProgramNumberInstruction)ins).number; break;
+                case Instruction.InstructionKind.Goto: jump = ((GotoInstruction)ins).targetBlock; break;
+                case Instruction.InstructionKind.ToolCall: tool = ((ToolCallInstruction)ins).number; break;
                 case Instruction.InstructionKind.Spindle:
                     SpindleInstruction sp = (SpindleInstruction)ins;
                     // the spindle speed has no member in the moves
                     if (!double.IsNaN(Value(sp.feed)))
                         feed = Value(sp.feed) * def.ConversionFactorF;
-                    if (sp.mode != SpindleInstruction.SpindleMode.Unchanged)
-                        inverseFeed = sp.mode == SpindleInstruction.SpindleMode.Inverted;
+                    if (sp.mode != SpindleInstruction.FeedMode.Unchanged)
+                        inverseFeed = sp.mode == SpindleInstruction.FeedMode.Inverted;
                     break;
                 case Instruction.InstructionKind.SetVar:
                     AssignmentInstruction set = (AssignmentInstruction)ins;
@@ -219,7 +219,7 @@ namespace Calculator
             ConditionalCallInstruction ctl = links[i] as ConditionalCallInstruction;
             if (ctl?.mode == ConditionalCallInstruction.CallMode.While)
             {
-                TreeNode<SubprogramDef> body = Find(ctl.conditionLabels.Last());
+                TreeNode<Scope> body = Find(ctl.conditionLabels.Last());
                 while (!ended && !returning && jump < 0 && Eval(ctl.conditions[0]) != 0 && Loop())
                     Run(body, depth + 1);
             }
@@ -235,10 +235,10 @@ namespace Calculator
         }
 
         // a bevel sequence runs its scope while the bevel angle A goes to the target along the moves
-        void BevelSequence(AngleSweepInstruction seq, int depth)
+        void BevelSequence(BevelSequenceInstruction seq, int depth)
         {
             int first = moves.Count;
-            double start = bevel.angleA, target = seq.sweepAngle * angFactor[0];
+            double start = bevel.angleA, target = seq.targetAngleA * angFactor[0];
             Call(Find(seq.label), depth);
             double total = moves.Skip(first).Sum(x => x.Length), done = 0;
             Func<double> angle = () => start + (target - start) * (total > 0 ? done / total : 1);
@@ -252,7 +252,7 @@ namespace Calculator
         }
 
         // runs a subprogram until its end or its return (M99)
-        void Call(TreeNode<SubprogramDef> sub, int depth)
+        void Call(TreeNode<Scope> sub, int depth)
         {
             calls++;
             Run(sub, depth + 1);
@@ -264,9 +264,9 @@ namespace Calculator
         bool Loop() => !(ended |= ++loops > MaxLoops);
 
         // the scope of a subprogram or a control block by name (O0100 is called by P100)
-        TreeNode<SubprogramDef> Find(string name)
+        TreeNode<Scope> Find(string name)
         {
-            var open = new Queue<TreeNode<SubprogramDef>>(new[] { root });
+            var open = new Queue<TreeNode<Scope>>(new[] { root });
             while (open.Count > 0)
             {
                 var node = open.Dequeue();
@@ -382,7 +382,7 @@ namespace Calculator
             double time = mi.feedTime != null ? Value(mi.feedTime) : double.NaN;
             if (mi.drillingCycle)
                 Drill(mi);
-            else if (mi.convertParameters)
+            else if (mi.machineCoordinates)
             {
                 // machine coordinates: no offsets
                 drilling = false;
@@ -590,7 +590,7 @@ namespace Calculator
             ncMove last = moves.LastOrDefault();
             if (along && last?.ff.mode == BevelAngles.AngleMode.ToNext)
                 last.ff.angleB = bevel.angleB = t0;
-            m.fe = bevel.A();
+            m.fe = bevel.Clone();
             if (bevel.mode == BevelAngles.AngleMode.B && along)
             {
                 m.fe.angleB = t0;
@@ -599,7 +599,7 @@ namespace Calculator
             // a move from the previous one keeps the head across that path
             if (once == BevelAngles.AngleMode.ToPrevious && !double.IsNaN(across))
                 m.fe.angleB = bevel.angleB = across;
-            m.ff = bevel.A();
+            m.ff = bevel.Clone();
             if (once != BevelAngles.AngleMode.None)
                 m.ff.mode = once;
             once = BevelAngles.AngleMode.None;

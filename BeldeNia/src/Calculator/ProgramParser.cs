@@ -10,17 +10,17 @@ using static Calculator.ProgramConverter;
 
 namespace Calculator
 {
-    internal class BevelAngles
+    internal class ProgramParser
     {
         #region Internal property
         /// <summary>
         /// The program structure.
         /// </summary>
-        internal SubprogramExpander programModel = new SubprogramExpander();
+        internal ProgramModel programModel = new ProgramModel();
         #endregion
 
         #region Private fields
-        private TreeNode<SubprogramDef> currentBlock;
+        private TreeNode<Scope> currentBlock;
         private Instruction nextLink = new Instruction();
         private Instruction currentLink = new Instruction();
 
@@ -69,7 +69,7 @@ namespace Calculator
         /// <summary>
         /// Parser's constructor.
         /// </summary>
-        public BevelAngles()
+        public ProgramParser()
         {
 
         }
@@ -120,7 +120,7 @@ namespace Calculator
         /// </summary>
         internal void Reset()
         {
-            programModel = new SubprogramExpander();
+            programModel = new ProgramModel();
             currentBlock = programModel.Scopes;
             nextLink = new Instruction();
             currentLink = new Instruction();
@@ -133,9 +133,9 @@ namespace Calculator
         {
             bool blnNothingToRun;
 
-            if (programModel.Scopes.Data().links.Count(x => x.nsLinkType == Instruction.InstructionKind.Move) == 0 &&
-                programModel.Scopes.Data().links.Count(x => x.nsLinkType == Instruction.InstructionKind.Call) == 0)
-                blnNothingToRun = programModel.Scopes.Data().links.Count(x => x.nsLinkType == Instruction.InstructionKind.Control) == 0;
+            if (programModel.Scopes.Data().links.Count(x => x.kind == Instruction.InstructionKind.Move) == 0 &&
+                programModel.Scopes.Data().links.Count(x => x.kind == Instruction.InstructionKind.Call) == 0)
+                blnNothingToRun = programModel.Scopes.Data().links.Count(x => x.kind == Instruction.InstructionKind.Control) == 0;
             else
                 blnNothingToRun = false;
 
@@ -144,8 +144,8 @@ namespace Calculator
                 if (programModel.Scopes.Children().Any())
                 {
                     programModel.Scopes.Data().links.Clear();
-                    LabelInstruction call = new LabelInstruction(0, 0);
-                    call.labelText = programModel.Scopes.Children().First().Data().name;
+                    CallInstruction call = new CallInstruction(0, 0);
+                    call.subName = programModel.Scopes.Children().First().Data().name;
                     programModel.Scopes.Data().links.Add(call);
                 }
             }
@@ -206,7 +206,7 @@ namespace Calculator
                             //Control closed at the end of the line
                             if (commands[j] == ncLexerLink.CmdType.ControlEndAtLineEnd)
                             {
-                                if (currentLink.nsLinkType == Instruction.InstructionKind.Control)
+                                if (currentLink.kind == Instruction.InstructionKind.Control)
                                     blnMatSideRight = true;
                             }
                         }
@@ -257,7 +257,7 @@ namespace Calculator
         /// <param name="linkMaster">Block that receives the completed elements.</param>
         /// <param name="nextIsExpression">If next value is an expression.</param>
         /// <param name="iScaling">Scaling value.</param>
-        private void Parse(string text, int row, ref int block, ncLexerLink.CmdType cmd, ref Instruction linkNext, ref Instruction link, ref TreeNode<SubprogramDef> linkMaster, ref bool nextIsExpression, ref double iScaling)
+        private void Parse(string text, int row, ref int block, ncLexerLink.CmdType cmd, ref Instruction linkNext, ref Instruction link, ref TreeNode<Scope> linkMaster, ref bool nextIsExpression, ref double iScaling)
         {
             string fResult = text; //Value of parameter for single command
             bool isNumber = false;
@@ -327,7 +327,7 @@ namespace Calculator
                     linkNext = new MotionInstruction(row, block, ncMove.MoveType.Rapid, false);
                     if (linkNext is MotionInstruction)
                     {
-                        ((MotionInstruction)linkNext).convertParameters = true;
+                        ((MotionInstruction)linkNext).machineCoordinates = true;
                     }
                     linkNext.appendToMaster = false;
                     break;
@@ -441,11 +441,11 @@ namespace Calculator
                     break;
 
                 case ncLexerLink.CmdType.SetFeedRateModeInverted:
-                    linkMaster.Data().links.Add(new SpindleInstruction(row, block, new ValueExpression(), new ValueExpression(), new ValueExpression(), SpindleInstruction.SpindleMode.Inverted));
+                    linkMaster.Data().links.Add(new SpindleInstruction(row, block, new ValueExpression(), new ValueExpression(), new ValueExpression(), SpindleInstruction.FeedMode.Inverted));
                     break;
 
                 case ncLexerLink.CmdType.SetFeedRateModeNormal:
-                    linkMaster.Data().links.Add(new SpindleInstruction(row, block, new ValueExpression(), new ValueExpression(), new ValueExpression(), SpindleInstruction.SpindleMode.Normal));
+                    linkMaster.Data().links.Add(new SpindleInstruction(row, block, new ValueExpression(), new ValueExpression(), new ValueExpression(), SpindleInstruction.FeedMode.Normal));
                     break;
 
                 //G - SUB G CODES
@@ -453,13 +453,13 @@ namespace Calculator
                     if (nextIsExpression)
                     {
                         if (fResult != string.Empty)
-                            linkMaster.Data().links.Add(new SpindleInstruction(row, block, new ValueExpression(fResult), new ValueExpression(), new ValueExpression(), SpindleInstruction.SpindleMode.Unchanged));
+                            linkMaster.Data().links.Add(new SpindleInstruction(row, block, new ValueExpression(fResult), new ValueExpression(), new ValueExpression(), SpindleInstruction.FeedMode.Unchanged));
                     }
                     else
                     {
                         isNumber = Double.TryParse(fResult.Replace(StringTable.GetString473(), StringTable.GetString0()), System.Globalization.NumberStyles.Number, System.Globalization.CultureInfo.InvariantCulture, out dblResult);
                         if (isNumber)
-                            linkMaster.Data().links.Add(new SpindleInstruction(row, block, new ValueExpression(dblResult), new ValueExpression(), new ValueExpression(), SpindleInstruction.SpindleMode.Unchanged));
+                            linkMaster.Data().links.Add(new SpindleInstruction(row, block, new ValueExpression(dblResult), new ValueExpression(), new ValueExpression(), SpindleInstruction.FeedMode.Unchanged));
                     }
                     break;
 
@@ -467,13 +467,13 @@ namespace Calculator
                     if (nextIsExpression)
                     {
                         if (fResult != string.Empty)
-                            linkMaster.Data().links.Add(new SpindleInstruction(row, block, new ValueExpression(), new ValueExpression(fResult), new ValueExpression(), SpindleInstruction.SpindleMode.Unchanged));
+                            linkMaster.Data().links.Add(new SpindleInstruction(row, block, new ValueExpression(), new ValueExpression(fResult), new ValueExpression(), SpindleInstruction.FeedMode.Unchanged));
                     }
                     else
                     {
                         isNumber = Double.TryParse(fResult.Replace(StringTable.GetString473(), StringTable.GetString0()), System.Globalization.NumberStyles.Number, System.Globalization.CultureInfo.InvariantCulture, out dblResult);
                         if (isNumber)
-                            linkMaster.Data().links.Add(new SpindleInstruction(row, block, new ValueExpression(), new ValueExpression(dblResult), new ValueExpression(), SpindleInstruction.SpindleMode.Unchanged));
+                            linkMaster.Data().links.Add(new SpindleInstruction(row, block, new ValueExpression(), new ValueExpression(dblResult), new ValueExpression(), SpindleInstruction.FeedMode.Unchanged));
                     }
                     break;
 
@@ -495,7 +495,7 @@ namespace Calculator
                 case ncLexerLink.CmdType.WorkOffset:
                     Parse(ref linkNext, ref link, ref linkMaster);
 
-                    linkNext = new TableOffsetInstruction(row, block);
+                    linkNext = new LocalOffsetInstruction(row, block);
                     linkNext.appendToMaster = false;
                     break;
 
@@ -530,14 +530,14 @@ namespace Calculator
                 case ncLexerLink.CmdType.Rotate:
                     Parse(ref linkNext, ref link, ref linkMaster);
 
-                    linkNext = new DwellInstruction(row, block);
+                    linkNext = new RotationInstruction(row, block);
                     linkNext.appendToMaster = false;
                     break;
 
                 case ncLexerLink.CmdType.ResetRotate:
                     Parse(ref linkNext, ref link, ref linkMaster);
 
-                    linkNext = new DwellInstruction(row, block);
+                    linkNext = new RotationInstruction(row, block);
                     linkNext.appendToMaster = true;
                     Parse(ref linkNext, ref link, ref linkMaster);
                     break;
@@ -557,7 +557,7 @@ namespace Calculator
                 case ncLexerLink.CmdType.SubCall:
                     Parse(ref linkNext, ref link, ref linkMaster);
 
-                    linkNext = new LabelInstruction(row, block);
+                    linkNext = new CallInstruction(row, block);
                     linkNext.appendToMaster = false;
                     break;
 
@@ -606,14 +606,14 @@ namespace Calculator
                 case ncLexerLink.CmdType.CallBevelSequence:
                     Parse(ref linkNext, ref link, ref linkMaster);
 
-                    linkNext = new AngleSweepInstruction(row, block, Guid.NewGuid().ToString());
+                    linkNext = new BevelSequenceInstruction(row, block, Guid.NewGuid().ToString());
                     linkNext.appendToMaster = false;
                     break;
 
                 case ncLexerLink.CmdType.SubStart:
                     Parse(ref linkNext, ref link, ref linkMaster);
 
-                    linkNext = new CommandTextInstruction(row, block);
+                    linkNext = new SubStartInstruction(row, block);
                     linkNext.appendToMaster = false;
                     break;
 
@@ -631,7 +631,7 @@ namespace Calculator
                     isNumber = int.TryParse(fResult.Replace(StringTable.GetString473(), StringTable.GetString0()), System.Globalization.NumberStyles.Number, System.Globalization.CultureInfo.InvariantCulture, out intResult);
                     if (isNumber)
                     {
-                        linkNext = new LoopCountInstruction(row, block, intResult);
+                        linkNext = new GotoInstruction(row, block, intResult);
                         linkNext.appendToMaster = true;
                     }
                     break;
@@ -641,21 +641,21 @@ namespace Calculator
 
                     if (isNumber)
                     {
-                        linkMaster.Data().links.Add(new ProgramNumberInstruction(row, block, intResult));
+                        linkMaster.Data().links.Add(new ToolCallInstruction(row, block, intResult));
                     }
                     break;
 
                 case ncLexerLink.CmdType.SetStockDim:
                     Parse(ref linkNext, ref link, ref linkMaster);
 
-                    linkNext = new WorkAreaInstruction(row, block);
+                    linkNext = new StockDimInstruction(row, block);
                     linkNext.appendToMaster = false;
                     break;
 
                 case ncLexerLink.CmdType.SetBevel:
                     Parse(ref linkNext, ref link, ref linkMaster);
 
-                    linkNext = new AngleInstruction(row, block);
+                    linkNext = new BevelInstruction(row, block);
                     linkNext.appendToMaster = false;
                     break;
 
@@ -776,7 +776,7 @@ namespace Calculator
                     break;
             }
 
-            switch (linkNext.nsLinkType)
+            switch (linkNext.kind)
             {
                 case Instruction.InstructionKind.Move:
                     MotionInstruction lmove = linkNext as MotionInstruction;
@@ -911,7 +911,7 @@ namespace Calculator
                                 if (lmove.drillingCycle)
                                 {
                                     if (lmove.drillingParameters == null)
-                                        lmove.drillingParameters = new LeadSettings();
+                                        lmove.drillingParameters = new DrillingParameters();
                                     isAxis(fResult, nextIsExpression, ref lmove.drillingParameters.retractionPoint.expression,
                                                  ref lmove.drillingParameters.retractionPoint.value, ref iScaling, ref lmove.appendToMaster);
                                 }
@@ -920,7 +920,7 @@ namespace Calculator
                                 if (lmove.drillingCycle)
                                 {
                                     if (lmove.drillingParameters == null)
-                                        lmove.drillingParameters = new LeadSettings();
+                                        lmove.drillingParameters = new DrillingParameters();
                                     isPositive(fResult, nextIsExpression, ref lmove.drillingParameters.repetitions.expression,
                                                  ref lmove.drillingParameters.repetitions.value, ref iScaling, ref lmove.appendToMaster);
                                 }
@@ -989,28 +989,28 @@ namespace Calculator
 
                 //O - OFFSET
                 case Instruction.InstructionKind.WorkOffset:
-                    TableOffsetInstruction lwof = linkNext as TableOffsetInstruction;
+                    LocalOffsetInstruction lwof = linkNext as LocalOffsetInstruction;
                     if (lwof != null)
                     {
                         switch (cmd)
                         {
                             case ncLexerLink.CmdType.AxisX:
-                                isAxis(fResult, nextIsExpression, ref lwof.tableShift.xExpression, ref lwof.tableShift.X, ref iScaling, ref lwof.appendToMaster);
+                                isAxis(fResult, nextIsExpression, ref lwof.localShift.xExpression, ref lwof.localShift.X, ref iScaling, ref lwof.appendToMaster);
                                 break;
                             case ncLexerLink.CmdType.AxisY:
-                                isAxis(fResult, nextIsExpression, ref lwof.tableShift.yExpression, ref lwof.tableShift.Y, ref iScaling, ref lwof.appendToMaster);
+                                isAxis(fResult, nextIsExpression, ref lwof.localShift.yExpression, ref lwof.localShift.Y, ref iScaling, ref lwof.appendToMaster);
                                 break;
                             case ncLexerLink.CmdType.AxisZ:
-                                isAxis(fResult, nextIsExpression, ref lwof.tableShift.zExpression, ref lwof.tableShift.Z, ref iScaling, ref lwof.appendToMaster);
+                                isAxis(fResult, nextIsExpression, ref lwof.localShift.zExpression, ref lwof.localShift.Z, ref iScaling, ref lwof.appendToMaster);
                                 break;
                             case ncLexerLink.CmdType.Rot1:
-                                isAxisValue(fResult, ref lwof.tableAngle.X, ref iScaling, ref lwof.appendToMaster);
+                                isAxisValue(fResult, ref lwof.localAngle.X, ref iScaling, ref lwof.appendToMaster);
                                 break;
                             case ncLexerLink.CmdType.Rot2:
-                                isAxisValue(fResult, ref lwof.tableAngle.Y, ref iScaling, ref lwof.appendToMaster);
+                                isAxisValue(fResult, ref lwof.localAngle.Y, ref iScaling, ref lwof.appendToMaster);
                                 break;
                             case ncLexerLink.CmdType.Rot3:
-                                isAxisValue(fResult, ref lwof.tableAngle.Z, ref iScaling, ref lwof.appendToMaster);
+                                isAxisValue(fResult, ref lwof.localAngle.Z, ref iScaling, ref lwof.appendToMaster);
                                 break;
                         }
                     }
@@ -1055,61 +1055,61 @@ namespace Calculator
 
                 //T - X Y Z ROT POSITION VECTOR
                 case Instruction.InstructionKind.Rotation:
-                    DwellInstruction lrot = linkNext as DwellInstruction;
+                    RotationInstruction lrot = linkNext as RotationInstruction;
                     if (lrot != null)
                     {
                         switch (cmd)
                         {
                             case ncLexerLink.CmdType.AxisX:
-                                isAxis(fResult, nextIsExpression, ref lrot.dwellPosition.xExpression, ref lrot.dwellPosition.X, ref iScaling, ref lrot.appendToMaster);
+                                isAxis(fResult, nextIsExpression, ref lrot.rotationCenter.xExpression, ref lrot.rotationCenter.X, ref iScaling, ref lrot.appendToMaster);
                                 break;
                             case ncLexerLink.CmdType.AxisY:
-                                isAxis(fResult, nextIsExpression, ref lrot.dwellPosition.yExpression, ref lrot.dwellPosition.Y, ref iScaling, ref lrot.appendToMaster);
+                                isAxis(fResult, nextIsExpression, ref lrot.rotationCenter.yExpression, ref lrot.rotationCenter.Y, ref iScaling, ref lrot.appendToMaster);
                                 break;
                             case ncLexerLink.CmdType.AxisZ:
-                                isAxis(fResult, nextIsExpression, ref lrot.dwellPosition.zExpression, ref lrot.dwellPosition.Z, ref iScaling, ref lrot.appendToMaster);
+                                isAxis(fResult, nextIsExpression, ref lrot.rotationCenter.zExpression, ref lrot.rotationCenter.Z, ref iScaling, ref lrot.appendToMaster);
                                 break;
                             case ncLexerLink.CmdType.RotateAngle:
-                                isAxis(fResult, nextIsExpression, ref lrot.dwellTime.expression, ref lrot.dwellTime.value, ref iScaling, ref lrot.appendToMaster);
+                                isAxis(fResult, nextIsExpression, ref lrot.rotationAngle.expression, ref lrot.rotationAngle.value, ref iScaling, ref lrot.appendToMaster);
                                 break;
                         }
                     }
                     break;
                 case Instruction.InstructionKind.StockDim:
-                    WorkAreaInstruction lrot2 = linkNext as WorkAreaInstruction;
+                    StockDimInstruction lrot2 = linkNext as StockDimInstruction;
                     if (lrot2 != null)
                     {
                         switch (cmd)
                         {
                             case ncLexerLink.CmdType.SetXMinMat:
-                                isAxisValue(fResult, ref lrot2.workAreaMin.X, ref iScaling, ref lrot2.appendToMaster);
+                                isAxisValue(fResult, ref lrot2.stockMin.X, ref iScaling, ref lrot2.appendToMaster);
                                 break;
                             case ncLexerLink.CmdType.SetYMinMat:
-                                isAxisValue(fResult, ref lrot2.workAreaMin.Y, ref iScaling, ref lrot2.appendToMaster);
+                                isAxisValue(fResult, ref lrot2.stockMin.Y, ref iScaling, ref lrot2.appendToMaster);
                                 break;
                             case ncLexerLink.CmdType.SetZMinMat:
-                                isAxisValue(fResult, ref lrot2.workAreaMin.Z, ref iScaling, ref lrot2.appendToMaster);
+                                isAxisValue(fResult, ref lrot2.stockMin.Z, ref iScaling, ref lrot2.appendToMaster);
                                 break;
                             case ncLexerLink.CmdType.SetXMaxMat:
-                                isAxisValue(fResult, ref lrot2.workAreaMax.X, ref iScaling, ref lrot2.appendToMaster);
+                                isAxisValue(fResult, ref lrot2.stockMax.X, ref iScaling, ref lrot2.appendToMaster);
                                 break;
                             case ncLexerLink.CmdType.SetYMaxMat:
-                                isAxisValue(fResult, ref lrot2.workAreaMax.Y, ref iScaling, ref lrot2.appendToMaster);
+                                isAxisValue(fResult, ref lrot2.stockMax.Y, ref iScaling, ref lrot2.appendToMaster);
                                 break;
                             case ncLexerLink.CmdType.SetZMaxMat:
-                                isAxisValue(fResult, ref lrot2.workAreaMax.Z, ref iScaling, ref lrot2.appendToMaster);
+                                isAxisValue(fResult, ref lrot2.stockMax.Z, ref iScaling, ref lrot2.appendToMaster);
                                 break;
                         }
                     }
                     break;
                 case Instruction.InstructionKind.Call:
-                    LabelInstruction lcall = linkNext as LabelInstruction;
+                    CallInstruction lcall = linkNext as CallInstruction;
                     if (lcall != null)
                     {
                         switch (cmd)
                         {
                             case ncLexerLink.CmdType.SubName:
-                                lcall.labelText = fResult;
+                                lcall.subName = fResult;
                                 lcall.appendToMaster = true;
                                 break;
                             case ncLexerLink.CmdType.SubRepetitions:
@@ -1119,25 +1119,25 @@ namespace Calculator
                     }
                     break;
                 case Instruction.InstructionKind.BevelSequence:
-                    AngleSweepInstruction lCalBevelSeq = linkNext as AngleSweepInstruction;
+                    BevelSequenceInstruction lCalBevelSeq = linkNext as BevelSequenceInstruction;
                     if (lCalBevelSeq != null)
                     {
                         switch (cmd)
                         {
                             case ncLexerLink.CmdType.BevelSequenceTargetAngleA:
-                                isAxisValue(fResult, ref lCalBevelSeq.sweepAngle, ref iScaling, ref lCalBevelSeq.appendToMaster);
+                                isAxisValue(fResult, ref lCalBevelSeq.targetAngleA, ref iScaling, ref lCalBevelSeq.appendToMaster);
                                 break;
                         }
                     }
                     break;
                 case Instruction.InstructionKind.Sub:
-                    CommandTextInstruction lsub = linkNext as CommandTextInstruction;
+                    SubStartInstruction lsub = linkNext as SubStartInstruction;
                     if (lsub != null)
                     {
                         switch (cmd)
                         {
                             case ncLexerLink.CmdType.SubName:
-                                lsub.commandText = fResult;
+                                lsub.subName = fResult;
                                 lsub.appendToMaster = true;
                                 break;
                         }
@@ -1180,16 +1180,16 @@ namespace Calculator
 
                 //X OTHER CODE
                 case Instruction.InstructionKind.Bevel:
-                    AngleInstruction lbev = linkNext as AngleInstruction;
+                    BevelInstruction lbev = linkNext as BevelInstruction;
                     if (lbev != null)
                     {
                         switch (cmd)
                         {
                             case ncLexerLink.CmdType.SetBevelAngleB:
-                                isAxisValue(fResult, ref lbev.endAngle, ref iScaling, ref lbev.appendToMaster);
+                                isAxisValue(fResult, ref lbev.angleB, ref iScaling, ref lbev.appendToMaster);
                                 break;
                             case ncLexerLink.CmdType.SetBevelAngleA:
-                                isAxisValue(fResult, ref lbev.startAngle, ref iScaling, ref lbev.appendToMaster);
+                                isAxisValue(fResult, ref lbev.angleA, ref iScaling, ref lbev.appendToMaster);
                                 break;
                             case ncLexerLink.CmdType.StartTangentTracking:
                                 lbev.angleMode = ProgramConverter.BevelAngles.AngleMode.Begin;
@@ -1295,28 +1295,28 @@ namespace Calculator
         /// <param name="link">The single Link previously parsed.</param>
         /// <param name="linkNext">The link element that follows.</param>
         /// <param name="linkMaster">The block that receives the element.</param>
-        private void Parse(ref Instruction link, ref Instruction linkNext, ref TreeNode<SubprogramDef> linkMaster)
+        private void Parse(ref Instruction link, ref Instruction linkNext, ref TreeNode<Scope> linkMaster)
         {
             // If we are parsing a block, the appendToMaster property indicates if we are finished
             if (link.appendToMaster)
             {
-                if (link.nsLinkType == Instruction.InstructionKind.Sub)
+                if (link.kind == Instruction.InstructionKind.Sub)
                 {
-                    linkMaster = linkMaster.AddChild(new SubprogramDef());
-                    linkMaster.Data().name = ((CommandTextInstruction)link).commandText;
+                    linkMaster = linkMaster.AddChild(new Scope());
+                    linkMaster.Data().name = ((SubStartInstruction)link).subName;
 
                     linkMaster.Data().links.Add(link);
                     linkNext = new MotionInstruction(link.rowNumber, link.block);
                 }
-                else if (link.nsLinkType == Instruction.InstructionKind.BevelSequence)
+                else if (link.kind == Instruction.InstructionKind.BevelSequence)
                 {
                     linkMaster.Data().links.Add(link);
-                    linkMaster = linkMaster.AddChild(new SubprogramDef());
-                    linkMaster.Data().name = ((AngleSweepInstruction)link).label;
+                    linkMaster = linkMaster.AddChild(new Scope());
+                    linkMaster.Data().name = ((BevelSequenceInstruction)link).label;
 
                     linkNext = new MotionInstruction(link.rowNumber, link.block);
                 }
-                else if (link.nsLinkType == Instruction.InstructionKind.SubEnd)
+                else if (link.kind == Instruction.InstructionKind.SubEnd)
                 {
                     linkMaster.Data().links.Add(link);
 
@@ -1327,7 +1327,7 @@ namespace Calculator
 
                     linkNext = new MotionInstruction(link.rowNumber, link.block);
                 }
-                else if (link.nsLinkType == Instruction.InstructionKind.Control)
+                else if (link.kind == Instruction.InstructionKind.Control)
                 {
                     ConditionalCallInstruction linkControl = link as ConditionalCallInstruction;
                     if (linkControl != null)
@@ -1338,7 +1338,7 @@ namespace Calculator
                             case ConditionalCallInstruction.CallMode.If:
                                 linkControl.conditionLabels.Add(Guid.NewGuid().ToString());
                                 linkMaster.Data().links.Add(link);
-                                linkMaster = linkMaster.AddChild(new SubprogramDef());
+                                linkMaster = linkMaster.AddChild(new Scope());
                                 linkMaster.Data().name = linkControl.conditionLabels.Last();
 
                                 linkNext = new MotionInstruction(link.rowNumber, link.block);
@@ -1355,7 +1355,7 @@ namespace Calculator
                                             linkMaster.Data().links.Add(link);
                                             lastOne.conditions.Add(linkControl.conditions.Last());
                                             lastOne.conditionLabels.Add(Guid.NewGuid().ToString());
-                                            linkMaster = linkMaster.AddChild(new SubprogramDef());
+                                            linkMaster = linkMaster.AddChild(new Scope());
                                             linkMaster.Data().name = lastOne.conditionLabels.Last();
                                             linkNext = new MotionInstruction(link.rowNumber, link.block);
                                         }
@@ -1374,7 +1374,7 @@ namespace Calculator
                                             linkMaster.Data().links.Add(link);
                                             lastOne.conditions.Add(StringTable.GetString296());
                                             lastOne.conditionLabels.Add(Guid.NewGuid().ToString());
-                                            linkMaster = linkMaster.AddChild(new SubprogramDef());
+                                            linkMaster = linkMaster.AddChild(new Scope());
                                             linkMaster.Data().name = lastOne.conditionLabels.Last();
                                             linkNext = new MotionInstruction(link.rowNumber, link.block);
                                         }
@@ -1394,7 +1394,7 @@ namespace Calculator
                             case ConditionalCallInstruction.CallMode.While:
                                 linkControl.conditionLabels.Add(Guid.NewGuid().ToString());
                                 linkMaster.Data().links.Add(link);
-                                linkMaster = linkMaster.AddChild(new SubprogramDef());
+                                linkMaster = linkMaster.AddChild(new Scope());
                                 linkMaster.Data().name = linkControl.conditionLabels.Last();
 
                                 linkNext = new MotionInstruction(link.rowNumber, link.block);
@@ -1414,7 +1414,7 @@ namespace Calculator
                 }
                 else   //Generic other type of link
                 {
-                    if (link.block > 0 || link.nsLinkType != Instruction.InstructionKind.Undefined)
+                    if (link.block > 0 || link.kind != Instruction.InstructionKind.Undefined)
                     {
                         linkMaster.Data().links.Add(link);
                     }
@@ -1428,10 +1428,10 @@ namespace Calculator
                 }
             }
 
-            if (link.nextElement)
+            if (link.isModal)
             {
                 linkNext = new Instruction();
-                if (link.nsLinkType == Instruction.InstructionKind.Move)
+                if (link.kind == Instruction.InstructionKind.Move)
                 {
                     MotionInstruction previousMove = (MotionInstruction)link;
                     if (previousMove != null)

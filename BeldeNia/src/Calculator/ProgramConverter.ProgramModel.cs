@@ -1,5 +1,5 @@
 /*
- * The program model that the parser (Calculator.BevelAngles) builds: a tree of subprogram scopes,
+ * The program model that the parser (Calculator.ProgramParser) builds: a tree of subprogram scopes,
  * each holding the instructions of its lines. Values not programmed on a line stay NaN.
  */
 using System.Collections.Generic;
@@ -13,9 +13,9 @@ namespace Calculator
         /// The parsed program: the root scope holds the main program, its children the subprograms
         /// and the bodies of the control blocks.
         /// </summary>
-        internal class SubprogramExpander
+        internal class ProgramModel
         {
-            internal TreeNode<SubprogramDef> Scopes = new TreeNode<SubprogramDef>(new SubprogramDef());
+            internal TreeNode<Scope> Scopes = new TreeNode<Scope>(new Scope());
         }
 
         internal class TreeNode<T>
@@ -48,7 +48,7 @@ namespace Calculator
         /// <summary>
         /// A scope: the main program, a subprogram or a control block.
         /// </summary>
-        internal class SubprogramDef
+        internal class Scope
         {
             internal string name = string.Empty;
             internal List<Instruction> links = new List<Instruction>();
@@ -99,7 +99,7 @@ namespace Calculator
         /// <summary>
         /// Drilling cycle retraction point and repetitions.
         /// </summary>
-        internal class LeadSettings
+        internal class DrillingParameters
         {
             internal ValueExpression retractionPoint = new ValueExpression();
             internal ValueExpression repetitions = new ValueExpression();
@@ -115,7 +115,7 @@ namespace Calculator
             internal double angleB;
             internal AngleMode mode = AngleMode.None;
 
-            internal BevelAngles A() => (BevelAngles)MemberwiseClone();
+            internal BevelAngles Clone() => (BevelAngles)MemberwiseClone();
         }
 
         /// <summary>
@@ -134,7 +134,7 @@ namespace Calculator
             }
             internal int rowNumber;
             internal int block;
-            internal InstructionKind nsLinkType = InstructionKind.Undefined;
+            internal InstructionKind kind = InstructionKind.Undefined;
             /// <summary>
             /// Set when the instruction is complete and goes into its scope.
             /// </summary>
@@ -142,7 +142,7 @@ namespace Calculator
             /// <summary>
             /// Set when the instruction is modal: a new one of its kind follows it.
             /// </summary>
-            internal bool nextElement;
+            internal bool isModal;
 
             internal Instruction() { }
 
@@ -150,7 +150,7 @@ namespace Calculator
             {
                 rowNumber = row;
                 this.block = block;
-                nsLinkType = kind;
+                this.kind = kind;
             }
         }
 
@@ -158,7 +158,7 @@ namespace Calculator
         {
             internal ncMove.MoveType moveType = ncMove.MoveType.Undefined;
             internal bool drillingCycle;
-            internal bool convertParameters;
+            internal bool machineCoordinates;
             internal Point3 currentPosition = new Point3();
             internal Point3 currentAngles = new Point3();
             internal Point3 arcCenter = new Point3();
@@ -167,11 +167,11 @@ namespace Calculator
             internal ValueExpression feedTime;
             internal BevelAngles rotationEquipment;
             internal BevelAngles targetRotationEquipment;
-            internal LeadSettings drillingParameters;
+            internal DrillingParameters drillingParameters;
 
             internal MotionInstruction(int row, int block) : base(row, block, InstructionKind.Move)
             {
-                nextElement = true;
+                isModal = true;
             }
 
             internal MotionInstruction(int row, int block, ncMove.MoveType type, bool drilling) : this(row, block)
@@ -187,8 +187,8 @@ namespace Calculator
                 copy.currentAngles = currentAngles.Duplicate();
                 copy.arcCenter = arcCenter.Duplicate();
                 copy.arcVec = arcVec?.Duplicate();
-                copy.rotationEquipment = rotationEquipment?.A();
-                copy.targetRotationEquipment = targetRotationEquipment?.A();
+                copy.rotationEquipment = rotationEquipment?.Clone();
+                copy.targetRotationEquipment = targetRotationEquipment?.Clone();
                 return copy;
             }
         }
@@ -222,14 +222,14 @@ namespace Calculator
         }
 
         /// <summary>
-        /// Table offset (G52).
+        /// Local offset (G52).
         /// </summary>
-        internal class TableOffsetInstruction : Instruction
+        internal class LocalOffsetInstruction : Instruction
         {
-            internal Point3 tableShift = new Point3();
-            internal Point3 tableAngle = new Point3();
+            internal Point3 localShift = new Point3();
+            internal Point3 localAngle = new Point3();
 
-            internal TableOffsetInstruction(int row, int block) : base(row, block, InstructionKind.WorkOffset) { }
+            internal LocalOffsetInstruction(int row, int block) : base(row, block, InstructionKind.WorkOffset) { }
         }
 
         /// <summary>
@@ -259,47 +259,47 @@ namespace Calculator
         /// <summary>
         /// Rotation of the coordinates about a point (G68); without an angle it resets it (G69).
         /// </summary>
-        internal class DwellInstruction : Instruction
+        internal class RotationInstruction : Instruction
         {
-            internal Point3 dwellPosition = new Point3();
-            internal ValueExpression dwellTime = new ValueExpression();
+            internal Point3 rotationCenter = new Point3();
+            internal ValueExpression rotationAngle = new ValueExpression();
 
-            internal DwellInstruction(int row, int block) : base(row, block, InstructionKind.Rotation) { }
+            internal RotationInstruction(int row, int block) : base(row, block, InstructionKind.Rotation) { }
         }
 
         /// <summary>
         /// Stock dimensions given by the program.
         /// </summary>
-        internal class WorkAreaInstruction : Instruction
+        internal class StockDimInstruction : Instruction
         {
-            internal Point3 workAreaMin = new Point3();
-            internal Point3 workAreaMax = new Point3();
+            internal Point3 stockMin = new Point3();
+            internal Point3 stockMax = new Point3();
 
-            internal WorkAreaInstruction(int row, int block) : base(row, block, InstructionKind.StockDim) { }
+            internal StockDimInstruction(int row, int block) : base(row, block, InstructionKind.StockDim) { }
         }
 
         /// <summary>
-        /// Bevel head angles for the following moves: the tilt (A word, startAngle) and the direction
-        /// (B word, endAngle), and the tangent tracking mode.
+        /// Bevel head angles for the following moves: the tilt (A word, angleA) and the direction
+        /// (B word, angleB), and the tangent tracking mode.
         /// </summary>
-        internal class AngleInstruction : Instruction
+        internal class BevelInstruction : Instruction
         {
-            internal double startAngle = double.NaN;
-            internal double endAngle = double.NaN;
+            internal double angleA = double.NaN;
+            internal double angleB = double.NaN;
             internal BevelAngles.AngleMode angleMode = BevelAngles.AngleMode.None;
 
-            internal AngleInstruction(int row, int block) : base(row, block, InstructionKind.Bevel) { }
+            internal BevelInstruction(int row, int block) : base(row, block, InstructionKind.Bevel) { }
         }
 
         /// <summary>
         /// Call of a bevel sequence: its moves form the child scope named by label.
         /// </summary>
-        internal class AngleSweepInstruction : Instruction
+        internal class BevelSequenceInstruction : Instruction
         {
             internal string label;
-            internal double sweepAngle = double.NaN;
+            internal double targetAngleA = double.NaN;
 
-            internal AngleSweepInstruction(int row, int block, string label) : base(row, block, InstructionKind.BevelSequence)
+            internal BevelSequenceInstruction(int row, int block, string label) : base(row, block, InstructionKind.BevelSequence)
             {
                 this.label = label;
             }
@@ -308,12 +308,12 @@ namespace Calculator
         /// <summary>
         /// Call of a subprogram by name, count times.
         /// </summary>
-        internal class LabelInstruction : Instruction
+        internal class CallInstruction : Instruction
         {
-            internal string labelText = string.Empty;
+            internal string subName = string.Empty;
             internal ValueExpression count = new ValueExpression(1d);
 
-            internal LabelInstruction(int row, int block) : base(row, block, InstructionKind.Call) { }
+            internal CallInstruction(int row, int block) : base(row, block, InstructionKind.Call) { }
         }
 
         /// <summary>
@@ -333,23 +333,23 @@ namespace Calculator
         }
 
         /// <summary>
-        /// Start of a subprogram, named by commandText.
+        /// Start of a subprogram, named by subName.
         /// </summary>
-        internal class CommandTextInstruction : Instruction
+        internal class SubStartInstruction : Instruction
         {
-            internal string commandText = string.Empty;
+            internal string subName = string.Empty;
 
-            internal CommandTextInstruction(int row, int block) : base(row, block, InstructionKind.Sub) { }
+            internal SubStartInstruction(int row, int block) : base(row, block, InstructionKind.Sub) { }
         }
 
         /// <summary>
         /// Jump to a block number (GOTO).
         /// </summary>
-        internal class LoopCountInstruction : Instruction
+        internal class GotoInstruction : Instruction
         {
             internal int targetBlock;
 
-            internal LoopCountInstruction(int row, int block, int target) : base(row, block, InstructionKind.Goto)
+            internal GotoInstruction(int row, int block, int target) : base(row, block, InstructionKind.Goto)
             {
                 targetBlock = target;
             }
@@ -358,11 +358,11 @@ namespace Calculator
         /// <summary>
         /// Tool call by number.
         /// </summary>
-        internal class ProgramNumberInstruction : Instruction
+        internal class ToolCallInstruction : Instruction
         {
             internal int number;
 
-            internal ProgramNumberInstruction(int row, int block, int number) : base(row, block, InstructionKind.ToolCall)
+            internal ToolCallInstruction(int row, int block, int number) : base(row, block, InstructionKind.ToolCall)
             {
                 this.number = number;
             }
@@ -373,13 +373,13 @@ namespace Calculator
         /// </summary>
         internal class SpindleInstruction : Instruction
         {
-            internal enum SpindleMode { Unchanged, Normal, Inverted }
+            internal enum FeedMode { Unchanged, Normal, Inverted }
             internal ValueExpression feed;
             internal ValueExpression speed;
             internal ValueExpression third;
-            internal SpindleMode mode;
+            internal FeedMode mode;
 
-            internal SpindleInstruction(int row, int block, ValueExpression feed, ValueExpression speed, ValueExpression third, SpindleMode mode)
+            internal SpindleInstruction(int row, int block, ValueExpression feed, ValueExpression speed, ValueExpression third, FeedMode mode)
                 : base(row, block, InstructionKind.Spindle)
             {
                 this.feed = feed;
