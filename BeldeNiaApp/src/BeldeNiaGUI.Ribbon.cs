@@ -228,7 +228,7 @@ namespace BeldeNiaApp
       if (id < 0 || id >= moves.Count)
       {
         id = 0;
-        pos = moves[0].c0;
+        pos = moves[0].RangeStart;
       }
       //Feeds are per minute
       MoveUtilities.TimeIntervalIncrement(moves, simuSpeed * simuTimer.Interval / 60000.0, ref id, ref pos);

@@ -41,25 +41,25 @@ namespace BeldeNia.Tests
         {
             var move = Move(ncMove.MoveType.Linear, new ncCoord(0, 0, 0), new ncCoord(12, 0, 3));
             move.A = new ncCoord(0.3, 0, 0);
-            move.fd = 4;
-            move.fe.angleB = 3.0;
-            move.ff.angleB = -3.0; // the short way round, across ±pi
+            move.SideOffsetEnd = 4;
+            move.BevelStart.angleB = 3.0;
+            move.BevelEnd.angleB = -3.0; // the short way round, across ±pi
             var pieces = ProgramConverter.SplitMove(move, 3);
 
             Assert.Equal(3, pieces.Count);
             for (int i = 1; i < 3; i++)
             {
                 Assert.Equal(pieces[i - 1].P.X, pieces[i].P0.X, 9);
-                Assert.Equal(pieces[i - 1].c1, pieces[i].c0, 9);
-                Assert.Equal(pieces[i - 1].fd, pieces[i].fc, 9);
+                Assert.Equal(pieces[i - 1].RangeEnd, pieces[i].RangeStart, 9);
+                Assert.Equal(pieces[i - 1].SideOffsetEnd, pieces[i].SideOffsetStart, 9);
             }
             Assert.Equal(new[] { 12.0, 3.0, 0.3 }, new[] { pieces[2].P.X, pieces[2].P.Z, pieces[2].A.X }.Select(v => System.Math.Round(v, 9)));
             Assert.Equal(10, pieces.Sum(p => p.Length), 9);
             Assert.Equal(5, pieces[2].ProgressTime, 9);
             Assert.Equal(5 - 2.0 * 2 / 3, pieces[0].ProgressTime, 9);
-            Assert.Equal(new[] { 0.0, 1.0 }, new[] { pieces[0].c0, pieces[2].c1 });
-            Assert.Equal(3.0 + (2 * System.Math.PI - 6) / 3, pieces[0].ff.angleB, 9);
-            Assert.Equal(3.0, move.fe.angleB); // the move itself is left as it was
+            Assert.Equal(new[] { 0.0, 1.0 }, new[] { pieces[0].RangeStart, pieces[2].RangeEnd });
+            Assert.Equal(3.0 + (2 * System.Math.PI - 6) / 3, pieces[0].BevelEnd.angleB, 9);
+            Assert.Equal(3.0, move.BevelStart.angleB); // the move itself is left as it was
         }
 
         [Fact]
@@ -71,7 +71,7 @@ namespace BeldeNia.Tests
             foreach (var mode in new[] { ncMove.MachiningMode.FourAxisHead, ncMove.MachiningMode.FiveAxisHeadHead })
             {
                 Func<ncCoord, ncCoord, ncCoord, ncMove> head = (p0, a0, a) => new ncMove { Type = ncMove.MoveType.Linear, Mode = mode, P0 = p0, P = new ncCoord(10, 0, 0),
-                    A0 = a0, A = a, isrcp = true, lrcp = new ncCoord(0, 0, 10), C = new ncCoord(double.NaN, double.NaN, double.NaN) };
+                    A0 = a0, A = a, AtRotationCentre = true, RotationCentreOffset = new ncCoord(0, 0, 10), C = new ncCoord(double.NaN, double.NaN, double.NaN) };
                 Func<ncCoord, IEnumerable<double>> xyz = c => new[] { c.X, c.Y, c.Z }.Select(v => Math.Round(v, 6) + 0);
                 var end = new ncCoord(Math.PI / 2, Math.PI / 3, 0);
                 var pieces = MoveUtilities.PolygonizeFiveAxis(new List<ncMove> { head(new ncCoord(0, 0, 0), new ncCoord(0, 0, 0), end) }, kin, 8);

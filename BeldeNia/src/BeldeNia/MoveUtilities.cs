@@ -11,7 +11,7 @@ namespace BeldeNia
 
     public class MoveUtilities
     {
-        public static List<ncMove> PolygonizeArc(ncMove move, int arcsec, bool arcout = false)
+        public static List<ncMove> PolygonizeArc(ncMove move, int arcSectors, bool keepArcs = false)
         {
             List<ncMove> polygonarc = new List<ncMove>();
             Vector3 vPC = new Vector3(move.C, move.P0);
@@ -38,7 +38,7 @@ namespace BeldeNia
             }
             else if (move.WorkPlane == ncMove.WorkingPlane.RKIN)
             {
-                vNorm = new Vector3(move.a);
+                vNorm = new Vector3(move.PlaneNormal);
             }
             vNorm = Vector3.Normalize(vNorm);
 
@@ -115,25 +115,25 @@ namespace BeldeNia
                 }
             }
 
-            double deltaAngle = (2 * Math.PI) / arcsec;
+            double deltaAngle = (2 * Math.PI) / arcSectors;
             int niter = (int)Math.Ceiling((Math.Abs(beta - alpha) / deltaAngle));
 
             ncCoord prev_P = new ncCoord(move.P0.X, move.P0.Y, move.P0.Z);
             ncCoord prev_A = new ncCoord(move.A0.X, move.A0.Y, move.A0.Z);
-            ProgramConverter.BevelAngles prev_ff = new ProgramConverter.BevelAngles();
+            ProgramConverter.BevelAngles prevBevelEnd = new ProgramConverter.BevelAngles();
 
-            if (move.ff != null)
+            if (move.BevelEnd != null)
             {
-                prev_ff.angleB = move.Clone().fe.angleB;
-                prev_ff.angleA = move.Clone().fe.angleA;
+                prevBevelEnd.angleB = move.BevelStart.angleB;
+                prevBevelEnd.angleA = move.BevelStart.angleA;
             }
 
-            double[,] mati = Matrix3Math.Invert(matA);
+            double[,] matAInverse = Matrix3Math.Invert(matA);
 
             for (int i = 1; i <= niter; i++)
             {
                 ncMove newmove = move.Clone();
-                if (arcout == false)
+                if (keepArcs == false)
                 {
                     newmove.Type = ncMove.MoveType.Linear;
                     newmove.R = 0;
@@ -142,27 +142,27 @@ namespace BeldeNia
                 if (move.WorkPlane == ncMove.WorkingPlane.YZ)
                 {
                     newmove.P = new ncCoord(move.P0.X + i * (move.P.X - move.P0.X) / niter,
-                    mati[1, 0] * (r * Math.Cos(alpha + i * (beta - alpha) / niter)) + mati[1, 1] * (r * Math.Sin(alpha + i * (beta - alpha) / niter)) + move.C.Y,
-                    mati[2, 0] * (r * Math.Cos(alpha + i * (beta - alpha) / niter)) + mati[2, 1] * (r * Math.Sin(alpha + i * (beta - alpha) / niter)) + move.C.Z);
+                    matAInverse[1, 0] * (r * Math.Cos(alpha + i * (beta - alpha) / niter)) + matAInverse[1, 1] * (r * Math.Sin(alpha + i * (beta - alpha) / niter)) + move.C.Y,
+                    matAInverse[2, 0] * (r * Math.Cos(alpha + i * (beta - alpha) / niter)) + matAInverse[2, 1] * (r * Math.Sin(alpha + i * (beta - alpha) / niter)) + move.C.Z);
                 }
                 else if (move.WorkPlane == ncMove.WorkingPlane.XZ)
                 {
-                    newmove.P = new ncCoord(mati[0, 0] * (r * Math.Cos(alpha + i * (beta - alpha) / niter)) + mati[0, 1] * (r * Math.Sin(alpha + i * (beta - alpha) / niter)) + move.C.X,
+                    newmove.P = new ncCoord(matAInverse[0, 0] * (r * Math.Cos(alpha + i * (beta - alpha) / niter)) + matAInverse[0, 1] * (r * Math.Sin(alpha + i * (beta - alpha) / niter)) + move.C.X,
                     move.P0.Y + i * (move.P.Y - move.P0.Y) / niter,
-                    mati[2, 0] * (r * Math.Cos(alpha + i * (beta - alpha) / niter)) + mati[2, 1] * (r * Math.Sin(alpha + i * (beta - alpha) / niter)) + move.C.Z);
+                    matAInverse[2, 0] * (r * Math.Cos(alpha + i * (beta - alpha) / niter)) + matAInverse[2, 1] * (r * Math.Sin(alpha + i * (beta - alpha) / niter)) + move.C.Z);
                 }
                 else if (move.WorkPlane == ncMove.WorkingPlane.XY)
                 {
-                    newmove.P = new ncCoord(mati[0, 0] * (r * Math.Cos(alpha + i * (beta - alpha) / niter)) + mati[0, 1] * (r * Math.Sin(alpha + i * (beta - alpha) / niter)) + move.C.X,
-                    mati[1, 0] * (r * Math.Cos(alpha + i * (beta - alpha) / niter)) + mati[1, 1] * (r * Math.Sin(alpha + i * (beta - alpha) / niter)) + move.C.Y,
+                    newmove.P = new ncCoord(matAInverse[0, 0] * (r * Math.Cos(alpha + i * (beta - alpha) / niter)) + matAInverse[0, 1] * (r * Math.Sin(alpha + i * (beta - alpha) / niter)) + move.C.X,
+                    matAInverse[1, 0] * (r * Math.Cos(alpha + i * (beta - alpha) / niter)) + matAInverse[1, 1] * (r * Math.Sin(alpha + i * (beta - alpha) / niter)) + move.C.Y,
                     move.P0.Z + i * (move.P.Z - move.P0.Z) / niter);
                 }
                 else if (move.WorkPlane == ncMove.WorkingPlane.RKIN)
                 {
                     newmove.P = new ncCoord(
-                        mati[0, 0] * (r * Math.Cos(alpha + i * (beta - alpha) / niter)) + mati[0, 1] * (r * Math.Sin(alpha + i * (beta - alpha) / niter)) + move.C.X,
-                        mati[1, 0] * (r * Math.Cos(alpha + i * (beta - alpha) / niter)) + mati[1, 1] * (r * Math.Sin(alpha + i * (beta - alpha) / niter)) + move.C.Y,
-                        mati[2, 0] * (r * Math.Cos(alpha + i * (beta - alpha) / niter)) + mati[2, 1] * (r * Math.Sin(alpha + i * (beta - alpha) / niter)) + move.C.Z);
+                        matAInverse[0, 0] * (r * Math.Cos(alpha + i * (beta - alpha) / niter)) + matAInverse[0, 1] * (r * Math.Sin(alpha + i * (beta - alpha) / niter)) + move.C.X,
+                        matAInverse[1, 0] * (r * Math.Cos(alpha + i * (beta - alpha) / niter)) + matAInverse[1, 1] * (r * Math.Sin(alpha + i * (beta - alpha) / niter)) + move.C.Y,
+                        matAInverse[2, 0] * (r * Math.Cos(alpha + i * (beta - alpha) / niter)) + matAInverse[2, 1] * (r * Math.Sin(alpha + i * (beta - alpha) / niter)) + move.C.Z);
 
                     double d = (vNorm.X * (move.P.X - move.P0.X) + vNorm.Y * (move.P.Y - move.P0.Y) + vNorm.Z * (move.P.Z - move.P0.Z)) / Vector3.Length(vNorm);
 
@@ -173,36 +173,36 @@ namespace BeldeNia
 
                 newmove.Length = Math.Abs(2 * r * Math.Sin((beta - alpha) / niter / 2));
 
-                if (move.ff != null)
+                if (move.BevelEnd != null)
                 {
-                    newmove.ff.angleA = move.fe.angleA + i * (move.ff.angleA - move.fe.angleA) / niter;
-                    if (move.ff.mode == ProgramConverter.BevelAngles.AngleMode.B)
+                    newmove.BevelEnd.angleA = move.BevelStart.angleA + i * (move.BevelEnd.angleA - move.BevelStart.angleA) / niter;
+                    if (move.BevelEnd.mode == ProgramConverter.BevelAngles.AngleMode.B)
                     {
                         if (i == niter)
                         {
                             if (move.Type == ncMove.MoveType.CircularCCW)
                             {
-                                newmove.ff.angleB = Math.Atan2(move.C.Y - move.P.Y, move.C.X - move.P.X);
+                                newmove.BevelEnd.angleB = Math.Atan2(move.C.Y - move.P.Y, move.C.X - move.P.X);
                             }
                             else
                             {
-                                newmove.ff.angleB = Math.Atan2(move.P.Y - move.C.Y, move.P.X - move.C.X);
+                                newmove.BevelEnd.angleB = Math.Atan2(move.P.Y - move.C.Y, move.P.X - move.C.X);
                             }
                         }
                         else
                         {
-                            newmove.ff.angleB = Math.Atan2(newmove.P.Y - prev_P.Y, newmove.P.X - prev_P.X) + Math.PI / 2;
+                            newmove.BevelEnd.angleB = Math.Atan2(newmove.P.Y - prev_P.Y, newmove.P.X - prev_P.X) + Math.PI / 2;
                         }
                     }
                     else
                     {
-                        double beta_alpha = move.ff.angleB - move.fe.angleB;
-                        if (beta_alpha > Math.PI) beta_alpha -= 2 * Math.PI;
-                        else if (beta_alpha < -Math.PI) beta_alpha += 2 * Math.PI;
-                        newmove.ff.angleB = move.fe.angleB + i * beta_alpha / niter;
+                        double deltaAngleB = move.BevelEnd.angleB - move.BevelStart.angleB;
+                        if (deltaAngleB > Math.PI) deltaAngleB -= 2 * Math.PI;
+                        else if (deltaAngleB < -Math.PI) deltaAngleB += 2 * Math.PI;
+                        newmove.BevelEnd.angleB = move.BevelStart.angleB + i * deltaAngleB / niter;
                     }
-                    newmove.fe = prev_ff.Clone();
-                    prev_ff = newmove.ff.Clone();
+                    newmove.BevelStart = prevBevelEnd.Clone();
+                    prevBevelEnd = newmove.BevelEnd.Clone();
                 }
 
                 newmove.P0 = prev_P.Clone();
@@ -221,17 +221,17 @@ namespace BeldeNia
             return polygonarc;
         }
 
-        public static List<ncMove> PolygonizeFiveAxis(List<ncMove> segmove, Kinematics kin, int arcsec)
+        public static List<ncMove> PolygonizeFiveAxis(List<ncMove> segmove, Kinematics kin, int arcSectors)
         {
             List<ncMove> polygonfive = new List<ncMove>();
 
             if (segmove.Any())
             {
-                Vector3 lor = new Vector3(segmove[0].C);
-                Vector3 n, f, a, b, la, offset;
-                double[,] rotationMatrix, rot90;
-                bool lastsegminhead = segmove.First().isrcp;
-                la = new Vector3(segmove.First().lrcp);
+                Vector3 arcCenter = new Vector3(segmove[0].C);
+                Vector3 n, f, a, b, centreOffset, offset;
+                double[,] rotationMatrix, rotationMatrix2;
+                bool atRotationCentre = segmove.First().AtRotationCentre;
+                centreOffset = new Vector3(segmove.First().RotationCentreOffset);
                 n = new Vector3(kin.Rot[0]);
                 if (Vector3.Length(n) < 1e-09)
                     n = new Vector3(1, 0, 0);
@@ -250,7 +250,7 @@ namespace BeldeNia
                 double deltaB = (segmove[segmove.Count() - 1].A.Y - segmove[0].A0.Y);
                 double maxAngle = Math.Max(Math.Abs(deltaA), Math.Abs(deltaB));
 
-                double maxangularstep = (2 * Math.PI) / arcsec;
+                double maxangularstep = (2 * Math.PI) / arcSectors;
                 int segmentdivision = (int)Math.Ceiling(Math.Abs((maxAngle / segmove.Count())) / maxangularstep);
                 if (segmentdivision > 1)
                 {
@@ -277,46 +277,46 @@ namespace BeldeNia
                         case ncMove.MachiningMode.FourAxisTable:
                             rotationMatrix = RotationMatrix(n, A0);
                             tpP0 = Vector3.Add(tpP0, Vector3.Scale(a, -1));
-                            tpP0 = Vector3.Transform(rotationMatrix, new Vector3(tpP0.X, tpP0.Y, tpP0.Z));
+                            tpP0 = Vector3.Transform(rotationMatrix, tpP0);
                             tpP0 = Vector3.Add(tpP0, a);
                             break;
                         case ncMove.MachiningMode.FourAxisHead:
-                            if (lastsegminhead)
+                            if (atRotationCentre)
                             {
                                 rotationMatrix = RotationMatrix(Vector3.Scale(n, -1), A0);
-                                offset = Vector3.Transform(rotationMatrix, Vector3.Scale(la, -1));
+                                offset = Vector3.Transform(rotationMatrix, Vector3.Scale(centreOffset, -1));
                                 tpP0 = Vector3.Add(tpP0, offset);
                             }
                             break;
                         case ncMove.MachiningMode.FiveAxisTableTable:
                             rotationMatrix = RotationMatrix(n, A0);
-                            rot90 = RotationMatrix(Vector3.Transform(rotationMatrix, f), B0);
+                            rotationMatrix2 = RotationMatrix(Vector3.Transform(rotationMatrix, f), B0);
                             tpP0 = Vector3.Add(tpP0, Vector3.Scale(a, -1));
-                            tpP0 = Vector3.Transform(rotationMatrix, new Vector3(tpP0.X, tpP0.Y, tpP0.Z));
+                            tpP0 = Vector3.Transform(rotationMatrix, tpP0);
                             tpP0 = Vector3.Add(tpP0, a);
                             tpP0 = Vector3.Add(tpP0, Vector3.Scale(b, -1));
-                            tpP0 = Vector3.Transform(rot90, new Vector3(tpP0.X, tpP0.Y, tpP0.Z));
+                            tpP0 = Vector3.Transform(rotationMatrix2, tpP0);
                             tpP0 = Vector3.Add(tpP0, b);
                             break;
                         case ncMove.MachiningMode.FiveAxisTableHead:
                             rotationMatrix = RotationMatrix(n, A0);
-                            rot90 = RotationMatrix(Vector3.Scale(f, -1), B0);
-                            if (lastsegminhead)
+                            rotationMatrix2 = RotationMatrix(Vector3.Scale(f, -1), B0);
+                            if (atRotationCentre)
                             {
-                                offset = Vector3.Transform(rot90, Vector3.Scale(la, -1));
+                                offset = Vector3.Transform(rotationMatrix2, Vector3.Scale(centreOffset, -1));
                                 tpP0 = Vector3.Add(tpP0, offset);
                             }
                             tpP0 = Vector3.Add(tpP0, Vector3.Scale(a, -1));
-                            tpP0 = Vector3.Transform(rotationMatrix, new Vector3(tpP0.X, tpP0.Y, tpP0.Z));
+                            tpP0 = Vector3.Transform(rotationMatrix, tpP0);
                             tpP0 = Vector3.Add(tpP0, a);
                             break;
                         case ncMove.MachiningMode.FiveAxisHeadHead:
-                            if (lastsegminhead)
+                            if (atRotationCentre)
                             {
                                 rotationMatrix = RotationMatrix(Vector3.Scale(n, -1), A0);
-                                rot90 = RotationMatrix(Vector3.Scale(f, -1), B0);
-                                offset = Vector3.Transform(rotationMatrix, Vector3.Scale(la, -1));
-                                offset = Vector3.Transform(rot90, offset);
+                                rotationMatrix2 = RotationMatrix(Vector3.Scale(f, -1), B0);
+                                offset = Vector3.Transform(rotationMatrix, Vector3.Scale(centreOffset, -1));
+                                offset = Vector3.Transform(rotationMatrix2, offset);
                                 tpP0 = Vector3.Add(tpP0, offset);
                             }
                             break;
@@ -330,46 +330,46 @@ namespace BeldeNia
                         case ncMove.MachiningMode.FourAxisTable:
                             rotationMatrix = RotationMatrix(n, A1);
                             tpP1 = Vector3.Add(tpP1, Vector3.Scale(a, -1));
-                            tpP1 = Vector3.Transform(rotationMatrix, new Vector3(tpP1.X, tpP1.Y, tpP1.Z));
+                            tpP1 = Vector3.Transform(rotationMatrix, tpP1);
                             tpP1 = Vector3.Add(tpP1, a);
                             break;
                         case ncMove.MachiningMode.FourAxisHead:
-                            if (lastsegminhead)
+                            if (atRotationCentre)
                             {
                                 rotationMatrix = RotationMatrix(Vector3.Scale(n, -1), A1);
-                                offset = Vector3.Transform(rotationMatrix, Vector3.Scale(la, -1));
+                                offset = Vector3.Transform(rotationMatrix, Vector3.Scale(centreOffset, -1));
                                 tpP1 = Vector3.Add(tpP1, offset);
                             }
                             break;
                         case ncMove.MachiningMode.FiveAxisTableTable:
                             rotationMatrix = RotationMatrix(n, A1);
-                            rot90 = RotationMatrix(Vector3.Transform(rotationMatrix, f), B1);
+                            rotationMatrix2 = RotationMatrix(Vector3.Transform(rotationMatrix, f), B1);
                             tpP1 = Vector3.Add(tpP1, Vector3.Scale(a, -1));
-                            tpP1 = Vector3.Transform(rotationMatrix, new Vector3(tpP1.X, tpP1.Y, tpP1.Z));
+                            tpP1 = Vector3.Transform(rotationMatrix, tpP1);
                             tpP1 = Vector3.Add(tpP1, a);
                             tpP1 = Vector3.Add(tpP1, Vector3.Scale(b, -1));
-                            tpP1 = Vector3.Transform(rot90, new Vector3(tpP1.X, tpP1.Y, tpP1.Z));
+                            tpP1 = Vector3.Transform(rotationMatrix2, tpP1);
                             tpP1 = Vector3.Add(tpP1, b);
                             break;
                         case ncMove.MachiningMode.FiveAxisTableHead:
                             rotationMatrix = RotationMatrix(n, A1);
-                            rot90 = RotationMatrix(Vector3.Scale(f, -1), B1);
-                            if (lastsegminhead)
+                            rotationMatrix2 = RotationMatrix(Vector3.Scale(f, -1), B1);
+                            if (atRotationCentre)
                             {
-                                offset = Vector3.Transform(rot90, Vector3.Scale(la, -1));
+                                offset = Vector3.Transform(rotationMatrix2, Vector3.Scale(centreOffset, -1));
                                 tpP1 = Vector3.Add(tpP1, offset);
                             }
                             tpP1 = Vector3.Add(tpP1, Vector3.Scale(a, -1));
-                            tpP1 = Vector3.Transform(rotationMatrix, new Vector3(tpP1.X, tpP1.Y, tpP1.Z));
+                            tpP1 = Vector3.Transform(rotationMatrix, tpP1);
                             tpP1 = Vector3.Add(tpP1, a);
                             break;
                         case ncMove.MachiningMode.FiveAxisHeadHead:
-                            if (lastsegminhead)
+                            if (atRotationCentre)
                             {
                                 rotationMatrix = RotationMatrix(Vector3.Scale(n, -1), A1);
-                                rot90 = RotationMatrix(Vector3.Scale(f, -1), B1);
-                                offset = Vector3.Transform(rotationMatrix, Vector3.Scale(la, -1));
-                                offset = Vector3.Transform(rot90, offset);
+                                rotationMatrix2 = RotationMatrix(Vector3.Scale(f, -1), B1);
+                                offset = Vector3.Transform(rotationMatrix, Vector3.Scale(centreOffset, -1));
+                                offset = Vector3.Transform(rotationMatrix2, offset);
                                 tpP1 = Vector3.Add(tpP1, offset);
                             }
                             break;
@@ -378,60 +378,60 @@ namespace BeldeNia
 
                     if (moveid == 0)
                     {
-                        if (!Double.IsNaN(lor.X))
+                        if (!Double.IsNaN(arcCenter.X))
                         {
                             switch (segmove.First().Mode)
                             {
                                 case ncMove.MachiningMode.FourAxisTable:
                                     rotationMatrix = RotationMatrix(n, A1);
-                                    lor = Vector3.Add(lor, Vector3.Scale(a, -1));
-                                    lor = Vector3.Transform(rotationMatrix, new Vector3(lor.X, lor.Y, lor.Z));
-                                    lor = Vector3.Add(lor, a);
+                                    arcCenter = Vector3.Add(arcCenter, Vector3.Scale(a, -1));
+                                    arcCenter = Vector3.Transform(rotationMatrix, arcCenter);
+                                    arcCenter = Vector3.Add(arcCenter, a);
                                     break;
                                 case ncMove.MachiningMode.FourAxisHead:
-                                    if (lastsegminhead)
+                                    if (atRotationCentre)
                                     {
                                         rotationMatrix = RotationMatrix(Vector3.Scale(n, -1), A1);
-                                        offset = Vector3.Transform(rotationMatrix, Vector3.Scale(la, -1));
-                                        lor = Vector3.Add(lor, offset);
+                                        offset = Vector3.Transform(rotationMatrix, Vector3.Scale(centreOffset, -1));
+                                        arcCenter = Vector3.Add(arcCenter, offset);
                                     }
                                     break;
                                 case ncMove.MachiningMode.FiveAxisTableTable:
                                     rotationMatrix = RotationMatrix(n, A1);
-                                    rot90 = RotationMatrix(Vector3.Transform(rotationMatrix, f), B1);
-                                    lor = Vector3.Add(lor, Vector3.Scale(a, -1));
-                                    lor = Vector3.Transform(rotationMatrix, new Vector3(lor.X, lor.Y, lor.Z));
-                                    lor = Vector3.Add(lor, a);
-                                    lor = Vector3.Add(lor, Vector3.Scale(b, -1));
-                                    lor = Vector3.Transform(rot90, new Vector3(lor.X, lor.Y, lor.Z));
-                                    lor = Vector3.Add(lor, b);
+                                    rotationMatrix2 = RotationMatrix(Vector3.Transform(rotationMatrix, f), B1);
+                                    arcCenter = Vector3.Add(arcCenter, Vector3.Scale(a, -1));
+                                    arcCenter = Vector3.Transform(rotationMatrix, arcCenter);
+                                    arcCenter = Vector3.Add(arcCenter, a);
+                                    arcCenter = Vector3.Add(arcCenter, Vector3.Scale(b, -1));
+                                    arcCenter = Vector3.Transform(rotationMatrix2, arcCenter);
+                                    arcCenter = Vector3.Add(arcCenter, b);
                                     break;
                                 case ncMove.MachiningMode.FiveAxisTableHead:
                                     rotationMatrix = RotationMatrix(n, A1);
-                                    rot90 = RotationMatrix(Vector3.Scale(f, -1), B1);
-                                    if (lastsegminhead)
+                                    rotationMatrix2 = RotationMatrix(Vector3.Scale(f, -1), B1);
+                                    if (atRotationCentre)
                                     {
-                                        offset = Vector3.Transform(rot90, Vector3.Scale(la, -1));
-                                        lor = Vector3.Add(lor, offset);
+                                        offset = Vector3.Transform(rotationMatrix2, Vector3.Scale(centreOffset, -1));
+                                        arcCenter = Vector3.Add(arcCenter, offset);
                                     }
-                                    lor = Vector3.Add(lor, Vector3.Scale(a, -1));
-                                    lor = Vector3.Transform(rotationMatrix, new Vector3(lor.X, lor.Y, lor.Z));
-                                    lor = Vector3.Add(lor, a);
+                                    arcCenter = Vector3.Add(arcCenter, Vector3.Scale(a, -1));
+                                    arcCenter = Vector3.Transform(rotationMatrix, arcCenter);
+                                    arcCenter = Vector3.Add(arcCenter, a);
                                     break;
                                 case ncMove.MachiningMode.FiveAxisHeadHead:
-                                    if (lastsegminhead)
+                                    if (atRotationCentre)
                                     {
                                         rotationMatrix = RotationMatrix(Vector3.Scale(n, -1), A1);
-                                        rot90 = RotationMatrix(Vector3.Scale(f, -1), B1);
-                                        offset = Vector3.Transform(rotationMatrix, Vector3.Scale(la, -1));
-                                        offset = Vector3.Transform(rot90, offset);
-                                        lor = Vector3.Add(lor, offset);
+                                        rotationMatrix2 = RotationMatrix(Vector3.Scale(f, -1), B1);
+                                        offset = Vector3.Transform(rotationMatrix, Vector3.Scale(centreOffset, -1));
+                                        offset = Vector3.Transform(rotationMatrix2, offset);
+                                        arcCenter = Vector3.Add(arcCenter, offset);
                                     }
                                     break;
                             }
                         }
                     }
-                    segmove[moveid].C = new ncCoord(lor.X, lor.Y, lor.Z);
+                    segmove[moveid].C = new ncCoord(arcCenter.X, arcCenter.Y, arcCenter.Z);
 
                     polygonfive.Add(segmove[moveid].Clone());
                 }
@@ -463,7 +463,7 @@ namespace BeldeNia
                 xyz = calcmove.Last().P.Clone();
                 abc = new ncCoord(0, 0, 0);
                 Vector3 motionvect = new Vector3(0, 0, 0);
-                Vector3 direcntedir;
+                Vector3 offsetDirection;
 
                 ncMove.WorkingPlane wp = calcmove.First().WorkPlane;
                 ncMove.MaterialSide ms = calcmove.First().MatSide;
@@ -493,28 +493,28 @@ namespace BeldeNia
                     {
                         if (ms == ncMove.MaterialSide.Right)
                             alpha *= -1;
-                        direcntedir = new Vector3(motionvect.X * Math.Cos(alpha * 2 * Math.PI) - motionvect.Y * Math.Sin(alpha * 2 * Math.PI), motionvect.X * Math.Sin(alpha * 2 * Math.PI) + motionvect.Y * Math.Cos(alpha * 2 * Math.PI), 0);
+                        offsetDirection = new Vector3(motionvect.X * Math.Cos(alpha * 2 * Math.PI) - motionvect.Y * Math.Sin(alpha * 2 * Math.PI), motionvect.X * Math.Sin(alpha * 2 * Math.PI) + motionvect.Y * Math.Cos(alpha * 2 * Math.PI), 0);
                     }
                     else if (wp == ncMove.WorkingPlane.XZ)
                     {
-                        direcntedir = new Vector3(0, 0, 0);
+                        offsetDirection = new Vector3(0, 0, 0);
                     }
                     else if (wp == ncMove.WorkingPlane.YZ)
                     {
-                        direcntedir = new Vector3(0, 0, 0);
+                        offsetDirection = new Vector3(0, 0, 0);
                     }
                     else
-                        direcntedir = new Vector3(0, 0, 0);
+                        offsetDirection = new Vector3(0, 0, 0);
 
-                    xyz.X += direcntedir.X * calcmove.Last().fd;
-                    xyz.Y += direcntedir.Y * calcmove.Last().fd;
-                    xyz.Z += direcntedir.Z * calcmove.Last().fd;
+                    xyz.X += offsetDirection.X * calcmove.Last().SideOffsetEnd;
+                    xyz.Y += offsetDirection.Y * calcmove.Last().SideOffsetEnd;
+                    xyz.Z += offsetDirection.Z * calcmove.Last().SideOffsetEnd;
                 }
                 else
                 {
-                    xyz.X += motionvect.X * calcmove.Last().fd;
-                    xyz.Y += motionvect.Y * calcmove.Last().fd;
-                    xyz.Z += motionvect.Z * calcmove.Last().fd;
+                    xyz.X += motionvect.X * calcmove.Last().SideOffsetEnd;
+                    xyz.Y += motionvect.Y * calcmove.Last().SideOffsetEnd;
+                    xyz.Z += motionvect.Z * calcmove.Last().SideOffsetEnd;
                 }
 
                 if (calcmove.First().Mode != ncMove.MachiningMode.ThreeAxis)
@@ -522,46 +522,46 @@ namespace BeldeNia
 
                     if (calcmove.First().Mode == ncMove.MachiningMode.Bevel)
                     {
-                        double deltag = calcmove.Last().ff.angleA - calcmove.First().fe.angleA;
-                        double deltaa = calcmove.Last().ff.angleB - calcmove.First().fe.angleB;
-                        if (deltaa > Math.PI)
-                            deltaa = -2 * Math.PI + deltaa;
-                        if (deltaa < -Math.PI)
-                            deltaa = +2 * Math.PI + deltaa;
-                        double cg = Math.Cos(calcmove.First().fe.angleA + p * deltag);
-                        double sg = Math.Sin(calcmove.First().fe.angleA + p * deltag);
-                        double ca = Math.Cos(calcmove.First().fe.angleB + p * deltaa);
-                        double sa = Math.Sin(calcmove.First().fe.angleB + p * deltaa);
-                        abc.X = ca * sg;
-                        abc.Y = sa * sg;
-                        abc.Z = cg;
+                        double deltaTilt = calcmove.Last().BevelEnd.angleA - calcmove.First().BevelStart.angleA;
+                        double deltaDirection = calcmove.Last().BevelEnd.angleB - calcmove.First().BevelStart.angleB;
+                        if (deltaDirection > Math.PI)
+                            deltaDirection = -2 * Math.PI + deltaDirection;
+                        if (deltaDirection < -Math.PI)
+                            deltaDirection = +2 * Math.PI + deltaDirection;
+                        double cosTilt = Math.Cos(calcmove.First().BevelStart.angleA + p * deltaTilt);
+                        double sinTilt = Math.Sin(calcmove.First().BevelStart.angleA + p * deltaTilt);
+                        double cosDirection = Math.Cos(calcmove.First().BevelStart.angleB + p * deltaDirection);
+                        double sinDirection = Math.Sin(calcmove.First().BevelStart.angleB + p * deltaDirection);
+                        abc.X = cosDirection * sinTilt;
+                        abc.Y = sinDirection * sinTilt;
+                        abc.Z = cosTilt;
                     }
                     else
                     {
-                        double deltab = calcmove.Last().A.X - calcmove.First().A0.X;
-                        double deltac = calcmove.Last().A.Y - calcmove.First().A0.Y;
-                        double deltaz = calcmove.Last().A.Z - calcmove.First().A0.Z;
+                        double deltaRot1 = calcmove.Last().A.X - calcmove.First().A0.X;
+                        double deltaRot2 = calcmove.Last().A.Y - calcmove.First().A0.Y;
+                        double deltaRot3 = calcmove.Last().A.Z - calcmove.First().A0.Z;
 
 
                         if (calcmove.First().Mode == ncMove.MachiningMode.FiveAxisHeadHead || calcmove.First().Mode == ncMove.MachiningMode.FourAxisHead)
                         {
-                            if (deltab > Math.PI)
-                                deltab -= 2 * Math.PI;
-                            if (deltab < -Math.PI)
-                                deltab += 2 * Math.PI;
-                            if (deltac > Math.PI)
-                                deltac -= 2 * Math.PI;
-                            if (deltac < -Math.PI)
-                                deltac += 2 * Math.PI;
-                            if (deltaz > Math.PI)
-                                deltaz -= 2 * Math.PI;
-                            if (deltaz < -Math.PI)
-                                deltaz += 2 * Math.PI;
+                            if (deltaRot1 > Math.PI)
+                                deltaRot1 -= 2 * Math.PI;
+                            if (deltaRot1 < -Math.PI)
+                                deltaRot1 += 2 * Math.PI;
+                            if (deltaRot2 > Math.PI)
+                                deltaRot2 -= 2 * Math.PI;
+                            if (deltaRot2 < -Math.PI)
+                                deltaRot2 += 2 * Math.PI;
+                            if (deltaRot3 > Math.PI)
+                                deltaRot3 -= 2 * Math.PI;
+                            if (deltaRot3 < -Math.PI)
+                                deltaRot3 += 2 * Math.PI;
                         }
 
-                        abc.X = calcmove.First().A0.X + p * deltab;
+                        abc.X = calcmove.First().A0.X + p * deltaRot1;
                         if (calcmove.First().Mode != ncMove.MachiningMode.FourAxisTable && calcmove.First().Mode != ncMove.MachiningMode.FourAxisHead)
-                            abc.Y = calcmove.First().A0.Y + p * deltac;
+                            abc.Y = calcmove.First().A0.Y + p * deltaRot2;
                     }
                 }
 
@@ -596,9 +596,9 @@ namespace BeldeNia
                             xyz.X = item.P0.X + (p * moveslength - partlength) / piecelength * (item.P.X - item.P0.X);
                             xyz.Y = item.P0.Y + (p * moveslength - partlength) / piecelength * (item.P.Y - item.P0.Y);
                             xyz.Z = item.P0.Z + (p * moveslength - partlength) / piecelength * (item.P.Z - item.P0.Z);
-                            xyz.X += motionvect.X * (item.fc + (p * moveslength - partlength) / piecelength * (item.fd - item.fc));
-                            xyz.Y += motionvect.Y * (item.fc + (p * moveslength - partlength) / piecelength * (item.fd - item.fc));
-                            xyz.Z += motionvect.Z * (item.fc + (p * moveslength - partlength) / piecelength * (item.fd - item.fc));
+                            xyz.X += motionvect.X * (item.SideOffsetStart + (p * moveslength - partlength) / piecelength * (item.SideOffsetEnd - item.SideOffsetStart));
+                            xyz.Y += motionvect.Y * (item.SideOffsetStart + (p * moveslength - partlength) / piecelength * (item.SideOffsetEnd - item.SideOffsetStart));
+                            xyz.Z += motionvect.Z * (item.SideOffsetStart + (p * moveslength - partlength) / piecelength * (item.SideOffsetEnd - item.SideOffsetStart));
                             break;
                         }
                         else
@@ -618,10 +618,10 @@ namespace BeldeNia
                 interval = 0.001;
             if (id < moves.Count())
             {
-                double tempF = moves[id].F;
-                if (tempF < 0.0001)
-                    tempF = 10;
-                double piecetime = moves[id].Length / tempF * (moves[id].c1 - pos);
+                double feed = moves[id].F;
+                if (feed < 0.0001)
+                    feed = 10;
+                double piecetime = moves[id].Length / feed * (moves[id].RangeEnd - pos);
 
                 int itermax = 0;
                 while (interval > piecetime && itermax < 1000)
@@ -630,12 +630,12 @@ namespace BeldeNia
                     {
                         itermax++;
                         id++;
-                        pos = moves[id].c0;
+                        pos = moves[id].RangeStart;
                         interval -= piecetime;
-                        tempF = moves[id].F;
-                        if (tempF < 0.0001)
-                            tempF = 10;
-                        piecetime = moves[id].Length / tempF * (moves[id].c1 - pos);
+                        feed = moves[id].F;
+                        if (feed < 0.0001)
+                            feed = 10;
+                        piecetime = moves[id].Length / feed * (moves[id].RangeEnd - pos);
                     }
                     else
                     {
@@ -644,7 +644,7 @@ namespace BeldeNia
                         return;
                     }
                 }
-                pos = pos + interval / (moves[id].Length / tempF);
+                pos = pos + interval / (moves[id].Length / feed);
             }
             else
             {
@@ -657,7 +657,7 @@ namespace BeldeNia
         {
             if (id < moves.Count())
             {
-                double piecelength = moves[id].Length * (moves[id].c1 - pos);
+                double piecelength = moves[id].Length * (moves[id].RangeEnd - pos);
 
                 int itermax = 0;
                 while (l > piecelength && itermax < 1000)
@@ -666,9 +666,9 @@ namespace BeldeNia
                     {
                         itermax++;
                         id++;
-                        pos = moves[id].c0;
+                        pos = moves[id].RangeStart;
                         l -= piecelength;
-                        piecelength = moves[id].Length * (moves[id].c1 - pos);
+                        piecelength = moves[id].Length * (moves[id].RangeEnd - pos);
                     }
                     else
                     {

@@ -30,7 +30,7 @@ namespace BeldeNia
         // and APT circles of CL data
         public enum MoveType { Undefined, Rapid, Linear, CircularCW, CircularCCW, CircularAPT }
 
-        // plane of the arcs: XY (G17), XZ (G18), YZ (G19), or any plane given by the normal a (RKIN)
+        // plane of the arcs: XY (G17), XZ (G18), YZ (G19), or any plane given by the normal PlaneNormal (RKIN)
         public enum WorkingPlane { XY, XZ, YZ, RKIN }
 
         // side of the path where the material is (no offset, left, right)
@@ -69,20 +69,20 @@ namespace BeldeNia
         public Color Color;
 
         // normal of the arc's plane for RKIN arcs
-        public ncCoord a = new ncCoord(0, 0, 1);
+        public ncCoord PlaneNormal = new ncCoord(0, 0, 1);
         // the move's own progress range: 0 and 1 for a whole move, a sub-range for a piece of it
-        public double c0 = 0;
-        public double c1 = 1;
+        public double RangeStart = 0;
+        public double RangeEnd = 1;
         // offset across the path, towards the material side, at the start and at the end
-        public double fc;
-        public double fd;
+        public double SideOffsetStart;
+        public double SideOffsetEnd;
         // bevel head angles at the start and at the end
-        internal ProgramConverter.BevelAngles fe = new ProgramConverter.BevelAngles();
-        internal ProgramConverter.BevelAngles ff = new ProgramConverter.BevelAngles();
+        internal ProgramConverter.BevelAngles BevelStart = new ProgramConverter.BevelAngles();
+        internal ProgramConverter.BevelAngles BevelEnd = new ProgramConverter.BevelAngles();
         // the move's points are those of the head's rotation centre, and the offset from the tool
         // point to that centre at zero angles (PolygonizeFiveAxis turns it with the head angles)
-        public bool isrcp;
-        public ncCoord lrcp = new ncCoord(0, 0, 0);
+        public bool AtRotationCentre;
+        public ncCoord RotationCentreOffset = new ncCoord(0, 0, 0);
 
         public ncMove() { }
 
@@ -104,10 +104,10 @@ namespace BeldeNia
             clone.C = C.Clone();
             clone.A0 = A0.Clone();
             clone.A = A.Clone();
-            clone.a = a.Clone();
-            clone.lrcp = lrcp.Clone();
-            clone.fe = fe.Clone();
-            clone.ff = ff.Clone();
+            clone.PlaneNormal = PlaneNormal.Clone();
+            clone.RotationCentreOffset = RotationCentreOffset.Clone();
+            clone.BevelStart = BevelStart.Clone();
+            clone.BevelEnd = BevelEnd.Clone();
             return clone;
         }
     }

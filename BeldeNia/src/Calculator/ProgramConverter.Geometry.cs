@@ -77,7 +77,7 @@ namespace Calculator
         internal static List<ncMove> SplitMove(ncMove move, int n)
         {
             List<ncMove> pieces = new List<ncMove>();
-            double dB = move.ff.angleB - move.fe.angleB;
+            double dB = move.BevelEnd.angleB - move.BevelStart.angleB;
             if (dB > Math.PI) dB -= 2 * Math.PI;
             else if (dB < -Math.PI) dB += 2 * Math.PI;
             for (int i = 0; i < n; i++)
@@ -88,14 +88,14 @@ namespace Calculator
                 piece.P = PointAt(move.P0, move.P, t1);
                 piece.A0 = PointAt(move.A0, move.A, t0);
                 piece.A = PointAt(move.A0, move.A, t1);
-                piece.c0 = move.c0 + t0 * (move.c1 - move.c0);
-                piece.c1 = move.c0 + t1 * (move.c1 - move.c0);
-                piece.fc = move.fc + t0 * (move.fd - move.fc);
-                piece.fd = move.fc + t1 * (move.fd - move.fc);
-                piece.fe.angleA = move.fe.angleA + t0 * (move.ff.angleA - move.fe.angleA);
-                piece.ff.angleA = move.fe.angleA + t1 * (move.ff.angleA - move.fe.angleA);
-                piece.fe.angleB = move.fe.angleB + t0 * dB;
-                piece.ff.angleB = move.fe.angleB + t1 * dB;
+                piece.RangeStart = move.RangeStart + t0 * (move.RangeEnd - move.RangeStart);
+                piece.RangeEnd = move.RangeStart + t1 * (move.RangeEnd - move.RangeStart);
+                piece.SideOffsetStart = move.SideOffsetStart + t0 * (move.SideOffsetEnd - move.SideOffsetStart);
+                piece.SideOffsetEnd = move.SideOffsetStart + t1 * (move.SideOffsetEnd - move.SideOffsetStart);
+                piece.BevelStart.angleA = move.BevelStart.angleA + t0 * (move.BevelEnd.angleA - move.BevelStart.angleA);
+                piece.BevelEnd.angleA = move.BevelStart.angleA + t1 * (move.BevelEnd.angleA - move.BevelStart.angleA);
+                piece.BevelStart.angleB = move.BevelStart.angleB + t0 * dB;
+                piece.BevelEnd.angleB = move.BevelStart.angleB + t1 * dB;
                 piece.Length = move.Length / n;
                 piece.MoveTime = move.MoveTime / n;
                 piece.ProgressTime = move.ProgressTime - (1 - t1) * move.MoveTime;

@@ -244,9 +244,9 @@ namespace Calculator
             Func<double> angle = () => start + (target - start) * (total > 0 ? done / total : 1);
             foreach (ncMove m in moves.Skip(first))
             {
-                m.fe.angleA = angle();
+                m.BevelStart.angleA = angle();
                 done += m.Length;
-                m.ff.angleA = angle();
+                m.BevelEnd.angleA = angle();
             }
             bevel.angleA = target;
         }
@@ -501,7 +501,7 @@ namespace Calculator
             if (type == ncMove.MoveType.CircularAPT)
             {
                 m.WorkPlane = ncMove.WorkingPlane.RKIN;
-                m.a = C3(n);
+                m.PlaneNormal = C3(n);
             }
             prog = end;
         }
@@ -588,20 +588,20 @@ namespace Calculator
             }
             // a move to the next one turns the head across this path; tangent tracking keeps it across the path
             ncMove last = moves.LastOrDefault();
-            if (along && last?.ff.mode == BevelAngles.AngleMode.ToNext)
-                last.ff.angleB = bevel.angleB = t0;
-            m.fe = bevel.Clone();
+            if (along && last?.BevelEnd.mode == BevelAngles.AngleMode.ToNext)
+                last.BevelEnd.angleB = bevel.angleB = t0;
+            m.BevelStart = bevel.Clone();
             if (bevel.mode == BevelAngles.AngleMode.B && along)
             {
-                m.fe.angleB = t0;
+                m.BevelStart.angleB = t0;
                 bevel.angleB = t1;
             }
             // a move from the previous one keeps the head across that path
             if (once == BevelAngles.AngleMode.ToPrevious && !double.IsNaN(across))
-                m.fe.angleB = bevel.angleB = across;
-            m.ff = bevel.Clone();
+                m.BevelStart.angleB = bevel.angleB = across;
+            m.BevelEnd = bevel.Clone();
             if (once != BevelAngles.AngleMode.None)
-                m.ff.mode = once;
+                m.BevelEnd.mode = once;
             once = BevelAngles.AngleMode.None;
             if (along)
                 across = t1;

@@ -84,24 +84,24 @@ namespace Calculator
         internal void ParseText(string text, ncLexer lexer)
         {
             string[] lines; //Lines of block/section to parse
-            int uintProgress; //Progress bar value
+            int progress; //Progress bar value
             int i;
 
             //Initializing lexer and variables
             this.Reset();
             lines = text.Split(new string[] { Environment.NewLine }, StringSplitOptions.None);
-            uintProgress = 0;
+            progress = 0;
 
             //Update the progress every line of the block
             for (i = 0; i <= lines.Count() - 1; i++)
             {
                 //Updating progress - only if changed
-                if (uintProgress != ((i * 100) / lines.Count()))
+                if (progress != ((i * 100) / lines.Count()))
                 {
-                    uintProgress = ((i * 100) / lines.Count());
+                    progress = ((i * 100) / lines.Count());
                     //Calling the progress update
                     if (progressHandler != null)
-                        progressHandler(this, new ProgressEventArgs(uintProgress));
+                        progressHandler(this, new ProgressEventArgs(progress));
                 }
 
                 //Analyze single line and get produced Link elements
@@ -160,11 +160,11 @@ namespace Calculator
         internal void ParseLine(string text, int rowNumber, ncLexer lexer)
         {
             int i;    //Cursor to advance character by character
-            int uintImplicitBlock = 0;  //Default element number
+            int blockNumber = 0;  //Default element number
             string workLine = text + StringTable.GetString8(); //The line + a return (to quit the loop also for last elemetn)
-            bool blnMatSideRight = false; //Control closed at line end
-            bool blnToolRadiusCorrection = false;
-            double dblScaling = 1; //Each code's part we can and add scaling (F...)
+            bool closeControlAtLineEnd = false; //Control closed at line end
+            bool nextIsExpression = false;
+            double scaling = 1; //Each code's part we can and add scaling (F...)
             int intShift = 0;
             int intLength = 0;
 
@@ -200,18 +200,18 @@ namespace Calculator
                             if (j < arguments.Count)
                             {
                                 //Perform link operation (set the link fields based on command string)
-                                Parse(arguments[j], rowNumber, ref uintImplicitBlock, commands[j], ref currentLink, ref nextLink, ref currentBlock, ref blnToolRadiusCorrection, ref dblScaling);
+                                Parse(arguments[j], rowNumber, ref blockNumber, commands[j], ref currentLink, ref nextLink, ref currentBlock, ref nextIsExpression, ref scaling);
                             }
 
                             //Control closed at the end of the line
                             if (commands[j] == ncLexerLink.CmdType.ControlEndAtLineEnd)
                             {
                                 if (currentLink.kind == Instruction.InstructionKind.Control)
-                                    blnMatSideRight = true;
+                                    closeControlAtLineEnd = true;
                             }
                         }
 
-                        blnToolRadiusCorrection = false;
+                        nextIsExpression = false;
 
                         //If a link element was parsed the cursor is advabced glowing of the parsed text
                         if (intShift > 0)
@@ -233,12 +233,12 @@ namespace Calculator
             //Update the link structure
             this.Parse(ref currentLink, ref nextLink, ref currentBlock);
 
-            if (blnMatSideRight)
+            if (closeControlAtLineEnd)
             {
                 if (!currentBlock.IsRoot())
                 {
                     currentBlock = currentBlock.Parent();
-                    currentBlock.Data().links.Add(new Instruction(rowNumber, uintImplicitBlock, Instruction.InstructionKind.Control));
+                    currentBlock.Data().links.Add(new Instruction(rowNumber, blockNumber, Instruction.InstructionKind.Control));
                 }
             }
 
@@ -253,7 +253,7 @@ namespace Calculator
         /// <param name="block">Block value to set.</param>
         /// <param name="cmd">Current command.</param>
         /// <param name="linkNext">Link element being built.</param>
-        /// <param name="link">Previously built link element.</param>
+        /// <param name="link">Link element prepared to follow it.</param>
         /// <param name="linkMaster">Block that receives the completed elements.</param>
         /// <param name="nextIsExpression">If next value is an expression.</param>
         /// <param name="iScaling">Scaling value.</param>
@@ -271,11 +271,7 @@ namespace Calculator
                     break;
 
                 case ncLexerLink.CmdType.NextIsScaled:
-                    string txt = fResult.Replace(StringTable.GetString473(), StringTable.GetString0());
-                    System.Globalization.NumberStyles styles = NumberStyles.Number;
-                    CultureInfo co = CultureInfo.InvariantCulture;
-
-                    isNumber = Double.TryParse(txt, styles, co, out dblResult);
+                    isNumber = Double.TryParse(fResult.Replace(StringTable.GetString473(), StringTable.GetString0()), numberStyles, culture, out dblResult);
 
                     if (isNumber)
                         iScaling = dblResult;
@@ -283,11 +279,7 @@ namespace Calculator
 
                 //G - GENERIC G CODE
                 case ncLexerLink.CmdType.BlockNumber:
-                    string txt2 = fResult.Replace(StringTable.GetString473(), StringTable.GetString0());
-                    System.Globalization.NumberStyles styles2 = NumberStyles.Number;
-                    CultureInfo co2 = CultureInfo.InvariantCulture;
-
-                    isNumber = int.TryParse(txt2, styles2, co2, out intResult);
+                    isNumber = int.TryParse(fResult.Replace(StringTable.GetString473(), StringTable.GetString0()), numberStyles, culture, out intResult);
 
                     if (isNumber)
                     {
@@ -457,7 +449,7 @@ namespace Calculator
                     }
                     else
                     {
-                        isNumber = Double.TryParse(fResult.Replace(StringTable.GetString473(), StringTable.GetString0()), System.Globalization.NumberStyles.Number, System.Globalization.CultureInfo.InvariantCulture, out dblResult);
+                        isNumber = Double.TryParse(fResult.Replace(StringTable.GetString473(), StringTable.GetString0()), numberStyles, culture, out dblResult);
                         if (isNumber)
                             linkMaster.Data().links.Add(new SpindleInstruction(row, block, new ValueExpression(dblResult), new ValueExpression(), new ValueExpression(), SpindleInstruction.FeedMode.Unchanged));
                     }
@@ -471,7 +463,7 @@ namespace Calculator
                     }
                     else
                     {
-                        isNumber = Double.TryParse(fResult.Replace(StringTable.GetString473(), StringTable.GetString0()), System.Globalization.NumberStyles.Number, System.Globalization.CultureInfo.InvariantCulture, out dblResult);
+                        isNumber = Double.TryParse(fResult.Replace(StringTable.GetString473(), StringTable.GetString0()), numberStyles, culture, out dblResult);
                         if (isNumber)
                             linkMaster.Data().links.Add(new SpindleInstruction(row, block, new ValueExpression(), new ValueExpression(dblResult), new ValueExpression(), SpindleInstruction.FeedMode.Unchanged));
                     }
@@ -500,7 +492,7 @@ namespace Calculator
                     break;
 
                 case ncLexerLink.CmdType.WorkOffsetFromTable:
-                    isNumber = int.TryParse(fResult.Replace(StringTable.GetString473(), StringTable.GetString0()), System.Globalization.NumberStyles.Number, System.Globalization.CultureInfo.InvariantCulture, out intResult);
+                    isNumber = int.TryParse(fResult.Replace(StringTable.GetString473(), StringTable.GetString0()), numberStyles, culture, out intResult);
 
                     if (isNumber)
                     {
@@ -628,7 +620,7 @@ namespace Calculator
                 case ncLexerLink.CmdType.Goto:
                     Parse(ref linkNext, ref link, ref linkMaster);
 
-                    isNumber = int.TryParse(fResult.Replace(StringTable.GetString473(), StringTable.GetString0()), System.Globalization.NumberStyles.Number, System.Globalization.CultureInfo.InvariantCulture, out intResult);
+                    isNumber = int.TryParse(fResult.Replace(StringTable.GetString473(), StringTable.GetString0()), numberStyles, culture, out intResult);
                     if (isNumber)
                     {
                         linkNext = new GotoInstruction(row, block, intResult);
@@ -637,7 +629,7 @@ namespace Calculator
                     break;
 
                 case ncLexerLink.CmdType.ToolCallByNumber:
-                    isNumber = int.TryParse(fResult.Replace(StringTable.GetString473(), StringTable.GetString0()), System.Globalization.NumberStyles.Number, System.Globalization.CultureInfo.InvariantCulture, out intResult);
+                    isNumber = int.TryParse(fResult.Replace(StringTable.GetString473(), StringTable.GetString0()), numberStyles, culture, out intResult);
 
                     if (isNumber)
                     {
@@ -960,28 +952,28 @@ namespace Calculator
 
                 //R - X Y Z A C REFERENCE
                 case Instruction.InstructionKind.Reference:
-                    ZeroShiftInstruction lrif = linkNext as ZeroShiftInstruction;
-                    if (lrif != null)
+                    ZeroShiftInstruction zeroShift = linkNext as ZeroShiftInstruction;
+                    if (zeroShift != null)
                     {
                         switch (cmd)
                         {
                             case ncLexerLink.CmdType.AxisX:
-                                isAxis(fResult, nextIsExpression, ref lrif.shiftOffset.xExpression, ref lrif.shiftOffset.X, ref iScaling, ref lrif.appendToMaster);
+                                isAxis(fResult, nextIsExpression, ref zeroShift.shiftOffset.xExpression, ref zeroShift.shiftOffset.X, ref iScaling, ref zeroShift.appendToMaster);
                                 break;
                             case ncLexerLink.CmdType.AxisY:
-                                isAxis(fResult, nextIsExpression, ref lrif.shiftOffset.yExpression, ref lrif.shiftOffset.Y, ref iScaling, ref lrif.appendToMaster);
+                                isAxis(fResult, nextIsExpression, ref zeroShift.shiftOffset.yExpression, ref zeroShift.shiftOffset.Y, ref iScaling, ref zeroShift.appendToMaster);
                                 break;
                             case ncLexerLink.CmdType.AxisZ:
-                                isAxis(fResult, nextIsExpression, ref lrif.shiftOffset.zExpression, ref lrif.shiftOffset.Z, ref iScaling, ref lrif.appendToMaster);
+                                isAxis(fResult, nextIsExpression, ref zeroShift.shiftOffset.zExpression, ref zeroShift.shiftOffset.Z, ref iScaling, ref zeroShift.appendToMaster);
                                 break;
                             case ncLexerLink.CmdType.Rot1:
-                                isAxisValue(fResult, ref lrif.rot.X, ref iScaling, ref lrif.appendToMaster);
+                                isAxisValue(fResult, ref zeroShift.rot.X, ref iScaling, ref zeroShift.appendToMaster);
                                 break;
                             case ncLexerLink.CmdType.Rot2:
-                                isAxisValue(fResult, ref lrif.rot.Y, ref iScaling, ref lrif.appendToMaster);
+                                isAxisValue(fResult, ref zeroShift.rot.Y, ref iScaling, ref zeroShift.appendToMaster);
                                 break;
                             case ncLexerLink.CmdType.Rot3:
-                                isAxisValue(fResult, ref lrif.rot.Z, ref iScaling, ref lrif.appendToMaster);
+                                isAxisValue(fResult, ref zeroShift.rot.Z, ref iScaling, ref zeroShift.appendToMaster);
                                 break;
                         }
                     }
@@ -989,28 +981,28 @@ namespace Calculator
 
                 //O - OFFSET
                 case Instruction.InstructionKind.WorkOffset:
-                    LocalOffsetInstruction lwof = linkNext as LocalOffsetInstruction;
-                    if (lwof != null)
+                    LocalOffsetInstruction localOffset = linkNext as LocalOffsetInstruction;
+                    if (localOffset != null)
                     {
                         switch (cmd)
                         {
                             case ncLexerLink.CmdType.AxisX:
-                                isAxis(fResult, nextIsExpression, ref lwof.localShift.xExpression, ref lwof.localShift.X, ref iScaling, ref lwof.appendToMaster);
+                                isAxis(fResult, nextIsExpression, ref localOffset.localShift.xExpression, ref localOffset.localShift.X, ref iScaling, ref localOffset.appendToMaster);
                                 break;
                             case ncLexerLink.CmdType.AxisY:
-                                isAxis(fResult, nextIsExpression, ref lwof.localShift.yExpression, ref lwof.localShift.Y, ref iScaling, ref lwof.appendToMaster);
+                                isAxis(fResult, nextIsExpression, ref localOffset.localShift.yExpression, ref localOffset.localShift.Y, ref iScaling, ref localOffset.appendToMaster);
                                 break;
                             case ncLexerLink.CmdType.AxisZ:
-                                isAxis(fResult, nextIsExpression, ref lwof.localShift.zExpression, ref lwof.localShift.Z, ref iScaling, ref lwof.appendToMaster);
+                                isAxis(fResult, nextIsExpression, ref localOffset.localShift.zExpression, ref localOffset.localShift.Z, ref iScaling, ref localOffset.appendToMaster);
                                 break;
                             case ncLexerLink.CmdType.Rot1:
-                                isAxisValue(fResult, ref lwof.localAngle.X, ref iScaling, ref lwof.appendToMaster);
+                                isAxisValue(fResult, ref localOffset.localAngle.X, ref iScaling, ref localOffset.appendToMaster);
                                 break;
                             case ncLexerLink.CmdType.Rot2:
-                                isAxisValue(fResult, ref lwof.localAngle.Y, ref iScaling, ref lwof.appendToMaster);
+                                isAxisValue(fResult, ref localOffset.localAngle.Y, ref iScaling, ref localOffset.appendToMaster);
                                 break;
                             case ncLexerLink.CmdType.Rot3:
-                                isAxisValue(fResult, ref lwof.localAngle.Z, ref iScaling, ref lwof.appendToMaster);
+                                isAxisValue(fResult, ref localOffset.localAngle.Z, ref iScaling, ref localOffset.appendToMaster);
                                 break;
                         }
                     }
@@ -1018,36 +1010,36 @@ namespace Calculator
 
                 //S - X Y Z POSITION I J K VECTOR
                 case Instruction.InstructionKind.Scale:
-                    ScaleInstruction lrif2 = linkNext as ScaleInstruction;
-                    if (lrif2 != null)
+                    ScaleInstruction scale = linkNext as ScaleInstruction;
+                    if (scale != null)
                     {
                         switch (cmd)
                         {
                             case ncLexerLink.CmdType.AxisX:
-                                isAxis(fResult, nextIsExpression, ref lrif2.scaleCenter.xExpression, ref lrif2.scaleCenter.X, ref iScaling, ref lrif2.appendToMaster);
+                                isAxis(fResult, nextIsExpression, ref scale.scaleCenter.xExpression, ref scale.scaleCenter.X, ref iScaling, ref scale.appendToMaster);
                                 break;
                             case ncLexerLink.CmdType.AxisY:
-                                isAxis(fResult, nextIsExpression, ref lrif2.scaleCenter.yExpression, ref lrif2.scaleCenter.Y, ref iScaling, ref lrif2.appendToMaster);
+                                isAxis(fResult, nextIsExpression, ref scale.scaleCenter.yExpression, ref scale.scaleCenter.Y, ref iScaling, ref scale.appendToMaster);
                                 break;
                             case ncLexerLink.CmdType.AxisZ:
-                                isAxis(fResult, nextIsExpression, ref lrif2.scaleCenter.zExpression, ref lrif2.scaleCenter.Z, ref iScaling, ref lrif2.appendToMaster);
+                                isAxis(fResult, nextIsExpression, ref scale.scaleCenter.zExpression, ref scale.scaleCenter.Z, ref iScaling, ref scale.appendToMaster);
                                 break;
                             case ncLexerLink.CmdType.ScaleX:
-                                isAxis(fResult, nextIsExpression, ref lrif2.scaleFactor.xExpression, ref lrif2.scaleFactor.X, ref iScaling, ref lrif2.appendToMaster);
+                                isAxis(fResult, nextIsExpression, ref scale.scaleFactor.xExpression, ref scale.scaleFactor.X, ref iScaling, ref scale.appendToMaster);
                                 break;
                             case ncLexerLink.CmdType.ScaleY:
-                                isAxis(fResult, nextIsExpression, ref lrif2.scaleFactor.yExpression, ref lrif2.scaleFactor.Y, ref iScaling, ref lrif2.appendToMaster);
+                                isAxis(fResult, nextIsExpression, ref scale.scaleFactor.yExpression, ref scale.scaleFactor.Y, ref iScaling, ref scale.appendToMaster);
                                 break;
                             case ncLexerLink.CmdType.ScaleZ:
-                                isAxis(fResult, nextIsExpression, ref lrif2.scaleFactor.zExpression, ref lrif2.scaleFactor.Z, ref iScaling, ref lrif2.appendToMaster);
+                                isAxis(fResult, nextIsExpression, ref scale.scaleFactor.zExpression, ref scale.scaleFactor.Z, ref iScaling, ref scale.appendToMaster);
                                 break;
                             case ncLexerLink.CmdType.ScaleUniform:
                                 double scalingUniform = iScaling;
-                                isAxis(fResult, nextIsExpression, ref lrif2.scaleFactor.xExpression, ref lrif2.scaleFactor.X, ref iScaling, ref lrif2.appendToMaster);
+                                isAxis(fResult, nextIsExpression, ref scale.scaleFactor.xExpression, ref scale.scaleFactor.X, ref iScaling, ref scale.appendToMaster);
                                 iScaling = scalingUniform;
-                                isAxis(fResult, nextIsExpression, ref lrif2.scaleFactor.yExpression, ref lrif2.scaleFactor.Y, ref iScaling, ref lrif2.appendToMaster);
+                                isAxis(fResult, nextIsExpression, ref scale.scaleFactor.yExpression, ref scale.scaleFactor.Y, ref iScaling, ref scale.appendToMaster);
                                 iScaling = scalingUniform;
-                                isAxis(fResult, nextIsExpression, ref lrif2.scaleFactor.zExpression, ref lrif2.scaleFactor.Z, ref iScaling, ref lrif2.appendToMaster);
+                                isAxis(fResult, nextIsExpression, ref scale.scaleFactor.zExpression, ref scale.scaleFactor.Z, ref iScaling, ref scale.appendToMaster);
                                 break;
                         }
                     }
@@ -1055,49 +1047,49 @@ namespace Calculator
 
                 //T - X Y Z ROT POSITION VECTOR
                 case Instruction.InstructionKind.Rotation:
-                    RotationInstruction lrot = linkNext as RotationInstruction;
-                    if (lrot != null)
+                    RotationInstruction rotation = linkNext as RotationInstruction;
+                    if (rotation != null)
                     {
                         switch (cmd)
                         {
                             case ncLexerLink.CmdType.AxisX:
-                                isAxis(fResult, nextIsExpression, ref lrot.rotationCenter.xExpression, ref lrot.rotationCenter.X, ref iScaling, ref lrot.appendToMaster);
+                                isAxis(fResult, nextIsExpression, ref rotation.rotationCenter.xExpression, ref rotation.rotationCenter.X, ref iScaling, ref rotation.appendToMaster);
                                 break;
                             case ncLexerLink.CmdType.AxisY:
-                                isAxis(fResult, nextIsExpression, ref lrot.rotationCenter.yExpression, ref lrot.rotationCenter.Y, ref iScaling, ref lrot.appendToMaster);
+                                isAxis(fResult, nextIsExpression, ref rotation.rotationCenter.yExpression, ref rotation.rotationCenter.Y, ref iScaling, ref rotation.appendToMaster);
                                 break;
                             case ncLexerLink.CmdType.AxisZ:
-                                isAxis(fResult, nextIsExpression, ref lrot.rotationCenter.zExpression, ref lrot.rotationCenter.Z, ref iScaling, ref lrot.appendToMaster);
+                                isAxis(fResult, nextIsExpression, ref rotation.rotationCenter.zExpression, ref rotation.rotationCenter.Z, ref iScaling, ref rotation.appendToMaster);
                                 break;
                             case ncLexerLink.CmdType.RotateAngle:
-                                isAxis(fResult, nextIsExpression, ref lrot.rotationAngle.expression, ref lrot.rotationAngle.value, ref iScaling, ref lrot.appendToMaster);
+                                isAxis(fResult, nextIsExpression, ref rotation.rotationAngle.expression, ref rotation.rotationAngle.value, ref iScaling, ref rotation.appendToMaster);
                                 break;
                         }
                     }
                     break;
                 case Instruction.InstructionKind.StockDim:
-                    StockDimInstruction lrot2 = linkNext as StockDimInstruction;
-                    if (lrot2 != null)
+                    StockDimInstruction stockDim = linkNext as StockDimInstruction;
+                    if (stockDim != null)
                     {
                         switch (cmd)
                         {
                             case ncLexerLink.CmdType.SetXMinMat:
-                                isAxisValue(fResult, ref lrot2.stockMin.X, ref iScaling, ref lrot2.appendToMaster);
+                                isAxisValue(fResult, ref stockDim.stockMin.X, ref iScaling, ref stockDim.appendToMaster);
                                 break;
                             case ncLexerLink.CmdType.SetYMinMat:
-                                isAxisValue(fResult, ref lrot2.stockMin.Y, ref iScaling, ref lrot2.appendToMaster);
+                                isAxisValue(fResult, ref stockDim.stockMin.Y, ref iScaling, ref stockDim.appendToMaster);
                                 break;
                             case ncLexerLink.CmdType.SetZMinMat:
-                                isAxisValue(fResult, ref lrot2.stockMin.Z, ref iScaling, ref lrot2.appendToMaster);
+                                isAxisValue(fResult, ref stockDim.stockMin.Z, ref iScaling, ref stockDim.appendToMaster);
                                 break;
                             case ncLexerLink.CmdType.SetXMaxMat:
-                                isAxisValue(fResult, ref lrot2.stockMax.X, ref iScaling, ref lrot2.appendToMaster);
+                                isAxisValue(fResult, ref stockDim.stockMax.X, ref iScaling, ref stockDim.appendToMaster);
                                 break;
                             case ncLexerLink.CmdType.SetYMaxMat:
-                                isAxisValue(fResult, ref lrot2.stockMax.Y, ref iScaling, ref lrot2.appendToMaster);
+                                isAxisValue(fResult, ref stockDim.stockMax.Y, ref iScaling, ref stockDim.appendToMaster);
                                 break;
                             case ncLexerLink.CmdType.SetZMaxMat:
-                                isAxisValue(fResult, ref lrot2.stockMax.Z, ref iScaling, ref lrot2.appendToMaster);
+                                isAxisValue(fResult, ref stockDim.stockMax.Z, ref iScaling, ref stockDim.appendToMaster);
                                 break;
                         }
                     }
@@ -1119,13 +1111,13 @@ namespace Calculator
                     }
                     break;
                 case Instruction.InstructionKind.BevelSequence:
-                    BevelSequenceInstruction lCalBevelSeq = linkNext as BevelSequenceInstruction;
-                    if (lCalBevelSeq != null)
+                    BevelSequenceInstruction bevelSequence = linkNext as BevelSequenceInstruction;
+                    if (bevelSequence != null)
                     {
                         switch (cmd)
                         {
                             case ncLexerLink.CmdType.BevelSequenceTargetAngleA:
-                                isAxisValue(fResult, ref lCalBevelSeq.targetAngleA, ref iScaling, ref lCalBevelSeq.appendToMaster);
+                                isAxisValue(fResult, ref bevelSequence.targetAngleA, ref iScaling, ref bevelSequence.appendToMaster);
                                 break;
                         }
                     }
@@ -1146,32 +1138,32 @@ namespace Calculator
 
                 //P - PROCESSING
                 case Instruction.InstructionKind.SetVar:
-                    AssignmentInstruction lGlobalVar = linkNext as AssignmentInstruction;
-                    if (lGlobalVar != null)
+                    AssignmentInstruction assignment = linkNext as AssignmentInstruction;
+                    if (assignment != null)
                     {
                         switch (cmd)
                         {
                             case ncLexerLink.CmdType.SetVarName:
                                 if (fResult != string.Empty)
-                                    lGlobalVar.variableName = fResult;
+                                    assignment.variableName = fResult;
                                 break;
                             case ncLexerLink.CmdType.SetVarValue:
-                                if (fResult != string.Empty && lGlobalVar.variableName != string.Empty)
+                                if (fResult != string.Empty && assignment.variableName != string.Empty)
                                 {
-                                    isNumber = Double.TryParse(fResult.Replace(StringTable.GetString473(), StringTable.GetString0()), System.Globalization.NumberStyles.Number, System.Globalization.CultureInfo.InvariantCulture, out dblResult);
+                                    isNumber = Double.TryParse(fResult.Replace(StringTable.GetString473(), StringTable.GetString0()), numberStyles, culture, out dblResult);
                                     if (isNumber)
                                     {
-                                        lGlobalVar.variableValue = dblResult;
+                                        assignment.variableValue = dblResult;
                                     }
 
-                                    lGlobalVar.appendToMaster = true;
+                                    assignment.appendToMaster = true;
                                 }
                                 break;
                             case ncLexerLink.CmdType.SetVarExpression:
-                                if (fResult != string.Empty && lGlobalVar.variableName != string.Empty)
+                                if (fResult != string.Empty && assignment.variableName != string.Empty)
                                 {
-                                    lGlobalVar.expression = fResult;
-                                    lGlobalVar.appendToMaster = true;
+                                    assignment.expression = fResult;
+                                    assignment.appendToMaster = true;
                                 }
                                 break;
                         }
