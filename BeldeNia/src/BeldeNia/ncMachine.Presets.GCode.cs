@@ -10,7 +10,7 @@ namespace BeldeNia
 public partial class ncMachine
 {
 //---------------------------------------------------------------------------
-private static ncMachine BuildMachine(bool extended, bool withExpressions, bool withRotaryAxes){var parts = default(AxisSetWithLines);
+private static ncMachine BuildGCodeMachine(bool extended, bool withExpressions, bool withRotaryAxes){var parts = default(AxisSetWithLines);
 
 var machine = new ncMachine(); // Erstelle eine neue Maschine
 
@@ -24,9 +24,9 @@ Color color=Color.Black;
 parts.First = StringTable.GetString13();
 parts.Second = StringTable.GetString14();
 parts.Third = StringTable.GetString233();
-string repeats = StringTable.GetString17(); // Repeats
-string tool = StringTable.GetString18(); // Tool
-string subNames = StringTable.GetString19(); // Sub Names
+string numberPattern = StringTable.GetString17();
+string toolPattern = StringTable.GetString18();
+string namePattern = StringTable.GetString19();
  
 // Basis Befehle
 
@@ -42,7 +42,7 @@ color = Color.FromArgb(140, 140, 140);
 
 	color = Color.FromArgb(236, 155, 172);
 	parts.Lines.Add(new ncLexerEntry(color, StringTable.GetString64(), parts.First + StringTable.GetString65() + parts.Second + StringTable.GetString66()  + parts.Second + StringTable.GetString67() + parts.Second + StringTable.GetString68() + parts.Second + StringTable.GetString69()));
-	parts.Lines.Last().Links = new List<ncLexerLink> { new ncLexerLink(StringTable.GetString70()+tool, ncLexerLink.CmdType.ToolCallByNumber,true)  } ;  
+	parts.Lines.Last().Links = new List<ncLexerLink> { new ncLexerLink(StringTable.GetString70()+toolPattern, ncLexerLink.CmdType.ToolCallByNumber,true)  } ;  
 
 
 color = Color.FromArgb(255, 105, 0);
@@ -226,21 +226,21 @@ if (extended)
  
 	parts.Lines.Add(new ncLexerEntry(color, StringTable.GetString52(), FormatAxisTriple(StringTable.GetString52(), ref parts)));
 	if ( extended )
-	parts.Lines.Last().Links = new List<ncLexerLink> { new ncLexerLink(repeats, ncLexerLink.CmdType.SubRepetitions,true) } ; 
+	parts.Lines.Last().Links = new List<ncLexerLink> { new ncLexerLink(numberPattern, ncLexerLink.CmdType.SubRepetitions,true) } ; 
 	else
-	parts.Lines.Last().Links = new List<ncLexerLink> { new ncLexerLink(repeats, ncLexerLink.CmdType.SubRepetitions,true) } ; 
+	parts.Lines.Last().Links = new List<ncLexerLink> { new ncLexerLink(numberPattern, ncLexerLink.CmdType.SubRepetitions,true) } ; 
 
 
 	parts.Lines.Add(new ncLexerEntry(color, StringTable.GetString53(), FormatAxisTriple(StringTable.GetString53(), ref parts)));
 	if ( extended )
-	parts.Lines.Last().Links = new List<ncLexerLink> { new ncLexerLink(subNames, ncLexerLink.CmdType.SubName,true), new ncLexerLink(repeats, ncLexerLink.CmdType.ScaleUniform,true) } ; 
+	parts.Lines.Last().Links = new List<ncLexerLink> { new ncLexerLink(namePattern, ncLexerLink.CmdType.SubName,true), new ncLexerLink(numberPattern, ncLexerLink.CmdType.ScaleUniform,true) } ; 
 	else
-	parts.Lines.Last().Links = new List<ncLexerLink> { new ncLexerLink(subNames, ncLexerLink.CmdType.SubName,true) } ; 
+	parts.Lines.Last().Links = new List<ncLexerLink> { new ncLexerLink(namePattern, ncLexerLink.CmdType.SubName,true) } ; 
 
 	color=Color.FromArgb(128, 128, 0);
 
 	parts.Lines.Add(new ncLexerEntry(color, StringTable.GetString54(), FormatAxisTriple(StringTable.GetString54(), ref parts)));
-	parts.Lines.Last().Links = new List<ncLexerLink> { new ncLexerLink(repeats, ncLexerLink.CmdType.SetFeedRate,true) } ; 
+	parts.Lines.Last().Links = new List<ncLexerLink> { new ncLexerLink(numberPattern, ncLexerLink.CmdType.SetFeedRate,true) } ; 
 
 	parts.Lines.Add(new ncLexerEntry(color, StringTable.GetString55(), FormatAxisTriple(StringTable.GetString55(), ref parts)));
 	parts.Lines.Last().Links = new List<ncLexerLink> { new ncLexerLink(parts.Third, ncLexerLink.CmdType.SetSpindleSpeed,true) } ; 
@@ -322,13 +322,13 @@ if ( extended ) // Unterprogrammdefintionen
 	color = Color.FromArgb(88, 155, 172);
 
 	parts.Lines.Add(new ncLexerEntry(color, StringTable.GetString166(), parts.First + StringTable.GetString167()  + parts.Second + StringTable.GetString168()));
-	parts.Lines.Last().Links = new List<ncLexerLink> { new ncLexerLink(StringTable.GetString0(), ncLexerLink.CmdType.SubStart,true),new ncLexerLink(subNames, ncLexerLink.CmdType.SubName,true) } ; 
+	parts.Lines.Last().Links = new List<ncLexerLink> { new ncLexerLink(StringTable.GetString0(), ncLexerLink.CmdType.SubStart,true),new ncLexerLink(namePattern, ncLexerLink.CmdType.SubName,true) } ; 
 
 	if ( withExpressions ) // Expression Berechnung vorhanden
 	{
 
 		parts.Lines.Add(new ncLexerEntry(color, StringTable.GetString169(), parts.First + StringTable.GetString170()   + parts.Second + StringTable.GetString171()));
-		parts.Lines.Last().Links = new List<ncLexerLink> { new ncLexerLink(subNames, ncLexerLink.CmdType.Goto,true) } ; 
+		parts.Lines.Last().Links = new List<ncLexerLink> { new ncLexerLink(namePattern, ncLexerLink.CmdType.Goto,true) } ; 
 
 		parts.Lines.Add(new ncLexerEntry(color, StringTable.GetString236(), parts.First + StringTable.GetString173()  + parts.Second + StringTable.GetString174() + parts.Second + StringTable.GetString175()));
 		parts.Lines.Last().Links = new List<ncLexerLink> { new ncLexerLink(StringTable.GetString0(), ncLexerLink.CmdType.ControlIf,true), new ncLexerLink(StringTable.GetString176(), ncLexerLink.CmdType.ControlCondition,true) , new ncLexerLink(StringTable.GetString0(), ncLexerLink.CmdType.ControlEndAtLineEnd,true) } ; 

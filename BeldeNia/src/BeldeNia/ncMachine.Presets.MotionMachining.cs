@@ -7,7 +7,7 @@ namespace BeldeNia {
 
   public partial class ncMachine {
 
-    private static ncMachine BuildMotionLexer() {
+    private static ncMachine BuildMotionMachine() {
       var machine = new ncMachine();
       machine.Definition.IJKType = ncMove.ArcType.TargetAngle;
 
@@ -67,7 +67,7 @@ namespace BeldeNia {
       return machine;
     }
 
-    private static ncMachine BuildMachiningLexer() {
+    private static ncMachine BuildMachiningMachine() {
       var machine = new ncMachine();
 
       // Definition.

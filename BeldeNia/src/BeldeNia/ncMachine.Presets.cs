@@ -16,14 +16,14 @@ namespace BeldeNia
         public static ncMachine FromPreset(Preset preset)
         {
             ncMachine machine =
-                preset == Preset.GCode ? BuildMachine(true, true, true) :
-                preset == Preset.Motion ? BuildMotionLexer() :
-                preset == Preset.Machining ? BuildMachiningLexer() :
+                preset == Preset.GCode ? BuildGCodeMachine(true, true, true) :
+                preset == Preset.Motion ? BuildMotionMachine() :
+                preset == Preset.Machining ? BuildMachiningMachine() :
                 preset == Preset.Bevel ? CreateBevelMachine() :
                 preset == Preset.ThreePointArc ? CreateThreePointArcMachine() :
                 preset == Preset.CenterAngleArc ? CreateCenterAngleArcMachine() :
                 preset == Preset.Rotary ? CreateRotaryMachine() :
-                preset == Preset.BevelSubprograms ? BuildBevelMachine() : BuildMillMachine();
+                preset == Preset.BevelSubprograms ? BuildBevelSubprogramsMachine() : BuildMillMachine();
             machine.Name = preset.ToString();
             return machine;
         }

@@ -37,7 +37,7 @@ namespace BeldeNia
             internal bool UseCustomStock = false;
         }
 
-        private static ncMachine BuildBevelMachine()
+        private static ncMachine BuildBevelSubprogramsMachine()
         {
             AxisSet Axes;
             ncMachine Machine = new ncMachine();
@@ -48,13 +48,13 @@ namespace BeldeNia
             Axes.First = StringTable.GetString13();
             Axes.Second = StringTable.GetString14();
             Axes.Third = StringTable.GetString16();
-            string yExMatRef = StringTable.GetString17(), ToolRef = StringTable.GetString18(), MaterialSubpName = StringTable.GetString19();
+            string numberPattern = StringTable.GetString17(), toolPattern = StringTable.GetString18(), namePattern = StringTable.GetString19();
             // defaults
             col = Color.FromArgb(240, 60, 60); LexerEntries.Add(new ncLexerEntry(col, StringTable.GetString404(), StringTable.GetString405(), false));
             LexerEntries.Last().Links = new List<ncLexerLink>() { new ncLexerLink(StringTable.GetString0(), ncLexerLink.CmdType.SetStockDim, true, 0),
-                    new ncLexerLink(yExMatRef, ncLexerLink.CmdType.SetXMaxMat, true, 1), new ncLexerLink(yExMatRef, ncLexerLink.CmdType.SetYMaxMat, true, 2),
+                    new ncLexerLink(numberPattern, ncLexerLink.CmdType.SetXMaxMat, true, 1), new ncLexerLink(numberPattern, ncLexerLink.CmdType.SetYMaxMat, true, 2),
                     new ncLexerLink(StringTable.GetString269(), ncLexerLink.CmdType.NextIsScaled, false, 0),
-                    new ncLexerLink(yExMatRef, ncLexerLink.CmdType.SetZMinMat, true, 3) };
+                    new ncLexerLink(numberPattern, ncLexerLink.CmdType.SetZMinMat, true, 3) };
             // kin config sample
             col = Color.FromArgb(140, 140, 140);
             LexerEntries.Add(new ncLexerEntry(col, StringTable.GetString56(), Axes.First + StringTable.GetString57() + Axes.Second + StringTable.GetString58(), false));
@@ -65,7 +65,7 @@ namespace BeldeNia
             LexerEntries.Last().Links = new List<ncLexerLink>() { new ncLexerLink(StringTable.GetString0(), ncLexerLink.CmdType.None, true, 0) };
             // generated values
             col = Color.FromArgb(236, 155, 172); LexerEntries.Add(new ncLexerEntry(col, StringTable.GetString64(), Axes.First + StringTable.GetString65() + Axes.Second + StringTable.GetString66() + Axes.Second + StringTable.GetString67() + Axes.Second + StringTable.GetString68() + Axes.Second + StringTable.GetString69(), false));
-            LexerEntries.Last().Links = new List<ncLexerLink>() { new ncLexerLink(StringTable.GetString407() + ToolRef, ncLexerLink.CmdType.ToolCallByNumber, true, 0),
+            LexerEntries.Last().Links = new List<ncLexerLink>() { new ncLexerLink(StringTable.GetString407() + toolPattern, ncLexerLink.CmdType.ToolCallByNumber, true, 0),
                     new ncLexerLink(StringTable.GetString0(), ncLexerLink.CmdType.StartTangentTracking, true, 0)
             };
             // Movements - Orange 
@@ -98,10 +98,10 @@ namespace BeldeNia
             LexerEntries.Last().Links = new List<ncLexerLink>() { new ncLexerLink(Axes.Third, ncLexerLink.CmdType.SetBevelAngleA, true, 0) };
             // Subroutines
             LexerEntries.Add(new ncLexerEntry(col, StringTable.GetString53(), FormatAxisTriple(StringTable.GetString53(), ref Axes), false));
-            LexerEntries.Last().Links = new List<ncLexerLink>() { new ncLexerLink(MaterialSubpName, ncLexerLink.CmdType.SubName, true, 0) };
+            LexerEntries.Last().Links = new List<ncLexerLink>() { new ncLexerLink(namePattern, ncLexerLink.CmdType.SubName, true, 0) };
             // Feed and speed
             col = Color.FromArgb(128, 128, 0); LexerEntries.Add(new ncLexerEntry(col, StringTable.GetString54(), FormatAxisTriple(StringTable.GetString54(), ref Axes), false));
-            LexerEntries.Last().Links = new List<ncLexerLink>() { new ncLexerLink(yExMatRef, ncLexerLink.CmdType.SetFeedRate, true, 0) };
+            LexerEntries.Last().Links = new List<ncLexerLink>() { new ncLexerLink(numberPattern, ncLexerLink.CmdType.SetFeedRate, true, 0) };
             // Subroutines general exemples
             col = Color.FromArgb(100, 50, 100);
             LexerEntries.Add(new ncLexerEntry(col, StringTable.GetString160(), Axes.First + StringTable.GetString161() + Axes.Second + StringTable.GetString162(), false));
@@ -110,7 +110,7 @@ namespace BeldeNia
             LexerEntries.Last().Links = new List<ncLexerLink>() { new ncLexerLink(StringTable.GetString0(), ncLexerLink.CmdType.SubEnd, true, 0) };
             col = Color.FromArgb(88, 155, 172);
             LexerEntries.Add(new ncLexerEntry(col, StringTable.GetString166(), Axes.First + StringTable.GetString167() + Axes.Second + StringTable.GetString168(), false));
-            LexerEntries.Last().Links = new List<ncLexerLink>() { new ncLexerLink(StringTable.GetString0(), ncLexerLink.CmdType.SubStart, true, 0), new ncLexerLink(MaterialSubpName, ncLexerLink.CmdType.SubName, true, 0) };
+            LexerEntries.Last().Links = new List<ncLexerLink>() { new ncLexerLink(StringTable.GetString0(), ncLexerLink.CmdType.SubStart, true, 0), new ncLexerLink(namePattern, ncLexerLink.CmdType.SubName, true, 0) };
             col = Color.FromArgb(100, 50, 100);
             LexerEntries.Add(new ncLexerEntry(col, StringTable.GetString217(), FormatAxisCommand(StringTable.GetString200(), StringTable.GetString22(), ref Axes), false));
             LexerEntries.Last().Links = new List<ncLexerLink>() { new ncLexerLink(StringTable.GetString0(), ncLexerLink.CmdType.None, true, 0) };
@@ -130,7 +130,7 @@ namespace BeldeNia
             ncMachine Machine = new ncMachine();
             List<ncLexerEntry> LexerEntries = new List<ncLexerEntry>();
             Color col = Color.Black;
-            string GeneratedRef = StringTable.GetString15();
+            string clPattern = StringTable.GetString15();
             // G Code
             col = Color.FromArgb(240, 60, 60); LexerEntries.Add(new ncLexerEntry(col, StringTable.GetString411(), StringTable.GetString412(), false));
             LexerEntries.Last().Links = new List<ncLexerLink>() { new ncLexerLink(StringTable.GetString22(), ncLexerLink.CmdType.ToolCallByNumber, true, 0) };
@@ -139,24 +139,24 @@ namespace BeldeNia
             LexerEntries.Add(new ncLexerEntry(col, StringTable.GetString25(), StringTable.GetString26(), false));
             LexerEntries.Last().Links = new List<ncLexerLink>() { 
                 new ncLexerLink(StringTable.GetString0(), ncLexerLink.CmdType.RapidOrLinear, false, 0), 
-                new ncLexerLink(GeneratedRef, ncLexerLink.CmdType.AxisX, true, 0),
-                new ncLexerLink(GeneratedRef, ncLexerLink.CmdType.AxisY, true, 1),
-                new ncLexerLink(GeneratedRef, ncLexerLink.CmdType.AxisZ, true, 2),
-                new ncLexerLink(GeneratedRef, ncLexerLink.CmdType.Rot1, true, 3),
-                new ncLexerLink(GeneratedRef, ncLexerLink.CmdType.Rot2, true, 4),
-                new ncLexerLink(GeneratedRef, ncLexerLink.CmdType.Rot3, true, 5),
+                new ncLexerLink(clPattern, ncLexerLink.CmdType.AxisX, true, 0),
+                new ncLexerLink(clPattern, ncLexerLink.CmdType.AxisY, true, 1),
+                new ncLexerLink(clPattern, ncLexerLink.CmdType.AxisZ, true, 2),
+                new ncLexerLink(clPattern, ncLexerLink.CmdType.Rot1, true, 3),
+                new ncLexerLink(clPattern, ncLexerLink.CmdType.Rot2, true, 4),
+                new ncLexerLink(clPattern, ncLexerLink.CmdType.Rot3, true, 5),
                 new ncLexerLink(StringTable.GetString0(), ncLexerLink.CmdType.Linear, false, 0),
             };
             LexerEntries.Add(new ncLexerEntry(col, StringTable.GetString23(), StringTable.GetString413(), false));
             LexerEntries.Last().Links = new List<ncLexerLink>() {
                 new ncLexerLink(StringTable.GetString0(), ncLexerLink.CmdType.CircularCW, false, 0),
-                new ncLexerLink(GeneratedRef, ncLexerLink.CmdType.AxisX, true, 0),
-                new ncLexerLink(GeneratedRef, ncLexerLink.CmdType.AxisY, true, 1),
-                new ncLexerLink(GeneratedRef, ncLexerLink.CmdType.AxisZ, true, 2),
-                new ncLexerLink(GeneratedRef, ncLexerLink.CmdType.Rot1, true, 3),
-                new ncLexerLink(GeneratedRef, ncLexerLink.CmdType.Rot2, true, 4),
-                new ncLexerLink(GeneratedRef, ncLexerLink.CmdType.Rot3, true, 5),
-                new ncLexerLink(GeneratedRef, ncLexerLink.CmdType.ArcRadius, true, 6),
+                new ncLexerLink(clPattern, ncLexerLink.CmdType.AxisX, true, 0),
+                new ncLexerLink(clPattern, ncLexerLink.CmdType.AxisY, true, 1),
+                new ncLexerLink(clPattern, ncLexerLink.CmdType.AxisZ, true, 2),
+                new ncLexerLink(clPattern, ncLexerLink.CmdType.Rot1, true, 3),
+                new ncLexerLink(clPattern, ncLexerLink.CmdType.Rot2, true, 4),
+                new ncLexerLink(clPattern, ncLexerLink.CmdType.Rot3, true, 5),
+                new ncLexerLink(clPattern, ncLexerLink.CmdType.ArcRadius, true, 6),
                 new ncLexerLink(StringTable.GetString0(), ncLexerLink.CmdType.Linear, false, 0)
             };
             LexerEntries.Add(new ncLexerEntry(col, StringTable.GetString27(), StringTable.GetString27(), false));
@@ -164,9 +164,9 @@ namespace BeldeNia
             // Feed and speed
             col = Color.FromArgb(255, 105, 0);
             LexerEntries.Add(new ncLexerEntry(col, StringTable.GetString414(), StringTable.GetString29(), false));
-            LexerEntries.Last().Links = new List<ncLexerLink>() { new ncLexerLink(GeneratedRef, ncLexerLink.CmdType.SetFeedRate, true, 0) };
+            LexerEntries.Last().Links = new List<ncLexerLink>() { new ncLexerLink(clPattern, ncLexerLink.CmdType.SetFeedRate, true, 0) };
             LexerEntries.Add(new ncLexerEntry(col, StringTable.GetString415(), StringTable.GetString31(), false));
-            LexerEntries.Last().Links = new List<ncLexerLink>() { new ncLexerLink(GeneratedRef, ncLexerLink.CmdType.SetSpindleSpeed, true, 0) };
+            LexerEntries.Last().Links = new List<ncLexerLink>() { new ncLexerLink(clPattern, ncLexerLink.CmdType.SetSpindleSpeed, true, 0) };
             // Lexer
             Machine.Lexer.LexerEntries = LexerEntries;
 

@@ -9,12 +9,12 @@ namespace BeldeNia
 {
     public partial class ncMachine
     {
-        private void ConfigureMachine(ncMachine.WizardParams d)
+        private void ConfigureMachine(ncMachine.WizardParams wizardParams)
         {
-            if (d.IncludeKinSample)
+            if (wizardParams.IncludeKinSample)
             {
                 Definition.HomePosXYZ = new ncCoord(0.0, 0.0, 150.0);
-                Definition.DefaultStock = d.WorkDim.Clone();
+                Definition.DefaultStock = wizardParams.WorkDim.Clone();
             }
             else
             {
@@ -26,9 +26,9 @@ namespace BeldeNia
             Kin.Rot[1] = new ncCoord(0.0, 1.0, 0.0);
             Kin.Ori[0] = new ncCoord(0.0, 0.0, 0.0);
             Kin.Ori[1] = new ncCoord(0.0, 0.0, 0.0);
-            Kin.TableX = d.TableX;
-            Kin.TableY = d.TableY;
-            Kin.TableZ = d.TableZ;
+            Kin.TableX = wizardParams.TableX;
+            Kin.TableY = wizardParams.TableY;
+            Kin.TableZ = wizardParams.TableZ;
             ncKinElement headBaseElement = new ncKinElement(App.Resources.StringTable.GetString219(), Color.LightBlue, ncKinElement.ElementType.Origin, false, false, null);
             ncKinElement headElement = new ncKinElement(App.Resources.StringTable.GetString220(), Color.LightBlue, ncKinElement.ElementType.Origin, false, false, null);
             ncKinElement tiltTableElement = new ncKinElement(App.Resources.StringTable.GetString221(), Color.LightGray, ncKinElement.ElementType.Origin, false, false, null);
@@ -39,66 +39,66 @@ namespace BeldeNia
             ncKinElement bevelBaseElement = new ncKinElement(App.Resources.StringTable.GetString226(), Color.White, ncKinElement.ElementType.Origin, false, false, null);
             ncKinElement bevelHeadElement = new ncKinElement(App.Resources.StringTable.GetString227(), Color.LightGray, ncKinElement.ElementType.Origin, false, false, null);
             ncKinElement torchElement = new ncKinElement(App.Resources.StringTable.GetString228(), Color.LightBlue, ncKinElement.ElementType.Origin, true, false, null);
-            if (d.TableX && d.TableY && d.TableZ)
+            if (wizardParams.TableX && wizardParams.TableY && wizardParams.TableZ)
             {
                 headElement.Type = ncKinElement.ElementType.Origin;
                 tableElement.Type = ncKinElement.ElementType.AllAxes;
                 rotaryTableElement.Type = ncKinElement.ElementType.AllAxes;
             }
-            else if (d.TableX && d.TableY && !d.TableZ)
+            else if (wizardParams.TableX && wizardParams.TableY && !wizardParams.TableZ)
             {
                 headElement.Type = ncKinElement.ElementType.AxisZ;
                 torchElement.Type = ncKinElement.ElementType.AxisZ;
                 tableElement.Type = ncKinElement.ElementType.PlaneXY;
                 rotaryTableElement.Type = ncKinElement.ElementType.PlaneXY;
             }
-            else if (d.TableX && !d.TableY && d.TableZ)
+            else if (wizardParams.TableX && !wizardParams.TableY && wizardParams.TableZ)
             {
                 headElement.Type = ncKinElement.ElementType.AxisY;
                 torchElement.Type = ncKinElement.ElementType.AxisY;
                 tableElement.Type = ncKinElement.ElementType.PlaneXZ;
                 rotaryTableElement.Type = ncKinElement.ElementType.PlaneXZ;
             }
-            else if (!d.TableX && d.TableY && d.TableZ)
+            else if (!wizardParams.TableX && wizardParams.TableY && wizardParams.TableZ)
             {
                 headElement.Type = ncKinElement.ElementType.AxisX;
                 torchElement.Type = ncKinElement.ElementType.AxisX;
                 tableElement.Type = ncKinElement.ElementType.PlaneYZ;
                 rotaryTableElement.Type = ncKinElement.ElementType.PlaneYZ;
             }
-            else if (d.TableX && !d.TableY && !d.TableZ)
+            else if (wizardParams.TableX && !wizardParams.TableY && !wizardParams.TableZ)
             {
                 headElement.Type = ncKinElement.ElementType.PlaneYZ;
                 torchElement.Type = ncKinElement.ElementType.PlaneYZ;
                 tableElement.Type = ncKinElement.ElementType.AxisX;
                 rotaryTableElement.Type = ncKinElement.ElementType.AxisX;
             }
-            else if (!d.TableX && !d.TableY && d.TableZ)
+            else if (!wizardParams.TableX && !wizardParams.TableY && wizardParams.TableZ)
             {
                 headElement.Type = ncKinElement.ElementType.PlaneXY;
                 torchElement.Type = ncKinElement.ElementType.PlaneXY;
                 tableElement.Type = ncKinElement.ElementType.AxisZ;
                 rotaryTableElement.Type = ncKinElement.ElementType.AxisZ;
             }
-            else if (!d.TableX && d.TableY && !d.TableZ)
+            else if (!wizardParams.TableX && wizardParams.TableY && !wizardParams.TableZ)
             {
                 headElement.Type = ncKinElement.ElementType.PlaneXZ;
                 torchElement.Type = ncKinElement.ElementType.PlaneXZ;
                 tableElement.Type = ncKinElement.ElementType.AxisY;
                 rotaryTableElement.Type = ncKinElement.ElementType.AxisY;
             }
-            else if (!d.TableX && !d.TableY && !d.TableZ)
+            else if (!wizardParams.TableX && !wizardParams.TableY && !wizardParams.TableZ)
             {
                 headElement.Type = ncKinElement.ElementType.AllAxes;
                 torchElement.Type = ncKinElement.ElementType.AllAxes;
                 tableElement.Type = ncKinElement.ElementType.Origin;
                 rotaryTableElement.Type = ncKinElement.ElementType.Origin;
             }
-            switch (d.MachType)
+            switch (wizardParams.MachType)
             {
                 case ncMachine.WizardMachType.XYZ:
                     Definition.Mode = ncMove.MachiningMode.Standard;
-                    if (d.IncludeKinSample)
+                    if (wizardParams.IncludeKinSample)
                     {
                         Definition.DefaultStock.Type = ncStock.StockType.Block;
                         tableElement.Part.Position.Scale.X = System.Math.Abs(Definition.DefaultStock.Max.X - Definition.DefaultStock.Min.X) / 300.0;
@@ -113,7 +113,7 @@ namespace BeldeNia
                     break;
                 case ncMachine.WizardMachType.XYZA_TABLE:
                     Definition.Mode = ncMove.MachiningMode.FourAxisTable;
-                    if (d.InvRot1)
+                    if (wizardParams.InvRot1)
                     {
                         Kin.Rot[0] = new ncCoord(-1.0, 0.0, 0.0);
                     }
@@ -122,7 +122,7 @@ namespace BeldeNia
                         Kin.Rot[0] = new ncCoord(1.0, 0.0, 0.0);
                     }
                     Kin.Rot[1] = new ncCoord(0.0, 0.0, 1.0);
-                    if (d.IncludeKinSample)
+                    if (wizardParams.IncludeKinSample)
                     {
                         Definition.DefaultStock.Type = ncStock.StockType.CylinderX;
                         rotaryTableElement.Part.Position.Translation.X = Definition.DefaultStock.Min.X;
@@ -138,7 +138,7 @@ namespace BeldeNia
                     break;
                 case ncMachine.WizardMachType.XYZB_TABLE:
                     Definition.Mode = ncMove.MachiningMode.FourAxisTable;
-                    if (d.InvRot1)
+                    if (wizardParams.InvRot1)
                     {
                         Kin.Rot[0] = new ncCoord(0.0, -1.0, 0.0);
                     }
@@ -147,7 +147,7 @@ namespace BeldeNia
                         Kin.Rot[0] = new ncCoord(0.0, 1.0, 0.0);
                     }
                     Kin.Rot[1] = new ncCoord(0.0, 0.0, 1.0);
-                    if (d.IncludeKinSample)
+                    if (wizardParams.IncludeKinSample)
                     {
                         Definition.DefaultStock.Type = ncStock.StockType.CylinderY;
                         rotaryTableElement.Part.Position.Translation.Y = Definition.DefaultStock.Min.Y;
@@ -163,7 +163,7 @@ namespace BeldeNia
                     break;
                 case ncMachine.WizardMachType.XYZC_TABLE:
                     Definition.Mode = ncMove.MachiningMode.FourAxisTable;
-                    if (d.InvRot1)
+                    if (wizardParams.InvRot1)
                     {
                         Kin.Rot[0] = new ncCoord(0.0, 0.0, -1.0);
                     }
@@ -172,7 +172,7 @@ namespace BeldeNia
                         Kin.Rot[0] = new ncCoord(0.0, 0.0, 1.0);
                     }
                     Kin.Rot[1] = new ncCoord(1.0, 0.0, 0.0);
-                    if (d.IncludeKinSample)
+                    if (wizardParams.IncludeKinSample)
                     {
                         Definition.DefaultStock.Type = ncStock.StockType.CylinderZ;
                         rotaryTableElement.Part.Position.Translation.Z = Definition.DefaultStock.Min.Z;
@@ -186,7 +186,7 @@ namespace BeldeNia
                     break;
                 case ncMachine.WizardMachType.XYZA_HEAD:
                     Definition.Mode = ncMove.MachiningMode.FourAxisHead;
-                    if (d.InvRot1)
+                    if (wizardParams.InvRot1)
                     {
                         Kin.Rot[0] = new ncCoord(-1.0, 0.0, 0.0);
                     }
@@ -195,7 +195,7 @@ namespace BeldeNia
                         Kin.Rot[0] = new ncCoord(1.0, 0.0, 0.0);
                     }
                     Kin.Rot[1] = new ncCoord(0.0, 1.0, 0.0);
-                    if (d.IncludeKinSample)
+                    if (wizardParams.IncludeKinSample)
                     {
                         Definition.DefaultStock.Type = ncStock.StockType.Block;
                         tableElement.Part.Position.Scale.X = System.Math.Abs(Definition.DefaultStock.Max.X - Definition.DefaultStock.Min.X) / 300.0;
@@ -210,7 +210,7 @@ namespace BeldeNia
                     break;
                 case ncMachine.WizardMachType.XYZB_HEAD:
                     Definition.Mode = ncMove.MachiningMode.FourAxisHead;
-                    if (d.InvRot1)
+                    if (wizardParams.InvRot1)
                     {
                         Kin.Rot[0] = new ncCoord(0.0, -1.0, 0.0);
                     }
@@ -219,7 +219,7 @@ namespace BeldeNia
                         Kin.Rot[0] = new ncCoord(0.0, 1.0, 0.0);
                     }
                     Kin.Rot[1] = new ncCoord(1.0, 0.0, 0.0);
-                    if (d.IncludeKinSample)
+                    if (wizardParams.IncludeKinSample)
                     {
                         Definition.DefaultStock.Type = ncStock.StockType.Block;
                         tableElement.Part.Position.Scale.X = System.Math.Abs(Definition.DefaultStock.Max.X - Definition.DefaultStock.Min.X) / 300.0;
@@ -234,7 +234,7 @@ namespace BeldeNia
                     break;
                 case ncMachine.WizardMachType.XYZC_HEAD:
                     Definition.Mode = ncMove.MachiningMode.FourAxisHead;
-                    if (d.InvRot1)
+                    if (wizardParams.InvRot1)
                     {
                         Kin.Rot[0] = new ncCoord(0.0, 0.0, -1.0);
                     }
@@ -243,7 +243,7 @@ namespace BeldeNia
                         Kin.Rot[0] = new ncCoord(0.0, 0.0, 1.0);
                     }
                     Kin.Rot[1] = new ncCoord(1.0, 0.0, 0.0);
-                    if (d.IncludeKinSample)
+                    if (wizardParams.IncludeKinSample)
                     {
                         Definition.DefaultStock.Type = ncStock.StockType.Block;
                         tableElement.Part.Position.Scale.X = System.Math.Abs(Definition.DefaultStock.Max.X - Definition.DefaultStock.Min.X) / 300.0;
@@ -258,7 +258,7 @@ namespace BeldeNia
                     break;
                 case ncMachine.WizardMachType.XYZAB_TABLE_TABLE:
                     Definition.Mode = ncMove.MachiningMode.FiveAxisTableTable;
-                    if (d.InvRot1)
+                    if (wizardParams.InvRot1)
                     {
                         Kin.Rot[0] = new ncCoord(-1.0, 0.0, 0.0);
                     }
@@ -266,7 +266,7 @@ namespace BeldeNia
                     {
                         Kin.Rot[0] = new ncCoord(1.0, 0.0, 0.0);
                     }
-                    if (d.InvRot2)
+                    if (wizardParams.InvRot2)
                     {
                         Kin.Rot[1] = new ncCoord(0.0, -1.0, 0.0);
                     }
@@ -274,14 +274,14 @@ namespace BeldeNia
                     {
                         Kin.Rot[1] = new ncCoord(0.0, 1.0, 0.0);
                     }
-                    if (d.IncludeKinSample)
+                    if (wizardParams.IncludeKinSample)
                     {
                         Definition.DefaultStock.Type = ncStock.StockType.Block;
                         tableElement.Part.Position.Translation = new ncCoord(0.0, 0.0, 0.0);
-                        double val = System.Math.Max(Abs(Definition.DefaultStock.Min.X), Abs(Definition.DefaultStock.Min.Y));
-                        val = System.Math.Max(val, Abs(Definition.DefaultStock.Max.X));
-                        val = System.Math.Max(val, Abs(Definition.DefaultStock.Max.Y));
-                        tableElement.Part.Position.Scale.X = 2.0 * val / 300.0;
+                        double stockExtent = System.Math.Max(Abs(Definition.DefaultStock.Min.X), Abs(Definition.DefaultStock.Min.Y));
+                        stockExtent = System.Math.Max(stockExtent, Abs(Definition.DefaultStock.Max.X));
+                        stockExtent = System.Math.Max(stockExtent, Abs(Definition.DefaultStock.Max.Y));
+                        tableElement.Part.Position.Scale.X = 2.0 * stockExtent / 300.0;
                         tableElement.Part.Position.Scale.Y = tableElement.Part.Position.Scale.X;
                         tableElement.Part.Position.Scale.Z = System.Math.Max(tableElement.Part.Position.Scale.X, tableElement.Part.Position.Scale.Y);
                         tiltTableElement.Part.Position.Scale = tableElement.Part.Position.Scale.Clone();
@@ -300,7 +300,7 @@ namespace BeldeNia
                     break;
                 case ncMachine.WizardMachType.XYZBA_TABLE_TABLE:
                     Definition.Mode = ncMove.MachiningMode.FiveAxisTableTable;
-                    if (d.InvRot1)
+                    if (wizardParams.InvRot1)
                     {
                         Kin.Rot[0] = new ncCoord(0.0, -1.0, 0.0);
                     }
@@ -308,7 +308,7 @@ namespace BeldeNia
                     {
                         Kin.Rot[0] = new ncCoord(0.0, 1.0, 0.0);
                     }
-                    if (d.InvRot2)
+                    if (wizardParams.InvRot2)
                     {
                         Kin.Rot[1] = new ncCoord(-1.0, 0.0, 0.0);
                     }
@@ -316,13 +316,13 @@ namespace BeldeNia
                     {
                         Kin.Rot[1] = new ncCoord(1.0, 0.0, 0.0);
                     }
-                    if (d.IncludeKinSample)
+                    if (wizardParams.IncludeKinSample)
                     {
                         Definition.DefaultStock.Type = ncStock.StockType.Block;
-                        double val2 = System.Math.Max(Abs(Definition.DefaultStock.Min.X), Abs(Definition.DefaultStock.Min.Y));
-                        val2 = System.Math.Max(val2, Abs(Definition.DefaultStock.Max.X));
-                        val2 = System.Math.Max(val2, Abs(Definition.DefaultStock.Max.Y));
-                        tableElement.Part.Position.Scale.X = 2.0 * val2 / 300.0;
+                        double stockExtent = System.Math.Max(Abs(Definition.DefaultStock.Min.X), Abs(Definition.DefaultStock.Min.Y));
+                        stockExtent = System.Math.Max(stockExtent, Abs(Definition.DefaultStock.Max.X));
+                        stockExtent = System.Math.Max(stockExtent, Abs(Definition.DefaultStock.Max.Y));
+                        tableElement.Part.Position.Scale.X = 2.0 * stockExtent / 300.0;
                         tableElement.Part.Position.Scale.Y = tableElement.Part.Position.Scale.X;
                         tableElement.Part.Position.Scale.Z = System.Math.Max(tableElement.Part.Position.Scale.X, tableElement.Part.Position.Scale.Y);
                         tiltTableElement.Part.Position.Scale = tableElement.Part.Position.Scale.Clone();
@@ -338,7 +338,7 @@ namespace BeldeNia
                     break;
                 case ncMachine.WizardMachType.XYZAC_TABLE_TABLE:
                     Definition.Mode = ncMove.MachiningMode.FiveAxisTableTable;
-                    if (d.InvRot1)
+                    if (wizardParams.InvRot1)
                     {
                         Kin.Rot[0] = new ncCoord(0.0, 0.0, -1.0);
                     }
@@ -346,7 +346,7 @@ namespace BeldeNia
                     {
                         Kin.Rot[0] = new ncCoord(0.0, 0.0, 1.0);
                     }
-                    if (d.InvRot2)
+                    if (wizardParams.InvRot2)
                     {
                         Kin.Rot[1] = new ncCoord(-1.0, 0.0, 0.0);
                     }
@@ -354,7 +354,7 @@ namespace BeldeNia
                     {
                         Kin.Rot[1] = new ncCoord(1.0, 0.0, 0.0);
                     }
-                    if (d.IncludeKinSample)
+                    if (wizardParams.IncludeKinSample)
                     {
                         Definition.DefaultStock.Type = ncStock.StockType.CylinderZ;
                         rotaryTableElement.Part.Position.Scale.X = Definition.DefaultStock.Max.X / 150.0;
@@ -371,7 +371,7 @@ namespace BeldeNia
                     break;
                 case ncMachine.WizardMachType.XYZBC_TABLE_TABLE:
                     Definition.Mode = ncMove.MachiningMode.FiveAxisTableTable;
-                    if (d.InvRot1)
+                    if (wizardParams.InvRot1)
                     {
                         Kin.Rot[0] = new ncCoord(0.0, 0.0, -1.0);
                     }
@@ -379,7 +379,7 @@ namespace BeldeNia
                     {
                         Kin.Rot[0] = new ncCoord(0.0, 0.0, 1.0);
                     }
-                    if (d.InvRot2)
+                    if (wizardParams.InvRot2)
                     {
                         Kin.Rot[1] = new ncCoord(0.0, -1.0, 0.0);
                     }
@@ -387,7 +387,7 @@ namespace BeldeNia
                     {
                         Kin.Rot[1] = new ncCoord(0.0, 1.0, 0.0);
                     }
-                    if (d.IncludeKinSample)
+                    if (wizardParams.IncludeKinSample)
                     {
                         Definition.DefaultStock.Type = ncStock.StockType.CylinderZ;
                         rotaryTableElement.Part.Position.Scale.X = Definition.DefaultStock.Max.X / 150.0;
@@ -403,7 +403,7 @@ namespace BeldeNia
                     break;
                 case ncMachine.WizardMachType.XYZAB_TABLE_HEAD:
                     Definition.Mode = ncMove.MachiningMode.FiveAxisTableHead;
-                    if (d.InvRot1)
+                    if (wizardParams.InvRot1)
                     {
                         Kin.Rot[0] = new ncCoord(-1.0, 0.0, 0.0);
                     }
@@ -411,7 +411,7 @@ namespace BeldeNia
                     {
                         Kin.Rot[0] = new ncCoord(1.0, 0.0, 0.0);
                     }
-                    if (d.InvRot2)
+                    if (wizardParams.InvRot2)
                     {
                         Kin.Rot[1] = new ncCoord(0.0, -1.0, 0.0);
                     }
@@ -419,7 +419,7 @@ namespace BeldeNia
                     {
                         Kin.Rot[1] = new ncCoord(0.0, 1.0, 0.0);
                     }
-                    if (d.IncludeKinSample)
+                    if (wizardParams.IncludeKinSample)
                     {
                         Definition.DefaultStock.Type = ncStock.StockType.CylinderX;
                         rotaryTableElement.Part.Position.Translation.X = Definition.DefaultStock.Min.X;
@@ -443,7 +443,7 @@ namespace BeldeNia
                     break;
                 case ncMachine.WizardMachType.XYZBA_TABLE_HEAD:
                     Definition.Mode = ncMove.MachiningMode.FiveAxisTableHead;
-                    if (d.InvRot1)
+                    if (wizardParams.InvRot1)
                     {
                         Kin.Rot[0] = new ncCoord(0.0, -1.0, 0.0);
                     }
@@ -451,7 +451,7 @@ namespace BeldeNia
                     {
                         Kin.Rot[0] = new ncCoord(0.0, 1.0, 0.0);
                     }
-                    if (d.InvRot2)
+                    if (wizardParams.InvRot2)
                     {
                         Kin.Rot[1] = new ncCoord(-1.0, 0.0, 0.0);
                     }
@@ -459,7 +459,7 @@ namespace BeldeNia
                     {
                         Kin.Rot[1] = new ncCoord(1.0, 0.0, 0.0);
                     }
-                    if (d.IncludeKinSample)
+                    if (wizardParams.IncludeKinSample)
                     {
                         Definition.DefaultStock.Type = ncStock.StockType.CylinderY;
                         rotaryTableElement.Part.Position.Translation.Y = Definition.DefaultStock.Min.Y;
@@ -481,7 +481,7 @@ namespace BeldeNia
                     break;
                 case ncMachine.WizardMachType.XYZAC_TABLE_HEAD:
                     Definition.Mode = ncMove.MachiningMode.FiveAxisTableHead;
-                    if (d.InvRot1)
+                    if (wizardParams.InvRot1)
                     {
                         Kin.Rot[0] = new ncCoord(0.0, 0.0, -1.0);
                     }
@@ -489,7 +489,7 @@ namespace BeldeNia
                     {
                         Kin.Rot[0] = new ncCoord(0.0, 0.0, 1.0);
                     }
-                    if (d.InvRot2)
+                    if (wizardParams.InvRot2)
                     {
                         Kin.Rot[1] = new ncCoord(-1.0, 0.0, 0.0);
                     }
@@ -497,7 +497,7 @@ namespace BeldeNia
                     {
                         Kin.Rot[1] = new ncCoord(1.0, 0.0, 0.0);
                     }
-                    if (d.IncludeKinSample)
+                    if (wizardParams.IncludeKinSample)
                     {
                         Definition.DefaultStock.Type = ncStock.StockType.CylinderZ;
                         rotaryTableElement.Part.Position.Translation.Z = Definition.DefaultStock.Min.Z;
@@ -516,7 +516,7 @@ namespace BeldeNia
                     break;
                 case ncMachine.WizardMachType.XYZBC_TABLE_HEAD:
                     Definition.Mode = ncMove.MachiningMode.FiveAxisTableHead;
-                    if (d.InvRot1)
+                    if (wizardParams.InvRot1)
                     {
                         Kin.Rot[0] = new ncCoord(0.0, 0.0, -1.0);
                     }
@@ -524,7 +524,7 @@ namespace BeldeNia
                     {
                         Kin.Rot[0] = new ncCoord(0.0, 0.0, 1.0);
                     }
-                    if (d.InvRot2)
+                    if (wizardParams.InvRot2)
                     {
                         Kin.Rot[1] = new ncCoord(0.0, -1.0, 0.0);
                     }
@@ -532,7 +532,7 @@ namespace BeldeNia
                     {
                         Kin.Rot[1] = new ncCoord(0.0, 1.0, 0.0);
                     }
-                    if (d.IncludeKinSample)
+                    if (wizardParams.IncludeKinSample)
                     {
                         Definition.DefaultStock.Type = ncStock.StockType.CylinderZ;
                         rotaryTableElement.Part.Position.Translation.Z = Definition.DefaultStock.Min.Z;
@@ -553,7 +553,7 @@ namespace BeldeNia
                     break;
                 case ncMachine.WizardMachType.XYZAB_HEAD_HEAD:
                     Definition.Mode = ncMove.MachiningMode.FiveAxisHeadHead;
-                    if (d.InvRot1)
+                    if (wizardParams.InvRot1)
                     {
                         Kin.Rot[0] = new ncCoord(-1.0, 0.0, 0.0);
                     }
@@ -561,7 +561,7 @@ namespace BeldeNia
                     {
                         Kin.Rot[0] = new ncCoord(1.0, 0.0, 0.0);
                     }
-                    if (d.InvRot2)
+                    if (wizardParams.InvRot2)
                     {
                         Kin.Rot[1] = new ncCoord(0.0, -1.0, 0.0);
                     }
@@ -569,7 +569,7 @@ namespace BeldeNia
                     {
                         Kin.Rot[1] = new ncCoord(0.0, 1.0, 0.0);
                     }
-                    if (d.IncludeKinSample)
+                    if (wizardParams.IncludeKinSample)
                     {
                         Definition.DefaultStock.Type = ncStock.StockType.Block;
                         tableElement.Part.Position.Scale.X = System.Math.Abs(Definition.DefaultStock.Max.X - Definition.DefaultStock.Min.X) / 300.0;
@@ -593,7 +593,7 @@ namespace BeldeNia
                     break;
                 case ncMachine.WizardMachType.XYZBA_HEAD_HEAD:
                     Definition.Mode = ncMove.MachiningMode.FiveAxisHeadHead;
-                    if (d.InvRot1)
+                    if (wizardParams.InvRot1)
                     {
                         Kin.Rot[0] = new ncCoord(0.0, -1.0, 0.0);
                     }
@@ -601,7 +601,7 @@ namespace BeldeNia
                     {
                         Kin.Rot[0] = new ncCoord(0.0, 1.0, 0.0);
                     }
-                    if (d.InvRot2)
+                    if (wizardParams.InvRot2)
                     {
                         Kin.Rot[1] = new ncCoord(-1.0, 0.0, 0.0);
                     }
@@ -609,7 +609,7 @@ namespace BeldeNia
                     {
                         Kin.Rot[1] = new ncCoord(1.0, 0.0, 0.0);
                     }
-                    if (d.IncludeKinSample)
+                    if (wizardParams.IncludeKinSample)
                     {
                         Definition.DefaultStock.Type = ncStock.StockType.Block;
                         tableElement.Part.Position.Scale.X = System.Math.Abs(Definition.DefaultStock.Max.X - Definition.DefaultStock.Min.X) / 300.0;
@@ -635,7 +635,7 @@ namespace BeldeNia
                     break;
                 case ncMachine.WizardMachType.XYZAC_HEAD_HEAD:
                     Definition.Mode = ncMove.MachiningMode.FiveAxisHeadHead;
-                    if (d.InvRot1)
+                    if (wizardParams.InvRot1)
                     {
                         Kin.Rot[0] = new ncCoord(-1.0, 0.0, 0.0);
                     }
@@ -643,7 +643,7 @@ namespace BeldeNia
                     {
                         Kin.Rot[0] = new ncCoord(1.0, 0.0, 0.0);
                     }
-                    if (d.InvRot2)
+                    if (wizardParams.InvRot2)
                     {
                         Kin.Rot[1] = new ncCoord(0.0, 0.0, -1.0);
                     }
@@ -651,7 +651,7 @@ namespace BeldeNia
                     {
                         Kin.Rot[1] = new ncCoord(0.0, 0.0, 1.0);
                     }
-                    if (d.IncludeKinSample)
+                    if (wizardParams.IncludeKinSample)
                     {
                         Definition.DefaultStock.Type = ncStock.StockType.Block;
                         tableElement.Part.Position.Scale.X = System.Math.Abs(Definition.DefaultStock.Max.X - Definition.DefaultStock.Min.X) / 300.0;
@@ -672,7 +672,7 @@ namespace BeldeNia
                     break;
                 case ncMachine.WizardMachType.XYZBC_HEAD_HEAD:
                     Definition.Mode = ncMove.MachiningMode.FiveAxisHeadHead;
-                    if (d.InvRot1)
+                    if (wizardParams.InvRot1)
                     {
                         Kin.Rot[0] = new ncCoord(0.0, -1.0, 0.0);
                     }
@@ -680,7 +680,7 @@ namespace BeldeNia
                     {
                         Kin.Rot[0] = new ncCoord(0.0, 1.0, 0.0);
                     }
-                    if (d.InvRot2)
+                    if (wizardParams.InvRot2)
                     {
                         Kin.Rot[1] = new ncCoord(0.0, 0.0, -1.0);
                     }
@@ -688,7 +688,7 @@ namespace BeldeNia
                     {
                         Kin.Rot[1] = new ncCoord(0.0, 0.0, 1.0);
                     }
-                    if (d.IncludeKinSample)
+                    if (wizardParams.IncludeKinSample)
                     {
                         Definition.DefaultStock.Type = ncStock.StockType.Block;
                         tableElement.Part.Position.Scale.X = System.Math.Abs(Definition.DefaultStock.Max.X - Definition.DefaultStock.Min.X) / 300.0;
@@ -711,14 +711,14 @@ namespace BeldeNia
                     break;
                 case ncMachine.WizardMachType.PLASMA_XYZ:
                     Definition.Mode = ncMove.MachiningMode.Standard;
-                    if (d.IncludeKinSample)
+                    if (wizardParams.IncludeKinSample)
                     {
                         Definition.DefaultStock.Type = ncStock.StockType.Block;
                         Kin.Elements.Add(torchElement);
                     }
                     break;
                 case ncMachine.WizardMachType.PLASMA_XYZAB:
-                    if (d.IsoType == ncMachine.WizardIsoType.TCP)
+                    if (wizardParams.IsoType == ncMachine.WizardIsoType.TCP)
                     {
                         Definition.Mode = ncMove.MachiningMode.Bevel;
                     }
@@ -726,7 +726,7 @@ namespace BeldeNia
                     {
                         Definition.Mode = ncMove.MachiningMode.FiveAxisHeadHead;
                     }
-                    if (d.InvRot1)
+                    if (wizardParams.InvRot1)
                     {
                         Kin.Rot[0] = new ncCoord(-1.0, 0.0, 0.0);
                     }
@@ -734,7 +734,7 @@ namespace BeldeNia
                     {
                         Kin.Rot[0] = new ncCoord(1.0, 0.0, 0.0);
                     }
-                    if (d.InvRot2)
+                    if (wizardParams.InvRot2)
                     {
                         Kin.Rot[1] = new ncCoord(0.0, -1.0, 0.0);
                     }
@@ -742,7 +742,7 @@ namespace BeldeNia
                     {
                         Kin.Rot[1] = new ncCoord(0.0, 1.0, 0.0);
                     }
-                    if (d.IncludeKinSample)
+                    if (wizardParams.IncludeKinSample)
                     {
                         torchElement.Type = ncKinElement.ElementType.Rotation1;
                         bevelHeadElement.Type = ncKinElement.ElementType.Rotation1;
@@ -762,7 +762,7 @@ namespace BeldeNia
                     }
                     break;
                 case ncMachine.WizardMachType.PLASMA_XYZBA:
-                    if (d.IsoType == ncMachine.WizardIsoType.TCP)
+                    if (wizardParams.IsoType == ncMachine.WizardIsoType.TCP)
                     {
                         Definition.Mode = ncMove.MachiningMode.Bevel;
                     }
@@ -770,7 +770,7 @@ namespace BeldeNia
                     {
                         Definition.Mode = ncMove.MachiningMode.FiveAxisHeadHead;
                     }
-                    if (d.InvRot1)
+                    if (wizardParams.InvRot1)
                     {
                         Kin.Rot[0] = new ncCoord(0.0, -1.0, 0.0);
                     }
@@ -778,7 +778,7 @@ namespace BeldeNia
                     {
                         Kin.Rot[0] = new ncCoord(0.0, 1.0, 0.0);
                     }
-                    if (d.InvRot2)
+                    if (wizardParams.InvRot2)
                     {
                         Kin.Rot[1] = new ncCoord(-1.0, 0.0, 0.0);
                     }
@@ -786,7 +786,7 @@ namespace BeldeNia
                     {
                         Kin.Rot[1] = new ncCoord(1.0, 0.0, 0.0);
                     }
-                    if (d.IncludeKinSample)
+                    if (wizardParams.IncludeKinSample)
                     {
                         torchElement.Type = ncKinElement.ElementType.Rotation1;
                         bevelHeadElement.Type = ncKinElement.ElementType.Rotation1;
@@ -802,7 +802,7 @@ namespace BeldeNia
                     }
                     break;
                 case ncMachine.WizardMachType.PLASMA_XYZAC:
-                    if (d.IsoType == ncMachine.WizardIsoType.TCP)
+                    if (wizardParams.IsoType == ncMachine.WizardIsoType.TCP)
                     {
                         Definition.Mode = ncMove.MachiningMode.Bevel;
                     }
@@ -810,7 +810,7 @@ namespace BeldeNia
                     {
                         Definition.Mode = ncMove.MachiningMode.FiveAxisHeadHead;
                     }
-                    if (d.InvRot1)
+                    if (wizardParams.InvRot1)
                     {
                         Kin.Rot[0] = new ncCoord(-1.0, 0.0, 0.0);
                     }
@@ -818,7 +818,7 @@ namespace BeldeNia
                     {
                         Kin.Rot[0] = new ncCoord(1.0, 0.0, 0.0);
                     }
-                    if (d.InvRot2)
+                    if (wizardParams.InvRot2)
                     {
                         Kin.Rot[1] = new ncCoord(0.0, 0.0, -1.0);
                     }
@@ -826,7 +826,7 @@ namespace BeldeNia
                     {
                         Kin.Rot[1] = new ncCoord(0.0, 0.0, 1.0);
                     }
-                    if (d.IncludeKinSample)
+                    if (wizardParams.IncludeKinSample)
                     {
                         bevelHeadElement.Part.Position.Rotation.Z = 90.0;
                         bevelBaseElement.Part.Position.Rotation = new ncCoord(0.0, 90.0, 90.0);
@@ -843,7 +843,7 @@ namespace BeldeNia
                     }
                     break;
                 case ncMachine.WizardMachType.PLASMA_XYZBC:
-                    if (d.IsoType == ncMachine.WizardIsoType.TCP)
+                    if (wizardParams.IsoType == ncMachine.WizardIsoType.TCP)
                     {
                         Definition.Mode = ncMove.MachiningMode.Bevel;
                     }
@@ -851,7 +851,7 @@ namespace BeldeNia
                     {
                         Definition.Mode = ncMove.MachiningMode.FiveAxisHeadHead;
                     }
-                    if (d.InvRot1)
+                    if (wizardParams.InvRot1)
                     {
                         Kin.Rot[0] = new ncCoord(0.0, -1.0, 0.0);
                     }
@@ -859,7 +859,7 @@ namespace BeldeNia
                     {
                         Kin.Rot[0] = new ncCoord(0.0, 1.0, 0.0);
                     }
-                    if (d.InvRot2)
+                    if (wizardParams.InvRot2)
                     {
                         Kin.Rot[1] = new ncCoord(0.0, 0.0, -1.0);
                     }
@@ -867,7 +867,7 @@ namespace BeldeNia
                     {
                         Kin.Rot[1] = new ncCoord(0.0, 0.0, 1.0);
                     }
-                    if (d.IncludeKinSample)
+                    if (wizardParams.IncludeKinSample)
                     {
                         bevelBaseElement.Part.Position.Rotation = new ncCoord(0.0, 90.0, 0.0);
                         bevelBaseElement.Part.Position.Translation = new ncCoord(-250.0, 0.0, 250.0);
