@@ -779,77 +779,77 @@ namespace Calculator
                             //P - X Y Z I J K ARC ANGLE AXIS POSITION
                             case ncLexerLink.CmdType.MacroMoveType:
                                 lmove.feedTime = new ValueExpression(0d);
-                                isPositive(fResult, nextIsExpression, ref lmove.feedTime.expression, ref lmove.feedTime.value, ref iScaling, ref lmove.appendToMaster);
+                                ParseCount(fResult, nextIsExpression, ref lmove.feedTime.expression, ref lmove.feedTime.value, ref iScaling, ref lmove.appendToMaster);
                                 break;
                             case ncLexerLink.CmdType.AxisX:
-                                isAxis(fResult, nextIsExpression, ref lmove.currentPosition.xExpression, ref lmove.currentPosition.X, ref iScaling, ref lmove.appendToMaster);
+                                ParseAxis(fResult, nextIsExpression, ref lmove.currentPosition.xExpression, ref lmove.currentPosition.X, ref iScaling, ref lmove.appendToMaster);
                                 break;
                             case ncLexerLink.CmdType.AxisY:
-                                isAxis(fResult, nextIsExpression, ref lmove.currentPosition.yExpression, ref lmove.currentPosition.Y, ref iScaling, ref lmove.appendToMaster);
+                                ParseAxis(fResult, nextIsExpression, ref lmove.currentPosition.yExpression, ref lmove.currentPosition.Y, ref iScaling, ref lmove.appendToMaster);
                                 break;
                             case ncLexerLink.CmdType.AxisZ:
-                                isAxis(fResult, nextIsExpression, ref lmove.currentPosition.zExpression, ref lmove.currentPosition.Z, ref iScaling, ref lmove.appendToMaster);
+                                ParseAxis(fResult, nextIsExpression, ref lmove.currentPosition.zExpression, ref lmove.currentPosition.Z, ref iScaling, ref lmove.appendToMaster);
                                 break;
                             case ncLexerLink.CmdType.AxisXRel:
-                                isAxis(fResult, nextIsExpression, ref lmove.currentPosition.xExpression, ref lmove.currentPosition.X, ref iScaling, ref lmove.appendToMaster);
+                                ParseAxis(fResult, nextIsExpression, ref lmove.currentPosition.xExpression, ref lmove.currentPosition.X, ref iScaling, ref lmove.appendToMaster);
                                 if (lmove.appendToMaster)
                                     lmove.currentPosition.isReferenceRelativeX = true;
                                 break;
                             case ncLexerLink.CmdType.AxisYRel:
-                                isAxis(fResult, nextIsExpression, ref lmove.currentPosition.yExpression, ref lmove.currentPosition.Y, ref iScaling, ref lmove.appendToMaster);
+                                ParseAxis(fResult, nextIsExpression, ref lmove.currentPosition.yExpression, ref lmove.currentPosition.Y, ref iScaling, ref lmove.appendToMaster);
                                 if (lmove.appendToMaster)
                                     lmove.currentPosition.isReferenceRelativeY = true;
                                 break;
                             case ncLexerLink.CmdType.AxisZRel:
-                                isAxis(fResult, nextIsExpression, ref lmove.currentPosition.zExpression, ref lmove.currentPosition.Z, ref iScaling, ref lmove.appendToMaster);
+                                ParseAxis(fResult, nextIsExpression, ref lmove.currentPosition.zExpression, ref lmove.currentPosition.Z, ref iScaling, ref lmove.appendToMaster);
                                 if (lmove.appendToMaster)
                                     lmove.currentPosition.isReferenceRelativeZ = true;
                                 break;
                             case ncLexerLink.CmdType.Rot1:
-                                isAxis(fResult, nextIsExpression, ref lmove.currentAngles.xExpression, ref lmove.currentAngles.X, ref iScaling, ref lmove.appendToMaster);
+                                ParseAxis(fResult, nextIsExpression, ref lmove.currentAngles.xExpression, ref lmove.currentAngles.X, ref iScaling, ref lmove.appendToMaster);
                                 break;
                             case ncLexerLink.CmdType.Rot2:
-                                isAxis(fResult, nextIsExpression, ref lmove.currentAngles.yExpression, ref lmove.currentAngles.Y, ref iScaling, ref lmove.appendToMaster);
+                                ParseAxis(fResult, nextIsExpression, ref lmove.currentAngles.yExpression, ref lmove.currentAngles.Y, ref iScaling, ref lmove.appendToMaster);
                                 break;
                             case ncLexerLink.CmdType.Rot3:
-                                isAxis(fResult, nextIsExpression, ref lmove.currentAngles.zExpression, ref lmove.currentAngles.Z, ref iScaling, ref lmove.appendToMaster);
+                                ParseAxis(fResult, nextIsExpression, ref lmove.currentAngles.zExpression, ref lmove.currentAngles.Z, ref iScaling, ref lmove.appendToMaster);
                                 break;
                             case ncLexerLink.CmdType.ArcCenterX:
-                                isAxis(fResult, nextIsExpression, ref lmove.arcCenter.xExpression, ref lmove.arcCenter.X, ref iScaling, ref lmove.appendToMaster);
+                                ParseAxis(fResult, nextIsExpression, ref lmove.arcCenter.xExpression, ref lmove.arcCenter.X, ref iScaling, ref lmove.appendToMaster);
                                 if (lmove.moveType == ncMove.MoveType.CircularAPT)
                                     lmove.appendToMaster = false;
                                 break;
                             case ncLexerLink.CmdType.ArcCenterY:
-                                isAxis(fResult, nextIsExpression, ref lmove.arcCenter.yExpression, ref lmove.arcCenter.Y, ref iScaling, ref lmove.appendToMaster);
+                                ParseAxis(fResult, nextIsExpression, ref lmove.arcCenter.yExpression, ref lmove.arcCenter.Y, ref iScaling, ref lmove.appendToMaster);
                                 if (lmove.moveType == ncMove.MoveType.CircularAPT)
                                     lmove.appendToMaster = false;
                                 break;
                             case ncLexerLink.CmdType.ArcCenterZ:
-                                isAxis(fResult, nextIsExpression, ref lmove.arcCenter.zExpression, ref lmove.arcCenter.Z, ref iScaling, ref lmove.appendToMaster);
+                                ParseAxis(fResult, nextIsExpression, ref lmove.arcCenter.zExpression, ref lmove.arcCenter.Z, ref iScaling, ref lmove.appendToMaster);
                                 if (lmove.moveType == ncMove.MoveType.CircularAPT)
                                     lmove.appendToMaster = false;
                                 break;
                             case ncLexerLink.CmdType.ArcVecX:
                                 if (lmove.arcVec == null)
                                     lmove.arcVec = new Point3();
-                                isAxisValue(fResult, ref lmove.arcVec.X, ref iScaling, ref lmove.appendToMaster);
+                                ParseAxisValue(fResult, ref lmove.arcVec.X, ref iScaling, ref lmove.appendToMaster);
                                 lmove.appendToMaster = false;
                                 break;
                             case ncLexerLink.CmdType.ArcVecY:
                                 if (lmove.arcVec == null)
                                     lmove.arcVec = new Point3();
-                                isAxisValue(fResult, ref lmove.arcVec.Y, ref iScaling, ref lmove.appendToMaster);
+                                ParseAxisValue(fResult, ref lmove.arcVec.Y, ref iScaling, ref lmove.appendToMaster);
                                 lmove.appendToMaster = false;
                                 break;
                             case ncLexerLink.CmdType.ArcVecZ:
                                 if (lmove.arcVec == null)
                                     lmove.arcVec = new Point3();
-                                isAxisValue(fResult, ref lmove.arcVec.Z, ref iScaling, ref lmove.appendToMaster);
+                                ParseAxisValue(fResult, ref lmove.arcVec.Z, ref iScaling, ref lmove.appendToMaster);
                                 lmove.appendToMaster = false;
                                 break;
 
                             case ncLexerLink.CmdType.ArcRadius:
-                                isAxis(fResult, nextIsExpression, ref lmove.radius.expression, ref lmove.radius.value, ref iScaling, ref lmove.appendToMaster);
+                                ParseAxis(fResult, nextIsExpression, ref lmove.radius.expression, ref lmove.radius.value, ref iScaling, ref lmove.appendToMaster);
                                 break;
                             case ncLexerLink.CmdType.SetBevelAngleA:
                                 if (lmove.targetRotationEquipment == null)
@@ -857,7 +857,7 @@ namespace Calculator
                                     lmove.rotationEquipment = new ProgramConverter.BevelAngles();
                                     lmove.targetRotationEquipment = new ProgramConverter.BevelAngles();
                                 }
-                                isAxisValue(fResult, ref lmove.targetRotationEquipment.angleA, ref iScaling, ref lmove.appendToMaster);
+                                ParseAxisValue(fResult, ref lmove.targetRotationEquipment.angleA, ref iScaling, ref lmove.appendToMaster);
                                 break;
                             case ncLexerLink.CmdType.SetBevelAngleB:
                                 if (lmove.targetRotationEquipment == null)
@@ -865,7 +865,7 @@ namespace Calculator
                                     lmove.rotationEquipment = new ProgramConverter.BevelAngles();
                                     lmove.targetRotationEquipment = new ProgramConverter.BevelAngles();
                                 }
-                                isAxisValue(fResult, ref lmove.targetRotationEquipment.angleB, ref iScaling, ref lmove.appendToMaster);
+                                ParseAxisValue(fResult, ref lmove.targetRotationEquipment.angleB, ref iScaling, ref lmove.appendToMaster);
                                 break;
                             case ncLexerLink.CmdType.StartTangentTracking:
                                 if (lmove.targetRotationEquipment == null)
@@ -904,7 +904,7 @@ namespace Calculator
                                 {
                                     if (lmove.drillingParameters == null)
                                         lmove.drillingParameters = new DrillingParameters();
-                                    isAxis(fResult, nextIsExpression, ref lmove.drillingParameters.retractionPoint.expression,
+                                    ParseAxis(fResult, nextIsExpression, ref lmove.drillingParameters.retractionPoint.expression,
                                                  ref lmove.drillingParameters.retractionPoint.value, ref iScaling, ref lmove.appendToMaster);
                                 }
                                 break;
@@ -913,7 +913,7 @@ namespace Calculator
                                 {
                                     if (lmove.drillingParameters == null)
                                         lmove.drillingParameters = new DrillingParameters();
-                                    isPositive(fResult, nextIsExpression, ref lmove.drillingParameters.repetitions.expression,
+                                    ParseCount(fResult, nextIsExpression, ref lmove.drillingParameters.repetitions.expression,
                                                  ref lmove.drillingParameters.repetitions.value, ref iScaling, ref lmove.appendToMaster);
                                 }
                                 break;
@@ -929,22 +929,22 @@ namespace Calculator
                         switch (cmd)
                         {
                             case ncLexerLink.CmdType.AxisX:
-                                isAxisValue(fResult, ref lhom.position.X, ref iScaling, ref lhom.appendToMaster);
+                                ParseAxisValue(fResult, ref lhom.position.X, ref iScaling, ref lhom.appendToMaster);
                                 break;
                             case ncLexerLink.CmdType.AxisY:
-                                isAxisValue(fResult, ref lhom.position.Y, ref iScaling, ref lhom.appendToMaster);
+                                ParseAxisValue(fResult, ref lhom.position.Y, ref iScaling, ref lhom.appendToMaster);
                                 break;
                             case ncLexerLink.CmdType.AxisZ:
-                                isAxisValue(fResult, ref lhom.position.Z, ref iScaling, ref lhom.appendToMaster);
+                                ParseAxisValue(fResult, ref lhom.position.Z, ref iScaling, ref lhom.appendToMaster);
                                 break;
                             case ncLexerLink.CmdType.Rot1:
-                                isAxisValue(fResult, ref lhom.rot.X, ref iScaling, ref lhom.appendToMaster);
+                                ParseAxisValue(fResult, ref lhom.rot.X, ref iScaling, ref lhom.appendToMaster);
                                 break;
                             case ncLexerLink.CmdType.Rot2:
-                                isAxisValue(fResult, ref lhom.rot.Y, ref iScaling, ref lhom.appendToMaster);
+                                ParseAxisValue(fResult, ref lhom.rot.Y, ref iScaling, ref lhom.appendToMaster);
                                 break;
                             case ncLexerLink.CmdType.Rot3:
-                                isAxisValue(fResult, ref lhom.rot.Z, ref iScaling, ref lhom.appendToMaster);
+                                ParseAxisValue(fResult, ref lhom.rot.Z, ref iScaling, ref lhom.appendToMaster);
                                 break;
                         }
                     }
@@ -958,22 +958,22 @@ namespace Calculator
                         switch (cmd)
                         {
                             case ncLexerLink.CmdType.AxisX:
-                                isAxis(fResult, nextIsExpression, ref zeroShift.shiftOffset.xExpression, ref zeroShift.shiftOffset.X, ref iScaling, ref zeroShift.appendToMaster);
+                                ParseAxis(fResult, nextIsExpression, ref zeroShift.shiftOffset.xExpression, ref zeroShift.shiftOffset.X, ref iScaling, ref zeroShift.appendToMaster);
                                 break;
                             case ncLexerLink.CmdType.AxisY:
-                                isAxis(fResult, nextIsExpression, ref zeroShift.shiftOffset.yExpression, ref zeroShift.shiftOffset.Y, ref iScaling, ref zeroShift.appendToMaster);
+                                ParseAxis(fResult, nextIsExpression, ref zeroShift.shiftOffset.yExpression, ref zeroShift.shiftOffset.Y, ref iScaling, ref zeroShift.appendToMaster);
                                 break;
                             case ncLexerLink.CmdType.AxisZ:
-                                isAxis(fResult, nextIsExpression, ref zeroShift.shiftOffset.zExpression, ref zeroShift.shiftOffset.Z, ref iScaling, ref zeroShift.appendToMaster);
+                                ParseAxis(fResult, nextIsExpression, ref zeroShift.shiftOffset.zExpression, ref zeroShift.shiftOffset.Z, ref iScaling, ref zeroShift.appendToMaster);
                                 break;
                             case ncLexerLink.CmdType.Rot1:
-                                isAxisValue(fResult, ref zeroShift.rot.X, ref iScaling, ref zeroShift.appendToMaster);
+                                ParseAxisValue(fResult, ref zeroShift.rot.X, ref iScaling, ref zeroShift.appendToMaster);
                                 break;
                             case ncLexerLink.CmdType.Rot2:
-                                isAxisValue(fResult, ref zeroShift.rot.Y, ref iScaling, ref zeroShift.appendToMaster);
+                                ParseAxisValue(fResult, ref zeroShift.rot.Y, ref iScaling, ref zeroShift.appendToMaster);
                                 break;
                             case ncLexerLink.CmdType.Rot3:
-                                isAxisValue(fResult, ref zeroShift.rot.Z, ref iScaling, ref zeroShift.appendToMaster);
+                                ParseAxisValue(fResult, ref zeroShift.rot.Z, ref iScaling, ref zeroShift.appendToMaster);
                                 break;
                         }
                     }
@@ -987,22 +987,22 @@ namespace Calculator
                         switch (cmd)
                         {
                             case ncLexerLink.CmdType.AxisX:
-                                isAxis(fResult, nextIsExpression, ref localOffset.localShift.xExpression, ref localOffset.localShift.X, ref iScaling, ref localOffset.appendToMaster);
+                                ParseAxis(fResult, nextIsExpression, ref localOffset.localShift.xExpression, ref localOffset.localShift.X, ref iScaling, ref localOffset.appendToMaster);
                                 break;
                             case ncLexerLink.CmdType.AxisY:
-                                isAxis(fResult, nextIsExpression, ref localOffset.localShift.yExpression, ref localOffset.localShift.Y, ref iScaling, ref localOffset.appendToMaster);
+                                ParseAxis(fResult, nextIsExpression, ref localOffset.localShift.yExpression, ref localOffset.localShift.Y, ref iScaling, ref localOffset.appendToMaster);
                                 break;
                             case ncLexerLink.CmdType.AxisZ:
-                                isAxis(fResult, nextIsExpression, ref localOffset.localShift.zExpression, ref localOffset.localShift.Z, ref iScaling, ref localOffset.appendToMaster);
+                                ParseAxis(fResult, nextIsExpression, ref localOffset.localShift.zExpression, ref localOffset.localShift.Z, ref iScaling, ref localOffset.appendToMaster);
                                 break;
                             case ncLexerLink.CmdType.Rot1:
-                                isAxisValue(fResult, ref localOffset.localAngle.X, ref iScaling, ref localOffset.appendToMaster);
+                                ParseAxisValue(fResult, ref localOffset.localAngle.X, ref iScaling, ref localOffset.appendToMaster);
                                 break;
                             case ncLexerLink.CmdType.Rot2:
-                                isAxisValue(fResult, ref localOffset.localAngle.Y, ref iScaling, ref localOffset.appendToMaster);
+                                ParseAxisValue(fResult, ref localOffset.localAngle.Y, ref iScaling, ref localOffset.appendToMaster);
                                 break;
                             case ncLexerLink.CmdType.Rot3:
-                                isAxisValue(fResult, ref localOffset.localAngle.Z, ref iScaling, ref localOffset.appendToMaster);
+                                ParseAxisValue(fResult, ref localOffset.localAngle.Z, ref iScaling, ref localOffset.appendToMaster);
                                 break;
                         }
                     }
@@ -1016,30 +1016,30 @@ namespace Calculator
                         switch (cmd)
                         {
                             case ncLexerLink.CmdType.AxisX:
-                                isAxis(fResult, nextIsExpression, ref scale.scaleCenter.xExpression, ref scale.scaleCenter.X, ref iScaling, ref scale.appendToMaster);
+                                ParseAxis(fResult, nextIsExpression, ref scale.scaleCenter.xExpression, ref scale.scaleCenter.X, ref iScaling, ref scale.appendToMaster);
                                 break;
                             case ncLexerLink.CmdType.AxisY:
-                                isAxis(fResult, nextIsExpression, ref scale.scaleCenter.yExpression, ref scale.scaleCenter.Y, ref iScaling, ref scale.appendToMaster);
+                                ParseAxis(fResult, nextIsExpression, ref scale.scaleCenter.yExpression, ref scale.scaleCenter.Y, ref iScaling, ref scale.appendToMaster);
                                 break;
                             case ncLexerLink.CmdType.AxisZ:
-                                isAxis(fResult, nextIsExpression, ref scale.scaleCenter.zExpression, ref scale.scaleCenter.Z, ref iScaling, ref scale.appendToMaster);
+                                ParseAxis(fResult, nextIsExpression, ref scale.scaleCenter.zExpression, ref scale.scaleCenter.Z, ref iScaling, ref scale.appendToMaster);
                                 break;
                             case ncLexerLink.CmdType.ScaleX:
-                                isAxis(fResult, nextIsExpression, ref scale.scaleFactor.xExpression, ref scale.scaleFactor.X, ref iScaling, ref scale.appendToMaster);
+                                ParseAxis(fResult, nextIsExpression, ref scale.scaleFactor.xExpression, ref scale.scaleFactor.X, ref iScaling, ref scale.appendToMaster);
                                 break;
                             case ncLexerLink.CmdType.ScaleY:
-                                isAxis(fResult, nextIsExpression, ref scale.scaleFactor.yExpression, ref scale.scaleFactor.Y, ref iScaling, ref scale.appendToMaster);
+                                ParseAxis(fResult, nextIsExpression, ref scale.scaleFactor.yExpression, ref scale.scaleFactor.Y, ref iScaling, ref scale.appendToMaster);
                                 break;
                             case ncLexerLink.CmdType.ScaleZ:
-                                isAxis(fResult, nextIsExpression, ref scale.scaleFactor.zExpression, ref scale.scaleFactor.Z, ref iScaling, ref scale.appendToMaster);
+                                ParseAxis(fResult, nextIsExpression, ref scale.scaleFactor.zExpression, ref scale.scaleFactor.Z, ref iScaling, ref scale.appendToMaster);
                                 break;
                             case ncLexerLink.CmdType.ScaleUniform:
                                 double scalingUniform = iScaling;
-                                isAxis(fResult, nextIsExpression, ref scale.scaleFactor.xExpression, ref scale.scaleFactor.X, ref iScaling, ref scale.appendToMaster);
+                                ParseAxis(fResult, nextIsExpression, ref scale.scaleFactor.xExpression, ref scale.scaleFactor.X, ref iScaling, ref scale.appendToMaster);
                                 iScaling = scalingUniform;
-                                isAxis(fResult, nextIsExpression, ref scale.scaleFactor.yExpression, ref scale.scaleFactor.Y, ref iScaling, ref scale.appendToMaster);
+                                ParseAxis(fResult, nextIsExpression, ref scale.scaleFactor.yExpression, ref scale.scaleFactor.Y, ref iScaling, ref scale.appendToMaster);
                                 iScaling = scalingUniform;
-                                isAxis(fResult, nextIsExpression, ref scale.scaleFactor.zExpression, ref scale.scaleFactor.Z, ref iScaling, ref scale.appendToMaster);
+                                ParseAxis(fResult, nextIsExpression, ref scale.scaleFactor.zExpression, ref scale.scaleFactor.Z, ref iScaling, ref scale.appendToMaster);
                                 break;
                         }
                     }
@@ -1053,16 +1053,16 @@ namespace Calculator
                         switch (cmd)
                         {
                             case ncLexerLink.CmdType.AxisX:
-                                isAxis(fResult, nextIsExpression, ref rotation.rotationCenter.xExpression, ref rotation.rotationCenter.X, ref iScaling, ref rotation.appendToMaster);
+                                ParseAxis(fResult, nextIsExpression, ref rotation.rotationCenter.xExpression, ref rotation.rotationCenter.X, ref iScaling, ref rotation.appendToMaster);
                                 break;
                             case ncLexerLink.CmdType.AxisY:
-                                isAxis(fResult, nextIsExpression, ref rotation.rotationCenter.yExpression, ref rotation.rotationCenter.Y, ref iScaling, ref rotation.appendToMaster);
+                                ParseAxis(fResult, nextIsExpression, ref rotation.rotationCenter.yExpression, ref rotation.rotationCenter.Y, ref iScaling, ref rotation.appendToMaster);
                                 break;
                             case ncLexerLink.CmdType.AxisZ:
-                                isAxis(fResult, nextIsExpression, ref rotation.rotationCenter.zExpression, ref rotation.rotationCenter.Z, ref iScaling, ref rotation.appendToMaster);
+                                ParseAxis(fResult, nextIsExpression, ref rotation.rotationCenter.zExpression, ref rotation.rotationCenter.Z, ref iScaling, ref rotation.appendToMaster);
                                 break;
                             case ncLexerLink.CmdType.RotateAngle:
-                                isAxis(fResult, nextIsExpression, ref rotation.rotationAngle.expression, ref rotation.rotationAngle.value, ref iScaling, ref rotation.appendToMaster);
+                                ParseAxis(fResult, nextIsExpression, ref rotation.rotationAngle.expression, ref rotation.rotationAngle.value, ref iScaling, ref rotation.appendToMaster);
                                 break;
                         }
                     }
@@ -1074,22 +1074,22 @@ namespace Calculator
                         switch (cmd)
                         {
                             case ncLexerLink.CmdType.SetXMinMat:
-                                isAxisValue(fResult, ref stockDim.stockMin.X, ref iScaling, ref stockDim.appendToMaster);
+                                ParseAxisValue(fResult, ref stockDim.stockMin.X, ref iScaling, ref stockDim.appendToMaster);
                                 break;
                             case ncLexerLink.CmdType.SetYMinMat:
-                                isAxisValue(fResult, ref stockDim.stockMin.Y, ref iScaling, ref stockDim.appendToMaster);
+                                ParseAxisValue(fResult, ref stockDim.stockMin.Y, ref iScaling, ref stockDim.appendToMaster);
                                 break;
                             case ncLexerLink.CmdType.SetZMinMat:
-                                isAxisValue(fResult, ref stockDim.stockMin.Z, ref iScaling, ref stockDim.appendToMaster);
+                                ParseAxisValue(fResult, ref stockDim.stockMin.Z, ref iScaling, ref stockDim.appendToMaster);
                                 break;
                             case ncLexerLink.CmdType.SetXMaxMat:
-                                isAxisValue(fResult, ref stockDim.stockMax.X, ref iScaling, ref stockDim.appendToMaster);
+                                ParseAxisValue(fResult, ref stockDim.stockMax.X, ref iScaling, ref stockDim.appendToMaster);
                                 break;
                             case ncLexerLink.CmdType.SetYMaxMat:
-                                isAxisValue(fResult, ref stockDim.stockMax.Y, ref iScaling, ref stockDim.appendToMaster);
+                                ParseAxisValue(fResult, ref stockDim.stockMax.Y, ref iScaling, ref stockDim.appendToMaster);
                                 break;
                             case ncLexerLink.CmdType.SetZMaxMat:
-                                isAxisValue(fResult, ref stockDim.stockMax.Z, ref iScaling, ref stockDim.appendToMaster);
+                                ParseAxisValue(fResult, ref stockDim.stockMax.Z, ref iScaling, ref stockDim.appendToMaster);
                                 break;
                         }
                     }
@@ -1105,7 +1105,7 @@ namespace Calculator
                                 lcall.appendToMaster = true;
                                 break;
                             case ncLexerLink.CmdType.SubRepetitions:
-                                isPositive(fResult, nextIsExpression, ref lcall.count.expression, ref lcall.count.value, ref iScaling, ref lcall.appendToMaster);
+                                ParseCount(fResult, nextIsExpression, ref lcall.count.expression, ref lcall.count.value, ref iScaling, ref lcall.appendToMaster);
                                 break;
                         }
                     }
@@ -1117,7 +1117,7 @@ namespace Calculator
                         switch (cmd)
                         {
                             case ncLexerLink.CmdType.BevelSequenceTargetAngleA:
-                                isAxisValue(fResult, ref bevelSequence.targetAngleA, ref iScaling, ref bevelSequence.appendToMaster);
+                                ParseAxisValue(fResult, ref bevelSequence.targetAngleA, ref iScaling, ref bevelSequence.appendToMaster);
                                 break;
                         }
                     }
@@ -1178,10 +1178,10 @@ namespace Calculator
                         switch (cmd)
                         {
                             case ncLexerLink.CmdType.SetBevelAngleB:
-                                isAxisValue(fResult, ref lbev.angleB, ref iScaling, ref lbev.appendToMaster);
+                                ParseAxisValue(fResult, ref lbev.angleB, ref iScaling, ref lbev.appendToMaster);
                                 break;
                             case ncLexerLink.CmdType.SetBevelAngleA:
-                                isAxisValue(fResult, ref lbev.angleA, ref iScaling, ref lbev.appendToMaster);
+                                ParseAxisValue(fResult, ref lbev.angleA, ref iScaling, ref lbev.appendToMaster);
                                 break;
                             case ncLexerLink.CmdType.StartTangentTracking:
                                 lbev.angleMode = ProgramConverter.BevelAngles.AngleMode.Begin;
@@ -1220,15 +1220,15 @@ namespace Calculator
 
             //Function to calulcate the value for the x, y, z axis or a/c rotation.
             //An expression is kept as text together with the scaling, a number is scaled.
-            void isAxis(string value, bool isExpression, ref string strReference, ref double dblAxis, ref double scaling, ref bool blnAddToMaster)
+            void ParseAxis(string value, bool isExpression, ref string expressionText, ref double target, ref double scaling, ref bool complete)
             {
                 if (isExpression)
                 {
                     if (fResult != string.Empty)
                     {
-                        strReference = scaling.ToString() + StringTable.GetString474() + value + StringTable.GetString6();
+                        expressionText = scaling.ToString() + StringTable.GetString474() + value + StringTable.GetString6();
                         scaling = 1;
-                        blnAddToMaster = true;
+                        complete = true;
                     }
                 }
                 else
@@ -1238,35 +1238,35 @@ namespace Calculator
                     {
                         dblResult = dblResult * scaling;
                         scaling = 1;
-                        dblAxis = dblResult;
-                        blnAddToMaster = true;
+                        target = dblResult;
+                        complete = true;
                     }
                 }
             }
 
             //Function to calulcate the numeric value for the x, y, z axis or a/c rotation.
-            void isAxisValue(string value, ref double dblAxis, ref double scaling, ref bool blnAddToMaster)
+            void ParseAxisValue(string value, ref double target, ref double scaling, ref bool complete)
             {
                 isNumber = Double.TryParse(value.Replace(StringTable.GetString473(), StringTable.GetString0()), numberStyles, culture, out dblResult);
                 if (isNumber)
                 {
                     dblResult = dblResult * scaling;
                     scaling = 1;
-                    dblAxis = dblResult;
-                    blnAddToMaster = true;
+                    target = dblResult;
+                    complete = true;
                 }
             }
 
             //Function to calulcate the value for the integer value.
-            void isPositive(string value, bool isExpression, ref string strReference, ref double dblAxis, ref double scaling, ref bool blnAddToMaster)
+            void ParseCount(string value, bool isExpression, ref string expressionText, ref double target, ref double scaling, ref bool complete)
             {
                 if (isExpression)
                 {
                     if (fResult != string.Empty)
                     {
-                        strReference = value;
+                        expressionText = value;
                         scaling = 1;
-                        blnAddToMaster = true;
+                        complete = true;
                     }
                 }
                 else
@@ -1274,8 +1274,8 @@ namespace Calculator
                     isNumber = Int32.TryParse(value.Replace(StringTable.GetString473(), StringTable.GetString0()), numberStyles, culture, out intResult);
                     if (isNumber)
                     {
-                        dblAxis = intResult;
-                        blnAddToMaster = true;
+                        target = intResult;
+                        complete = true;
                     }
                 }
             }
